@@ -1,0 +1,56 @@
+using System;
+using System.Collections;
+using UnityEngine;
+using UnityEngine.UI;
+[Serializable]
+public class checkmissionunlocked : MonoBehaviour
+{
+    public GameObject go;
+    public checkmissionunlocked() : base()
+    {
+    }
+
+    public virtual void Awake()
+    {
+        // The GameObject "mastergame" must exist at Awake; go is shown only in campaign mode.
+        if ((string)((gamechooser)GameObject.Find("mastergame").GetComponent(typeof(gamechooser))).gametype == "campaign")
+            go.SetActive(true);
+    }
+}
+[Serializable]
+public class skipperk : MonoBehaviour
+{
+    public GameObject[] buttons;
+    public skipperk() : base()
+    {
+    }
+
+    public virtual void Start()
+    {
+    }
+
+    /// <summary>
+    /// All perk buttons are disabled first so that only one pick can be made.
+    /// </summary>
+    public virtual void click()
+    {
+        GameObject gameObject;
+        int num = 0;
+        GameObject[] array = buttons;
+        int length = (int)array.Length;
+        for (; num < length; num++)
+        {
+            gameObject = array[num];
+            ((Behaviour)gameObject.GetComponent(typeof(Button))).enabled = false;
+        }
+        StartCoroutine(setfunc());
+    }
+
+    public virtual IEnumerator setfunc()
+    {
+        ((Animator)GetComponent(typeof(Animator))).SetTrigger("Pressed");
+        // aPerkWasChosen is set only after 0.5 s, letting the "Pressed" animation run first.
+        yield return new WaitForSeconds(0.5f);
+        ((gamechooser)GameObject.Find("mastergame").GetComponent(typeof(gamechooser))).aPerkWasChosen = true;
+    }
+}

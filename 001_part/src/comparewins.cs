@@ -1,0 +1,26 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class comparewins : MonoBehaviour {
+
+	public Text[] otherText;
+	int i;
+	public GameObject couronne;
+	/// <summary>
+	/// Counts how many of the other scores this one strictly beats; texts must parse as integers or
+	/// Parse throws.
+	/// </summary>
+	void OnEnable () {
+		
+		i = 0;
+		int me = int.Parse(((GetComponent(typeof(Text)) as Text).text));
+		for(int j=0;j<otherText.Length;j++){
+			if(me>int.Parse(otherText[j].text))
+				i=i+1;
+		}
+		// Only a strict win over exactly three others shows the crown; ties or a different
+		// otherText length never do.
+		if(i==3)
+		{couronne.SetActive(true);}
+	}
+}

@@ -1,0 +1,215 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+
+/// <summary>
+/// Polled every 0.4 seconds; other scripts raise the flags and check consumes them in the order
+/// reload, resetround, kill, wonround, death.
+/// </summary>
+[Serializable]
+public class counter : MonoBehaviour
+{
+	[HideInInspector]
+	public bool kill;
+
+	[HideInInspector]
+	public bool death;
+
+	[HideInInspector]
+	public bool wonround;
+
+	public GameObject tetedemort;
+
+	public GameObject sword;
+
+	public Text wonText;
+
+	public Text deathText;
+
+	public Text killText;
+
+	public GameObject position;
+
+	public GameObject winround;
+
+	public GameObject posround;
+
+	public GameObject windom;
+
+	[HideInInspector]
+	public bool resetround;
+
+	[HideInInspector]
+	public GameObject[] ray;
+
+	private Vector3 initialposition;
+
+	[HideInInspector]
+	public int i;
+
+	private int k;
+
+	private int w;
+
+	private int d;
+
+	public GameObject winflag;
+
+	private gamechooser master;
+
+	private float fposw;
+
+	private GameObject[] rayw;
+
+	[HideInInspector]
+	public bool reload;
+
+	public counter()
+	{
+		i = -1;
+	}
+
+	public virtual void Start()
+	{
+		fposw = posround.transform.localPosition.x;
+		master = (gamechooser) GameObject.Find("mastergame").GetComponent(typeof(gamechooser));
+		// The round-icon array is sized once from the round count saved for the game type, so w
+		// must stay below that count.
+		rayw = new GameObject[PlayerPrefs.GetInt("numberofrounds" + master.gametype)];
+		initialposition = position.transform.localPosition;
+		check();
+	}
+
+	public virtual void OnEnable()
+	{
+		check();
+	}
+
+	public virtual void check()
+	{
+		// reload clears the won-round row and count for a new match.
+		if (reload)
+		{
+			float num = fposw;
+			Vector3 localPosition = posround.transform.localPosition;
+			localPosition.x = num;
+			posround.transform.localPosition = localPosition;
+			w = 0;
+			wonText.text = RuntimeServices.op_Addition(string.Empty, w);
+			foreach (GameObject gameObject in rayw)
+			{
+				UnityEngine.Object.Destroy(gameObject);
+			}
+			reload = false;
+		}
+		// resetround clears the kill and death row and both counters but leaves round wins.
+		if (resetround)
+		{
+			position.transform.localPosition = initialposition;
+			foreach (GameObject gameObject2 in ray)
+			{
+				UnityEngine.Object.Destroy(gameObject2);
+			}
+			i = -1;
+			k = 0;
+			d = 0;
+			killText.text = "0";
+			deathText.text = "0";
+			resetround = false;
+		}
+		if (kill)
+		{
+			// Wraps the shared row after seven icons (indices 0 to 6): clears the row and restarts
+			// from the initial position.
+			if (i >= 6)
+			{
+				position.transform.localPosition = initialposition;
+				foreach (GameObject gameObject3 in ray)
+				{
+					UnityEngine.Object.Destroy(gameObject3);
+				}
+				i = -1;
+			}
+			GameObject gameObject4 = (GameObject)UnityEngine.Object.Instantiate(sword, position.transform.position, Quaternion.identity);
+			gameObject4.transform.SetParent(((Component) this).transform);
+			gameObject4.transform.localScale = new Vector3(1, 1, 1);
+			gameObject4.SetActive(true);
+			i++;
+			ray[i] = gameObject4;
+			// Each icon moves the next spawn point 30 local units to the right.
+			float num3 = position.transform.localPosition.x + 30;
+			Vector3 localPosition2 = position.transform.localPosition;
+			localPosition2.x = num3;
+			position.transform.localPosition = localPosition2;
+			// A death raised alongside a kill is cleared here, so only the kill icon is drawn.
+			death = false;
+			k++;
+			killText.text = RuntimeServices.op_Addition(string.Empty, k);
+			kill = false;
+		}
+		if (wonround)
+		{
+			GameObject gameObject5 = null;
+			// The icon depends on the mode; if no mode matches, gameObject5 stays null.
+			if (master.gametype == "deathmatch" || master.sousgametype == "deathmatch")
+			{
+				gameObject5 = (GameObject)UnityEngine.Object.Instantiate(winround, posround.transform.position, Quaternion.identity);
+			}
+			if (master.sousgametype == "domination")
+			{
+				gameObject5 = (GameObject)UnityEngine.Object.Instantiate(windom, posround.transform.position, Quaternion.identity);
+			}
+			if (master.gametype == "capturetheflag" || master.sousgametype == "capturetheflag")
+			{
+				gameObject5 = (GameObject)UnityEngine.Object.Instantiate(winflag, posround.transform.position, Quaternion.identity);
+			}
+			gameObject5.transform.SetParent(((Component) this).transform);
+			gameObject5.transform.localScale = new Vector3(1, 1, 1);
+			gameObject5.SetActive(true);
+			// The icon is stored before w is incremented, so rayw[0] holds the first round win.
+			rayw[w] = gameObject5;
+			w++;
+			wonText.text = RuntimeServices.op_Addition(string.Empty, w);
+			float num5 = posround.transform.localPosition.x + 30;
+			Vector3 localPosition3 = posround.transform.localPosition;
+			localPosition3.x = num5;
+			posround.transform.localPosition = localPosition3;
+			wonround = false;
+		}
+		// Uses the same row and wrap rule as kills, so kill and death icons are interleaved.
+		if (death)
+		{
+			if (i >= 6)
+			{
+				position.transform.localPosition = initialposition;
+				foreach (GameObject gameObject6 in ray)
+				{
+					UnityEngine.Object.Destroy(gameObject6);
+				}
+				i = -1;
+			}
+			GameObject gameObject7 = (GameObject)UnityEngine.Object.Instantiate(tetedemort, position.transform.position, Quaternion.identity);
+			gameObject7.transform.SetParent(((Component) this).transform);
+			gameObject7.transform.localScale = new Vector3(1, 1, 1);
+			gameObject7.SetActive(true);
+			i++;
+			ray[i] = gameObject7;
+			float num7 = position.transform.localPosition.x + 30;
+			Vector3 localPosition4 = position.transform.localPosition;
+			localPosition4.x = num7;
+			position.transform.localPosition = localPosition4;
+			d++;
+			deathText.text = RuntimeServices.op_Addition(string.Empty, d);
+			death = false;
+		}
+		StartCoroutine_Auto(boucle());
+	}
+
+	public virtual IEnumerator boucle()
+	{
+		yield return new WaitForSeconds(0.4f);
+		check();
+	}
+}

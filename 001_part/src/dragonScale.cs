@@ -1,0 +1,50 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+/// <summary>
+/// A scale that takes damage from an enemy sword or bullet only once.
+/// </summary>
+[Serializable]
+public class dragonScale : UnityEngine.MonoBehaviour
+{
+	public UnityEngine.GameObject ps;
+
+	private enemyScript parentscript;
+
+	private object check;
+
+	public UnityEngine.AudioSource sfx;
+
+	public dragonScale()
+	{
+	}
+
+	public virtual void Start()
+	{
+		parentscript = (enemyScript)((UnityEngine.Component)this).GetComponentInParent(typeof(enemyScript));
+	}
+
+	public virtual void OnTriggerEnter2D(UnityEngine.Collider2D other)
+	{
+		// check starts null, which counts as false, and is set true after the first hit. Layer 24
+		// and a different tag keep out this side's own weapons.
+		if (!RuntimeServices.ToBool(check) && ((UnityEngine.Component)other).gameObject.layer == 24 && ((UnityEngine.Component)other).gameObject.tag != ((UnityEngine.Component)this).gameObject.tag)
+			if ((bool)(UnityEngine.Object)((swordscript)((UnityEngine.Component)other).GetComponentInParent(typeof(swordscript))) || (bool)(UnityEngine.Object)((bullet)((UnityEngine.Component)other).GetComponent(typeof(bullet))))
+			{
+				// The hit effect is parented to the scale and placed at local z -3.
+				GameObject gameObject = (GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)ps, ((UnityEngine.Component)this).transform.position, Quaternion.identity);
+				gameObject.SetActive(true);
+				gameObject.transform.parent = ((UnityEngine.Component)this).transform;
+				gameObject.transform.localPosition = gameObject.transform.localPosition = new Vector3(gameObject.transform.localPosition.x, gameObject.transform.localPosition.y, (float)-3);
+				// Each scale removes exactly 5 health, once.
+				parentscript.health = parentscript.health - 5;
+				sfx.Play();
+				check = true;
+			}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Collections;
+using UnityEngine;
+[Serializable]
+public class yieldforsetvelocity : MonoBehaviour
+{
+    public yieldforsetvelocity() : base()
+    {
+    }
+
+    public virtual IEnumerator Start()
+    {
+        // Velocity set at spawn lasts one second and then is zeroed.
+        yield return new WaitForSeconds((float)1);
+        ((Rigidbody2D)GetComponent(typeof(Rigidbody2D))).velocity = (Vector2)new Vector3((float)0, (float)0, (float)0);
+    }
+}

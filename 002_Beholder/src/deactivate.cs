@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class deactivate : MonoBehaviour {
+	public GameObject[] Gos;
+
+	/// <summary>
+	/// Hides every object in Gos, then fires the overridefade animator trigger.
+	/// </summary>
+	void desactive()
+	{
+		foreach (GameObject i in Gos)
+		{
+			i.SetActive(false);
+		}
+		GetComponent<Animator>().SetTrigger("overridefade");
+	}
+
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class iflevelloadedactivate : MonoBehaviour {
+
+	public GameObject toactivate;
+
+	void Awake(){
+
+
+		// Shown only when this object wakes in scene index 1.
+		if(Application.loadedLevel==1){
+
+
+			toactivate.SetActive(true);
+		}
+
+
+
+	}
+
+	void OnLevelWasLoaded(){
+		
+		
+		// Any later scene load hides it.
+		toactivate.SetActive(false);
+	
+	}
+	}

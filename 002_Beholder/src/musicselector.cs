@@ -1,0 +1,52 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Rewired;
+
+public class musicselector : MonoBehaviour {
+
+    public bool rdm;
+
+    private GameObject m;
+
+    void Start()
+    {
+        m = GameObject.Find("mastergame");
+    }
+
+    public Select s;
+
+    public int lv;
+
+    void Update()
+    {
+        // mastergame may appear after Start, so the lookup repeats until it is found.
+        if (m == null)
+        {
+            m = GameObject.Find("mastergame");
+        }
+
+        if(rdm)
+        {
+
+            // The system player or any of the four players can trigger a rematch.
+            if(ReInput.players.GetPlayer("SYSTEM").GetButtonDown("rematch") || ReInput.players.GetPlayer(0).GetButtonDown("rematch") || ReInput.players.GetPlayer(1).GetButtonDown("rematch") || ReInput.players.GetPlayer(2).GetButtonDown("rematch") || ReInput.players.GetPlayer(3).GetButtonDown("rematch"))
+            {
+                // Removes the Select component and clears UI focus before setting the track.
+                Destroy(s);
+        EventSystem.current.SetSelectedGameObject(null);
+                m.GetComponent<changeMusic>().m = lv;
+            }
+
+        }
+        else
+        {
+        // Otherwise the track follows whichever button holds UI focus.
+        if (EventSystem.current.currentSelectedGameObject == this.gameObject)
+        {
+            m.GetComponent<changeMusic>().m = lv;
+
+        }
+        }
+    }
+
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class onenableplaysound : MonoBehaviour {
+
+	/// <summary>
+	/// Plays the attached AudioSource each time this object becomes enabled.
+	/// </summary>
+	void OnEnable () {
+		this.GetComponent<AudioSource>().Play();
+	}
+}

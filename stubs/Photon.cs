@@ -1,0 +1,80 @@
+// Stand-in for Photon networking (the game's online server is not rebuilt): an offline room whose
+// players the host sets, Instantiate/Destroy/LoadLevel done locally through Resources and the scene
+// loader, and PhotonView passing each writer's OnPhotonSerializeView stream to the views of the same
+// id (the other clients' copies) in this process.
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+public class PhotonPlayer
+{
+    public PhotonPlayer(int id, string name) { ID = id; this.name = name; }
+    public int ID { get; }
+    public string name { get; set; }
+    public string NickName { get { return name; } set { name = value; } }
+    public override string ToString() => name;
+}
+
+public struct PhotonMessageInfo
+{
+    public PhotonPlayer sender;
+    public double timestamp;
+}
+
+public class PhotonStream
+{
+    readonly List<object> data;
+    int read;
+    internal PhotonStream(bool writing, List<object> data) { isWriting = writing; this.data = data; }
+    public bool isWriting { get; }
+    public bool isReading => !isWriting;
+    public int Count => data.Count;
+    public void SendNext(object o) => data.Add(o);
+    public object ReceiveNext() => data[read++];
+    internal List<object> Data => data;
+}
+
+public static class PhotonNetwork
+{
+    /// <summary>This client's player.</summary>
+    public static PhotonPlayer player { get; set; } = new PhotonPlayer(0, "Player 1");
+    /// <summary>The room's players, set by the host.</summary>
+    public static PhotonPlayer[] playerList { get; set; } = { player };
+    public static bool isMasterClient => player == playerList.FirstOrDefault();
+    public static bool offlineMode { get; set; } = true;
+    public static void LoadLevel(int level) => Application.LoadLevel(level);
+    public static void LoadLevel(string level) => Application.LoadLevel(level);
+    public static GameObject Instantiate(string prefabName, Vector3 position, Quaternion rotation, int group)
+    {
+        var prefab = Resources.Load(prefabName) as GameObject;
+        if (prefab == null) { Debug.LogError("PhotonNetwork.Instantiate: no prefab '" + prefabName + "' in Resources"); return null; }
+        return (GameObject)Object.Instantiate(prefab, position, rotation);
+    }
+    public static void Destroy(GameObject go) => Object.Destroy(go);
+}
+
+/// <summary>Sends its object's state every sendInterval seconds to the views with the same id.</summary>
+public class PhotonView : MonoBehaviour
+{
+    public int viewID;
+    public PhotonPlayer owner;
+    public float sendInterval = 0.1f;
+    float next;
+    public bool isMine => owner == PhotonNetwork.player;
+
+    void LateUpdate()
+    {
+        if (Time.unscaledTime < next) return;
+        next = Time.unscaledTime + sendInterval;
+        var stream = new PhotonStream(true, new List<object>());
+        var info = new PhotonMessageInfo { sender = owner, timestamp = Time.unscaledTime };
+        foreach (var mb in GetComponents<MonoBehaviour>())
+            if (!(mb is PhotonView)) Frame.Send(gameObject, "OnPhotonSerializeView", new object[] { stream, info });
+        foreach (var other in FindObjectsOfType(typeof(PhotonView)).Cast<PhotonView>())
+            if (other != this && other.viewID == viewID)
+                other.Receive(new PhotonStream(false, new List<object>(stream.Data)), info);
+    }
+
+    void Receive(PhotonStream stream, PhotonMessageInfo info) =>
+        Frame.Send(gameObject, "OnPhotonSerializeView", new object[] { stream, info });
+}

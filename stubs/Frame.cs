@@ -50,7 +50,7 @@ namespace UnityEngine
         public static void Build(Action build) { using (Deferred()) build(); }
 
         /// <summary>Starts the game as Unity starts its first scene.</summary>
-        public static void Start(int scene = 0) { Reset(); LoadNow(scene); }
+        public static void Start(int scene = 0) { Reset(); LoadNow(scene, false); }
 
         /// <summary>Forgets every object, coroutine and pending call (a new launch of the player).</summary>
         public static void Reset()
@@ -243,13 +243,14 @@ namespace UnityEngine
             Input.EndFrame();
         }
 
-        internal static void LoadNow(int index)
+        internal static void LoadNow(int index, bool sendLoaded = true)
         {
             foreach (var go in GameObject.live.Where(g => g.transform.parent == null && !g.keep).ToList()) DestroyNow(go);
             Application.loadedLevel = index;
             Application.loadedLevelName = sceneNames.FirstOrDefault(p => p.Value == index).Key ?? "";
             if (scenes.TryGetValue(index, out var build)) Build(build);
-            BroadcastAll("OnLevelWasLoaded", index);
+            // Unity does not send OnLevelWasLoaded for the first scene of a launch.
+            if (sendLoaded) BroadcastAll("OnLevelWasLoaded", index);
         }
 
         // ---- destroy ----

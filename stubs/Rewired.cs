@@ -30,8 +30,9 @@ namespace Rewired
                 var line = raw.Trim();
                 if (line.Length == 0 || line.StartsWith("#")) continue;
                 var f = line.Split('\t');
-                // player id, player name, action id, action name, element id, pole, key
+                // player id, player name[, action id, action name, element id, pole, key]
                 var player = players.Get(int.Parse(f[0]), f[1]);
+                if (f.Length < 7) continue;
                 player.map.elements.Add(new ActionElementMap(int.Parse(f[4]), int.Parse(f[2]), f[3],
                     (Pole)Enum.Parse(typeof(Pole), f[5]), (KeyCode)Enum.Parse(typeof(KeyCode), f[6])));
             }

@@ -28,6 +28,24 @@ public partial class gamechooser : MonoBehaviour {
 		startTimer ();
 	}
 
+	/// <summary>
+	/// The domination clock, one tick a second through looptime until stoptimers is set at the end
+	/// of the match. While countTime runs, currentTime counts up and timer shows the seconds left;
+	/// at swapmapdominationTime the map is swapped (swapmap stops countTime at once, so the swap
+	/// starts only once). Example: 120 s per round swaps after the 120th counted second.
+	/// </summary>
+	public virtual void startTimer () {
+		if (stoptimers)
+			return;
+		if (countTime) {
+			currentTime++;
+			if (currentTime >= swapmapdominationTime)
+				StartCoroutine (swapmap ());
+		}
+		timer.text = "" + (swapmapdominationTime - currentTime);
+		StartCoroutine (looptime ());
+	}
+
 
 
 	public virtual IEnumerator swapmap () {

@@ -572,7 +572,7 @@ public partial class gamechooser : MonoBehaviour
                 while ((tableaudesscores.GetComponent<UnityEngine.Animation>().isPlaying == true))
                     yield return new UnityEngine.WaitForEndOfFrame();
 
-                StartCoroutine(attributiondeshonneurs());
+                StartCoroutine(showawards());
                 // Same rematch/cancel wait as the domination ending.
                 while (!(ReInput.players.GetPlayer("SYSTEM").GetButtonDown("rematch"))
                             && (!(ReInput.players.GetPlayer(0).GetButtonDown("rematch"))

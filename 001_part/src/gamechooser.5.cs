@@ -580,11 +580,6 @@ public partial class gamechooser : MonoBehaviour
 		if(qualitysettingsmenu.activeInHierarchy)
 		Time.timeScale = 0;
 	}
-	public virtual IEnumerator countdeltaTime()
-	{
-		yield return new WaitForSeconds(0.1f);
-		countdeltaTime();
-	}
 	public new virtual void Main()
 	{
 	}

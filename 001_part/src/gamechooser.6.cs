@@ -2,10 +2,69 @@ using UnityEngine;
 
 public partial class gamechooser : UnityEngine.MonoBehaviour
 {
+	[System.Serializable]
 	internal sealed partial class ip : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
 	{
+		internal gamechooser aca;
+
+		public ip(gamechooser self_)
+		{
+			aca = self_;
+		}
+
+		public override System.Collections.Generic.IEnumerator<UnityEngine.YieldInstruction> GetEnumerator()
+		{
+			return new iq(aca);
+		}
+
+		[System.Serializable]
 		internal sealed partial class iq : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
 		{
+			internal GameObject[] acb;
+
+			internal int acc;
+
+			internal GameObject ach;
+
+			internal GameObject acj;
+
+			internal int ack;
+
+			internal GameObject[] acl;
+
+			internal int acm;
+
+			internal int acn;
+
+			internal GameObject[] aco;
+
+			internal int acp;
+
+			internal int acq;
+
+			internal GameObject[] acr;
+
+			internal int acs;
+
+			internal int act;
+
+			internal GameObject[] acu;
+
+			internal int acv;
+
+			internal int acw;
+
+			internal GameObject[] acx;
+
+			internal int acy;
+
+			internal gamechooser acz;
+
+			public iq(gamechooser self_)
+			{
+				acz = self_;
+			}
+
 			/// <summary>
 			/// Boo generator state machine: the first call runs setup and picks the level. State 2
 			/// runs after a frame and hides the light. State 3 runs 2.2 seconds later and spawns
@@ -782,6 +841,23 @@ public partial class gamechooser : UnityEngine.MonoBehaviour
 			public ix(gamechooser self_)
 			{
 				afi = self_;
+			}
+
+			/// <summary>
+			/// iw is the generator form of the awards step, which the game runs as showawards (started
+			/// by endround); nothing creates iw, so this runs that step once and ends.
+			/// </summary>
+			public override bool MoveNext()
+			{
+				switch (_state)
+				{
+				case 1:
+					return false;
+				default:
+					afi.StartCoroutine_Auto(afi.showawards());
+					YieldDefault(1);
+					return false;
+				}
 			}
 		}
 	}

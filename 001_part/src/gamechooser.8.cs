@@ -661,7 +661,7 @@ public partial class gamechooser : MonoBehaviour
 				chooser.animCampaign.SetTrigger("finishalevelfadeout");
 				chooser.musicmixer.outputAudioMixerGroup.audioMixer.SetFloat("volume", 0f);
 				chooser.winmelo.Stop();
-				chooser.StartCoroutine_Auto(chooser.campaignswitch());
+				chooser.StartCoroutine_Auto(new js(chooser).GetEnumerator());
 				YieldDefault(1);
 				return false;
 			}
@@ -707,6 +707,46 @@ public partial class gamechooser : MonoBehaviour
 			public SecondsEnumerator(gamechooser self_)
 			{
 				chooser = self_;
+			}
+
+			/// <summary>
+			/// Nothing starts this generator; its fields give the plain clean-up between levels: the
+			/// first y2 physics pieces (counter) and every thrown epee are destroyed and every level of
+			/// the list is hidden, then it ends.
+			/// </summary>
+			public override bool MoveNext()
+			{
+				if (_state == 1)
+				{
+					return false;
+				}
+				for (counter = 0; counter < chooser.y2; counter++)
+				{
+					if (chooser.dynamicRigidbodies[counter] != null)
+					{
+						Destroy(chooser.dynamicRigidbodies[counter]);
+					}
+				}
+				firstIndex = 0;
+				firstArray = chooser.thrownepee;
+				firstLength = firstArray.Length;
+				for (; firstIndex < firstLength; firstIndex++)
+				{
+					firstObject = firstArray[firstIndex];
+					Destroy(firstObject);
+				}
+				secondIndex = 0;
+				secondArray = chooser.choicedlevels;
+				for (; secondIndex < secondArray.Length; secondIndex++)
+				{
+					secondObject = secondArray[secondIndex];
+					if (secondObject != null)
+					{
+						secondObject.SetActive(false);
+					}
+				}
+				YieldDefault(1);
+				return false;
 			}
 		}
 	}

@@ -9,10 +9,43 @@ using System.Collections.Generic;
 
 public partial class gamechooser : MonoBehaviour
 {
+	[Serializable]
 	internal sealed partial class js : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
+		internal gamechooser alb;
+
+		public js(gamechooser self_)
+		{
+			alb = self_;
+		}
+
+		public override IEnumerator<WaitForSeconds> GetEnumerator()
+		{
+			return new jt(alb);
+		}
+
+		[Serializable]
 		internal sealed partial class jt : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
+			internal int alc;
+
+			internal GameObject[] ald;
+
+			internal int ale;
+
+			internal int alf;
+
+			internal GameObject[] alg;
+
+			internal int alh;
+
+			internal gamechooser ali;
+
+			public jt(gamechooser self_)
+			{
+				ali = self_;
+			}
+
 			/// <summary>
 			/// Resumes at the state saved by the last Yield: 1 is finished, 2 runs after the
 			/// half-second wait, and any other value runs the level-advance section below.

@@ -704,10 +704,10 @@ public partial class gamechooser : MonoBehaviour {
 		// Convert.ToBoolean returns false for a null object, so this block runs until
 		// stopUpdateCampaign is set to true.
 		if (!System.Convert.ToBoolean(stopUpdateCampaign)) {
-			// finishLevel is consumed here, so endlevel starts only once per finished level.
+			// finishLevel is consumed here, so the finish-level flow starts only once per finished level.
 			if (stopversus && finishLevel) {
 				finishLevel=false;
-				StartCoroutine(endlevel());
+				StartCoroutine(new FinishLevelCoroutine(this).GetEnumerator());
 			}
 			// Campaign: when both heroes are gone after cangameover is set, a stored save
 			// (PlayerPrefs "save" == 1) revives them at spawn1 and spawn2. The save is then set
@@ -811,8 +811,32 @@ public partial class gamechooser : MonoBehaviour {
 		}
 	}
 
-	public virtual void OnLevelWasLoaded() {
-		StartCoroutine(load());
+	/// <summary>
+	/// Every scene load runs the match set-up (ip) once: it reads the settings on the versus menu
+	/// (scene 2) and sets up the match or the campaign on scene 1. The scene is already loaded here,
+	/// so no further load is started.
+	/// </summary>
+	public virtual IEnumerator OnLevelWasLoaded() {
+		return new ip(this).GetEnumerator();
+	}
+
+	/// <summary>
+	/// Opens (1) or closes (any other value) the close-up ring system: the ring's parent and the
+	/// holder of the close-up camera, the pair the set-up switches from the zoom prefs.
+	/// </summary>
+	public virtual void rondsystemopening(int open) {
+		rond.transform.parent.gameObject.SetActive(open == 1);
+		newcam.SetActive(open == 1);
+	}
+
+	/// <summary>
+	/// Waits until a camera renders and keeps it as actualCam, the view whose size and position
+	/// the close-up zoom eases back to.
+	/// </summary>
+	public virtual IEnumerator UpdateRect() {
+		while (Camera.current == null)
+			yield return new WaitForEndOfFrame();
+		actualCam = Camera.current.gameObject;
 	}
 
 	/// <summary>

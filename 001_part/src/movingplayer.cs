@@ -138,6 +138,8 @@ public bool throwing;
 public bool shieldexist;
 public GameObject shieldg;
 [HideInInspector]
+public shieldscript shieldy;
+[HideInInspector]
 public bool grimpecd;
 public float throwingspeed;
 [HideInInspector]
@@ -502,6 +504,7 @@ vibre(1);
 public void Awake () {
 
 master = GameObject.Find("mastergame");
+shieldy = (shieldscript)shieldg.GetComponent(typeof(shieldscript));
 	
 	if ( PlayerPrefs.GetInt("shadows")==1)
 		{
@@ -624,6 +627,11 @@ public void Update (){
 		
 }
 
+
+// Per-frame animator parameters: "baisse" (crouch) while holding down on the ground.
+public void animparameters (){
+	a.SetBool("baisse", collideground && moveVector.y < -0.2f);
+}
 
 public void gravity (){
 

@@ -1,0 +1,31 @@
+using UnityEngine;
+using Xunit;
+
+public class MissingPartsTests : Host
+{
+    [Fact]
+    public void CounterBreaksOnTheNinthRockAndShowsItsEffect()
+    {
+        GameObject target = null, effect = null;
+        Frame.Build(() =>
+        {
+            target = Scenes.Obj("breakable");
+            target.AddComponent<CircleCollider2D>();
+            effect = Scenes.Obj("burst", target);
+            effect.AddComponent<ParticleSystem>();
+            effect.SetActive(false);
+            target.AddComponent<countRockDestroy>().ps = effect;
+        });
+        for (int hit = 1; hit <= 9; hit++)
+        {
+            GameObject rock = null;
+            Frame.Build(() => rock = Scenes.Add<rockm4>("rock").gameObject);
+            Frame.Send(rock, "OnTriggerEnter2D", target.GetComponent<Collider2D>());
+            Frame.Step();
+            Assert.True(rock == null);
+            Assert.Equal(hit < 9, target != null);
+        }
+        Assert.True(effect.activeSelf && effect.GetComponent<ParticleSystem>().isPlaying);
+        Assert.Empty(Frame.errors);
+    }
+}

@@ -26,18 +26,28 @@ using UnityEngine;
 ///     body         torso parts
 ///     dep          arm pivot (swordrotate): "sword" (epee, originepee), "hammer", "lance" (spear) with
 ///                  swordscript, blade child "repee" (layer 24) and its "swordte"; arm parts,
-///                  "brascollider" and the fist "poing" (poingscript)
-///     jambes       leg parts, "foot" (footcollision) and "kick" (kickscript, kickplyer)
+///                  "brascollider" and the fist "poing" (poingscript, inactive: the punch clips switch it on)
+///     jambes       leg parts, "foot" (footcollision) and "kick" (kickscript, kickplyer; inactive, the
+///                  kick clip switches it on)
 ///     shield       shieldg: shieldscript (layer 30) with 36 shieldpartscript pieces (layer 29)
 ///     gun, flag (flagcc inside), cape, couronne, cheville (rcheville1script)
 ///   Each body part: layer 23, SpriteRenderer (white), BoxCollider2D, kinematic Rigidbody2D (allrigds),
-///   bx and ramasse disabled, tagmastering; blood template "blood" (bloodspit), particles, sounds,
-///   dashkill, deathsound, transparentfxs (awakeRamasse debris), throw point, abstract target.
+///   bx and ramasse disabled, tagmastering (skins 1-4 in firstSprite); blood template "blood"
+///   (bloodspit), particles, sounds, dashkill, deathsound, transparentfxs (awakeRamasse debris), throw
+///   point, abstract target. The sword and the shield are held (hammer/spear/gun hide the shield); held
+///   weapons have a dynamic body without gravity, so a throw or disarm can push their copy.
+///
+/// What the fighter needs from the match: an active "mastergame" with gamechooser (gametype, y, y2,
+/// dynamicRigidbodies of y2 + 1, thrownepee, choicedlevels, statcounterplayerN with statscounter,
+/// counterN with counter), and the pref "health" + gametype (deathcountmax outside campaign).
+/// Contacts as the physics reports them: level contacts to the root (OnCollisionStay2D/Exit2D with a
+/// "Ground" or "Wall" collider, OnTriggerEnter2D/Stay2D/Exit2D with "Ground", "ground penché" or
+/// "grimpe" triggers); a hit is Frame.Contact(blade "repee" collider, "OnTriggerEnter2D", part collider).
 /// </summary>
 public static partial class Scenes
 {
     public const int FighterParts = 24;
-    const int ShieldPieces = 36;
+    const int FighterShieldPieces = 36;
 
     /// <summary>The fighter prefab (ai false) or the AI wrapper prefab holding one (ai true).</summary>
     public static GameObject Fighter(bool ai)
@@ -102,25 +112,24 @@ public static partial class Scenes
         // Templates that scripts Instantiate (inactive), sounds, and particles played in place.
         var fx = Obj("fx", root);
         fx.SetActive(false);
-        var dirt = Ps("dirt", fx).gameObject;
-        var spark = Ps("spark", fx).gameObject;
+        var dirt = FighterPs("dirt", fx).gameObject;
         var sfx = Obj("sfx", root);
         Func<AudioSource> snd = () => sfx.AddComponent<AudioSource>();
         var particles = Obj("particles", root);
-        mp.bloodspit = Ps("blood", particles).gameObject;
+        mp.bloodspit = FighterPs("blood", particles).gameObject;
         mp.bloodspit.AddComponent<blood>();
-        mp.jumpps1 = Ps("jump1", particles).gameObject;
-        mp.jumpps2 = Ps("jump2", particles).gameObject;
+        mp.jumpps1 = FighterPs("jump1", particles).gameObject;
+        mp.jumpps2 = FighterPs("jump2", particles).gameObject;
         mp.jumpps = new[] { mp.jumpps1.GetComponent<ParticleSystem>(), mp.jumpps2.GetComponent<ParticleSystem>() };
-        mp.grimpeps = Ps("grimpe", particles).gameObject;
-        mp.psdash = Ps("dash", particles).gameObject;
-        mp.roll = Ps("roll", particles).gameObject;
-        mp.regenarationps = Ps("regeneration", particles);
-        mp.armourps = Ps("armour", particles);
-        mp.psreadyattack = Ps("readyattack", particles);
-        mp.psreadyattackgun = Ps("readyattackgun", particles);
-        mp.getgun = Ps("getgun", particles);
-        mp.gunthrowps = Ps("gunthrow", particles);
+        mp.grimpeps = FighterPs("grimpe", particles).gameObject;
+        mp.psdash = FighterPs("dash", particles).gameObject;
+        mp.roll = FighterPs("roll", particles).gameObject;
+        mp.regenarationps = FighterPs("regeneration", particles);
+        mp.armourps = FighterPs("armour", particles);
+        mp.psreadyattack = FighterPs("readyattack", particles);
+        mp.psreadyattackgun = FighterPs("readyattackgun", particles);
+        mp.getgun = FighterPs("getgun", particles);
+        mp.gunthrowps = FighterPs("gunthrow", particles);
         mp.jumpfx = snd(); mp.soundattack = snd(); mp.soundattackheavy = snd(); mp.soundattackholding = snd();
         mp.dashfx = snd(); mp.grimpefx = snd(); mp.djumpsfx = snd(); mp.throwsfx = snd();
         mp.shootgunsfx = snd(); mp.heavyshootsfx = snd(); mp.ramsound = snd();
@@ -128,7 +137,7 @@ public static partial class Scenes
         mp.deathsound.gameObject.SetActive(false);
         mp.dashkill = Obj("dashkill", root);
         mp.dashkill.SetActive(false);
-        Ps("ps", mp.dashkill);
+        FighterPs("ps", mp.dashkill);
         Obj("dashk", mp.dashkill).SetActive(false);
         mp.destroytfx = Obj("destroytfx", root);
         mp.transformthrow = Obj("throwpoint", root, new Vector3(0, 1.5f, 0)).transform;
@@ -205,16 +214,18 @@ public static partial class Scenes
         var arm = Obj("brascollider", dep);
         arm.tag = "brascollider";
         arm.AddComponent<BoxCollider2D>().isTrigger = true;
+        // The fist and kick hitboxes are switched on by the punch and kick clips (their OnEnable re-arms them).
         var fist = tagged(Obj("poing", dep, new Vector3(0.5f, 0, 0)));
+        fist.SetActive(false);
         fist.AddComponent<CircleCollider2D>().isTrigger = true;
         var punch = fist.AddComponent<poingscript>();
         punch.speed = 500;
         punch.psdirt0 = dirt;
         punch.psdirt1 = dirt;
         punch.poingsfx = snd();
-        mp.epee = mp.originepee = Weapon("sword", dep, 0, mp);
-        mp.hammer = Weapon("hammer", dep, 1, mp);
-        mp.spear = Weapon("lance", dep, 4, mp);
+        mp.epee = mp.originepee = FighterWeapon("sword", dep, 0, mp);
+        mp.hammer = FighterWeapon("hammer", dep, 1, mp);
+        mp.spear = FighterWeapon("lance", dep, 4, mp);
 
         var legs = Obj("jambes", anim, new Vector3(0, -1, 0));
         for (int i = 0; i < 6; i++) part(legs);
@@ -222,9 +233,10 @@ public static partial class Scenes
         foot.AddComponent<BoxCollider2D>().isTrigger = true;
         foot.AddComponent<footcollision>();
         var kick = tagged(Obj("kick", legs, new Vector3(0.5f, 0, 0)));
+        kick.SetActive(false);
         kick.AddComponent<BoxCollider2D>().isTrigger = true;
         var ks = kick.AddComponent<kickscript>();
-        ks.ps = Ps("kickps", kick);
+        ks.ps = FighterPs("kickps", kick);
         ks.sfx1 = snd();
         ks.sfx2 = snd();
         var kp = kick.AddComponent<kickplyer>();
@@ -241,9 +253,9 @@ public static partial class Scenes
         shield.AddComponent<CircleCollider2D>().enabled = false;
         shield.AddComponent<shieldramasse>().enabled = false;
         shield.AddComponent<Animation>();
-        var shieldfx = Ps("shieldfx", fx).gameObject;
+        var shieldfx = FighterPs("shieldfx", fx).gameObject;
         shield.AddComponent<shieldscript>().pscube = shieldfx;
-        for (int i = 0; i < ShieldPieces; i++)
+        for (int i = 0; i < FighterShieldPieces; i++)
         {
             var piece = tagged(Obj("piece" + i, shield));
             piece.layer = 29;
@@ -253,7 +265,7 @@ public static partial class Scenes
 
         mp.gunGo = Obj("gun", dep);
         mp.gunGo.SetActive(false);
-        mp.gunGo.AddComponent<Rigidbody2D>().isKinematic = true;
+        mp.gunGo.AddComponent<Rigidbody2D>().gravityScale = 0;
         mp.gunGo.AddComponent<BoxCollider2D>().enabled = false;
         mp.gunGo.AddComponent<swordramasse>().enabled = false;
 
@@ -276,22 +288,23 @@ public static partial class Scenes
     }
 
     /// <summary>A held weapon: swordscript on the root, the hitting blade "repee" (layer 24) below it.</summary>
-    static GameObject Weapon(string name, GameObject dep, int kind, movingplayer mp)
+    static GameObject FighterWeapon(string name, GameObject dep, int kind, movingplayer mp)
     {
         var w = Obj(name, dep, new Vector3(0.8f, 0, 0));
         w.layer = 24;
         if (kind != 0) w.SetActive(false);
         w.AddComponent<tagmastering>().mp = mp;
-        w.AddComponent<Rigidbody2D>().isKinematic = true;
+        // Held weapons keep a dynamic body without gravity: a throw or a disarm pushes a copy of it.
+        w.AddComponent<Rigidbody2D>().gravityScale = 0;
         w.AddComponent<BoxCollider2D>().enabled = false;
         w.AddComponent<swordramasse>().weapon = kind;
         w.GetComponent<swordramasse>().enabled = false;
         var fx = Obj("fx", w);
         fx.SetActive(false);
         var s = w.AddComponent<swordscript>();
-        s.explosion = Ps("explosion", fx).gameObject;
-        s.shards = Ps("shards", fx).gameObject;
-        s.psepex = s.twoswordsps = s.stuntps = s.shock = Ps("spark", fx).gameObject;
+        s.explosion = FighterPs("explosion", fx).gameObject;
+        s.shards = FighterPs("shards", fx).gameObject;
+        s.psepex = s.twoswordsps = s.stuntps = s.shock = FighterPs("spark", fx).gameObject;
         s.swordFxcol = w.AddComponent<AudioSource>();
         s.swordFxflesh = w.AddComponent<AudioSource>();
         s.ssped = 300;
@@ -306,7 +319,7 @@ public static partial class Scenes
         s.swordte.AddComponent<BoxCollider2D>().isTrigger = true;
         var test = s.swordte.AddComponent<swordtestingcolliders>();
         test.sound = w.AddComponent<AudioSource>();
-        test.ps = Ps("clash", fx);
+        test.ps = FighterPs("clash", fx);
         if (kind == 1)
         {
             s.trigger = Obj("trigger", w);
@@ -324,5 +337,5 @@ public static partial class Scenes
         return w;
     }
 
-    static ParticleSystem Ps(string name, GameObject parent) => Add<ParticleSystem>(name, parent);
+    static ParticleSystem FighterPs(string name, GameObject parent) => Add<ParticleSystem>(name, parent);
 }

@@ -64,12 +64,12 @@ public class PhotonView : MonoBehaviour
 
     void LateUpdate()
     {
-        if (Time.unscaledTime < next) return;
+        // PhotonNetwork.LoadLevel pauses the message queue until the level is loaded.
+        if (Application.isLoadingLevel || Time.unscaledTime < next) return;
         next = Time.unscaledTime + sendInterval;
         var stream = new PhotonStream(true, new List<object>());
         var info = new PhotonMessageInfo { sender = owner, timestamp = Time.unscaledTime };
-        foreach (var mb in GetComponents<MonoBehaviour>())
-            if (!(mb is PhotonView)) Frame.Send(gameObject, "OnPhotonSerializeView", new object[] { stream, info });
+        Frame.Send(gameObject, "OnPhotonSerializeView", new object[] { stream, info });
         foreach (var other in FindObjectsOfType(typeof(PhotonView)).Cast<PhotonView>())
             if (other != this && other.viewID == viewID)
                 other.Receive(new PhotonStream(false, new List<object>(stream.Data)), info);

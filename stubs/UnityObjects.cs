@@ -151,6 +151,7 @@ namespace UnityEngine
             t.CopyFrom(old);
             components[components.IndexOf(old)] = t;
             t.go = this;
+            t.parentTr = old.parentTr;
             tr = t;
             foreach (var child in old.children.ToList()) child.parentTr = t;
             t.children.AddRange(old.children);

@@ -13,10 +13,10 @@ public class NetworkManager : MonoBehaviour {
 
 	public GameObject player;
 
-	string world;
+	string world = string.Empty;
 	GameObject[] chosenworld;
 	GameObject dynamicPlayer;
-	Vector3[] spawns;
+	Vector3[] spawns = new Vector3[4];
 
 	int lifenum;
 	int id;
@@ -50,8 +50,9 @@ public class NetworkManager : MonoBehaviour {
 		// or rankings.
 		playerl = PhotonNetwork.playerList;
 		 id = PhotonNetwork.player.ID;
+		host = PhotonNetwork.isMasterClient;
 
-		 launchGame();
+		 StartCoroutine(launchGame());
 	}
 	IEnumerator endround()
 	{
@@ -232,7 +233,7 @@ public class NetworkManager : MonoBehaviour {
 			spawns[i] = GameObject.Find("spawnpointplayer" + (i + 1)).transform.position;
 		}
 		
-		dynamicPlayer = PhotonNetwork.Instantiate("player", spawns[PhotonNetwork.player.ID], Quaternion.identity,1);
+		dynamicPlayer = PhotonNetwork.Instantiate("player", spawns[id], Quaternion.identity,1);
 		began = true;
 	}
 
@@ -241,11 +242,11 @@ public class NetworkManager : MonoBehaviour {
 		
 		if (began)
 		{
-			// While li is under 3, a missing avatar is respawned one at a time. Otherwise this
-			// player counts as dead.
+			// li counts the lost avatars: the first two are respawned one at a time, the third
+			// leaves this player dead.
 			if (li < 3)
 			{
-				if (dynamicPlayer == null && isspawning == false)
+				if (dynamicPlayer == null && isspawning == false && ++li < 3)
 				{
 					isspawning = true;
 					StartCoroutine(spawning());
@@ -253,7 +254,7 @@ public class NetworkManager : MonoBehaviour {
 			}
 			else
 			{
-				playerisdead[PhotonNetwork.player.ID] = true;
+				playerisdead[id] = true;
 			}
 
 			int amountofDeathPlayers = 0;
@@ -265,11 +266,11 @@ public class NetworkManager : MonoBehaviour {
 					amountofDeathPlayers++;
 				}
 			}
-			// More than 2 dead slots ends the round. With 4 slots that leaves at most one alive.
-			if (amountofDeathPlayers > 2)
+			// The round ends when at most one of the room's players is left alive.
+			if (amountofDeathPlayers > playerl.Length - 2)
 			{
 				began = false;
-				endround(); 
+				StartCoroutine(endround());
 				
 				
 			}
@@ -342,6 +343,8 @@ public class NetworkManager : MonoBehaviour {
 			// The host picks multiplayerlevelsm1 to multiplayerlevelsm6, since the integer
 			// Random.Range excludes 7.
 			world = "multiplayerlevelsm" + Random.Range(1, 7);
+			// The online scene that OnEnable asked for is loaded by the next frame.
+			yield return null;
 		}
 		else
 		{
@@ -360,7 +363,7 @@ public class NetworkManager : MonoBehaviour {
 			spawns[i] = GameObject.Find("spawnpointplayer" + (i + 1)).transform.position;
 		}
 		Debug.Log("hasFoundSpawns");
-		dynamicPlayer = PhotonNetwork.Instantiate("player", spawns[PhotonNetwork.player.ID], Quaternion.identity, 1);
+		dynamicPlayer = PhotonNetwork.Instantiate("player", spawns[id], Quaternion.identity, 1);
 		Debug.Log("Spawning");
 		began = true;
 		Debug.Log("StartUpdate");
@@ -375,29 +378,17 @@ public class NetworkManager : MonoBehaviour {
 		if (stream.isWriting)
 		{
 		
-				if (playerisdead[id])
-				{
-					stream.SendNext(id);
-					stream.SendNext(playerisdead[id]);
-				}
-				if (sendround)
-				{
-					stream.SendNext(id);
-					stream.SendNext(wonround[id]);
-				}
-            if (host)
-            {
-                stream.SendNext(world);
-            }
+				// Every writer sends the same items: its round wins, its death flag (dead or not, so a
+				// cleared flag reaches the others too) and the world it knows.
+				stream.SendNext(id);
+				stream.SendNext(wonround[id]);
+				stream.SendNext(id);
+				stream.SendNext(playerisdead[id]);
+				stream.SendNext(world);
 
 		}
 		else
 		{
-            if (!host)
-            {
-                world = (string)stream.ReceiveNext();
-            }
-            if (sendround)
 			{
 				int player3 = (int)stream.ReceiveNext();
 				int roundsWon = (int)stream.ReceiveNext();
@@ -407,7 +398,6 @@ public class NetworkManager : MonoBehaviour {
 					wonround[player3] = roundsWon;
 				}
 			}
-			else
 			{
 				int player2 = (int)stream.ReceiveNext();
 				bool isDead = (bool)stream.ReceiveNext();
@@ -416,6 +406,10 @@ public class NetworkManager : MonoBehaviour {
 					playerisdead[player2] = isDead;
 				}
 			}
+            if (!host)
+            {
+                world = (string)stream.ReceiveNext();
+            }
 			
 		}
 

@@ -184,11 +184,11 @@ public class changeabinding : MonoBehaviour
 	  
 	void restore()
 	{
-		// The file name joins player, action, element id and name, so each binding has its own
-		// file.
-		if(File.Exists(Application.persistentDataPath + "/SaveKey"+Id+actionId+Element.id+Element.elementIdentifierName+".dat"))
+		// The file name joins player, action, element id and the default key, so each binding has
+		// its own file, found again at the next launch.
+		if(File.Exists(Application.persistentDataPath + "/SaveKey"+Id+actionId+Element.id+Default+".dat"))
 		{
-			File.Delete(Application.persistentDataPath + "/SaveKey"+Id+actionId+Element.id+Element.elementIdentifierName+".dat");
+			File.Delete(Application.persistentDataPath + "/SaveKey"+Id+actionId+Element.id+Default+".dat");
 		}
 		persistentKey=0;
 		Cmap.ReplaceElementMap(Element.id,actionId,axisContribution,Default,ModifierKeyFlags.None);
@@ -204,7 +204,7 @@ public class changeabinding : MonoBehaviour
 		  	if(persistentKey!=0)
 		 	{
      		// FileMode.Create overwrites any earlier saved key for this binding.
-     		FileStream file = File.Open(Application.persistentDataPath + "/SaveKey"+Id+actionId+Element.id+Element.elementIdentifierName+".dat", FileMode.Create);
+     		FileStream file = File.Open(Application.persistentDataPath + "/SaveKey"+Id+actionId+Element.id+Default+".dat", FileMode.Create);
       
       		PrefsClass prefsToSave= new PrefsClass();
       
@@ -221,9 +221,9 @@ public class changeabinding : MonoBehaviour
 	
 	void Load()
   	{
-  		if(File.Exists(Application.persistentDataPath + "/SaveKey"+Id+actionId+Element.id+Element.elementIdentifierName+".dat"))
+  		if(File.Exists(Application.persistentDataPath + "/SaveKey"+Id+actionId+Element.id+Default+".dat"))
       	{
-      	FileStream file = File.Open(Application.persistentDataPath + "/SaveKey"+Id+actionId+Element.id+Element.elementIdentifierName+".dat", FileMode.Open);
+      	FileStream file = File.Open(Application.persistentDataPath + "/SaveKey"+Id+actionId+Element.id+Default+".dat", FileMode.Open);
       
       	StreamReader reader = new StreamReader(file);
       	int savedValue;

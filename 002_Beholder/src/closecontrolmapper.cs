@@ -34,6 +34,7 @@ using UnityEngine.EventSystems;
     if(!check)
     {
     	Destroy(gameObject);
+    	return;
     }
   	
  

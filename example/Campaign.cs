@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.Audio;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
@@ -19,8 +18,9 @@ using UnityEngine.UI;
 ///                                portal, and "Main Camera" with camerashake.
 ///   Scenes.Enemy(name, value, health, shooter)   an enemy prefab (enemyScript): a walking spider, or
 ///                                (shooter) a flying one shooting pattern 0 at a fighter its ray sees.
-///   Scenes.MissionSelect()       the campaign menu: setgamemode "campaign", missionUnlocked (pref
-///                                TutorialPref), the six mission buttons m1..m6 (mapSelectorMaster,
+///   Scenes.MissionSelect()       the campaign menu, shown in campaign mode (checkmissionunlocked):
+///                                missionUnlocked (pref TutorialPref: the missions, or the tutorial
+///                                prompt), the six mission buttons m1..m6 (mapSelectorMaster,
 ///                                checkMissionUnlocked with locked/done markers), the records
 ///                                (writeplyerprefs mNtime/mNdeath), missionSelection and checkcontrols.
 ///   Scenes.Tutorial()            the tutorial: the tutorial fighter "player" (cIdentifierforplayer),
@@ -50,9 +50,6 @@ public static partial class Scenes
         gc.portalsfx = hud.AddComponent<AudioSource>();
         gc.gameoverSfx = hud.AddComponent<AudioSource>();
         gc.gameOverMusic = hud.AddComponent<AudioSource>();
-        // The campaign sets the music group's volume without checking it, so the group must exist.
-        if (gc.musicmixer == null) gc.musicmixer = hud.AddComponent<AudioSource>();
-        if (gc.musicmixer.outputAudioMixerGroup == null) gc.musicmixer.outputAudioMixerGroup = new AudioMixerGroup { audioMixer = new AudioMixer() };
 
         gc.countcells = Obj("cells", hud);
         gc.countcells.SetActive(false);
@@ -143,7 +140,7 @@ public static partial class Scenes
         fx.SetActive(false);
         wc.ps = CampaignPs("spawn enemy", fx).gameObject;
         wc.psboss = CampaignPs("spawn boss", fx).gameObject;
-        wc.enemies = new[] { Enemy("spider", 1, 1, false), Enemy("flyer", 2, 2, true) };
+        wc.enemies = new[] { Enemy("spider", 1, 3, false), Enemy("flyer", 2, 2, true) };
         wc.numberforeach = new[] { 1, 1 };
         wc.maxnumberofenemiesOnlevel = 3;
         wc.cooldownenemies = 0.5f;
@@ -158,9 +155,9 @@ public static partial class Scenes
         wc.disableonbossspawn = new GameObject[0];
         wc.endportal = Obj("end portal", wc.gameObject, new Vector3(0, -4, 0));
         wc.endportal.SetActive(false);
+        wc.endportal.AddComponent<endlevelportal>();   // first, so its OnDisable at the scene's end still finds the two below
         wc.endportal.AddComponent<CircleCollider2D>().isTrigger = true;
         wc.endportal.AddComponent<ParticleSystem>();
-        wc.endportal.AddComponent<endlevelportal>();
         return root;
     }
 
@@ -193,6 +190,9 @@ public static partial class Scenes
             es.changesize = 1;
             es.raylength = 12;
             es.shootcooldown = 1.5f;
+            es.cancharge = shooter;
+            es.chargechance = 1;
+            es.waitbelier = 1;
             es.bulletspeed = 300;
             var anim = Obj("anim", e);
             anim.layer = EnemyLayer;
@@ -268,13 +268,17 @@ public static partial class Scenes
         });
     }
 
-    /// <summary>The campaign menu (built inactive: the main menu opens it), returns its root.</summary>
+    /// <summary>
+    /// The campaign menu (for scene 2, which the tutorial's end loads): "campaign" holds checkmissionunlocked,
+    /// which shows "campaign menu" when it wakes in campaign mode; returns "campaign".
+    /// </summary>
     public static GameObject MissionSelect(GameObject parent = null)
     {
-        var root = Obj("campaign menu", parent);
+        var holder = Obj("campaign", parent);
+        var root = Obj("campaign menu", holder);
         root.SetActive(false);
-        root.AddComponent<setgamemode>().gamemode = "campaign";
-        if (EventSystem.current == null) Add<EventSystem>("EventSystem", root);
+        holder.AddComponent<checkmissionunlocked>().go = root;
+        if (EventSystem.current == null) Add<EventSystem>("EventSystem", holder);
         var tuto = Obj("play the tutorial", root);
         tuto.SetActive(false);
         var missions = Obj("missions", root);
@@ -283,10 +287,7 @@ public static partial class Scenes
         mu.pref = TutorialPref;
         mu.tuto = tuto;
         mu.missions = missions;
-
         var records = Obj("records", missions);
-        records.SetActive(false);
-        Add<checkmissionunlocked>("records switch", missions).go = records;
         var hint = root.AddComponent<checkcontrols>();
         hint.gamepad = Obj("gamepad hint", root);
         hint.keyboard = Obj("keyboard hint", root);
@@ -310,7 +311,7 @@ public static partial class Scenes
             cm.prefdone = "level" + i + "done";
             cm.locked = locked;
             cm.done = done;
-            cm.go = records;
+            cm.go = root;
             if (cm.firstLevel) locked.SetActive(false);
             var map = b.AddComponent<mapSelectorMaster>();
             map.world = "m" + i;
@@ -324,7 +325,7 @@ public static partial class Scenes
             Add<Text>("m" + i + " deaths", records).gameObject.AddComponent<writeplyerprefs>().pref = "m" + i + "death";
             ms.missions[i - 1] = b;
         }
-        return root;
+        return holder;
     }
 
     /// <summary>The tutorial's objects; returns their root.</summary>

@@ -10,13 +10,14 @@ using UnityEngine;
 ///                           waits in a pool until spawnplayerN sets playerId/tagbody and SetActive(true).
 ///   Scenes.Fighter(true)    the AI prefab: gamechooser.AI, a wrapper "AI" (active) whose child 0
 ///                           "AIcontroller" (inactive, AIcontrollerTrigger.player = child 1, a big trigger
-///                           that covers the arena) is switched on at spawn, and child 1 "player" is the
-///                           fighter (inactive, movingplayer.AI set).
+///                           that covers the arena, layer 2 "Ignore Raycast") is switched on at spawn, and
+///                           child 1 "player" is the fighter (inactive, movingplayer.AI set).
 ///   Scenes.FighterPool(name, prefab, count, parent)   a holder with count copies of a prefab, for
 ///                           gamechooser.reservePlayer / reserveAi (spawnplayers takes GetChild(0)).
 ///   Scenes.FighterParts     the number of damageable body parts (a fighter dies past deathcountmax).
 ///
-/// The fighter ("player", tag player1 until tagbody is set, layer 15)
+/// The fighter ("player", tag player1 until tagbody is set, layer 0 "Default": the AI ray and the enemies'
+/// rays look for its root colliders on layer 0 only)
 ///   root: Rigidbody2D (mass 10, no engine gravity: movingplayer adds gravityY itself), BoxCollider2D
 ///         (Boxcollider) and two CircleCollider2D, movingplayer, playstop
 ///   colliderDDD    trigger collider, direct child of the root: what an AIcontroller trigger detects
@@ -29,8 +30,13 @@ using UnityEngine;
 ///                  "brascollider" and the fist "poing" (poingscript, inactive: the punch clips switch it on)
 ///     jambes       leg parts, "foot" (footcollision) and "kick" (kickscript, kickplyer; inactive, the
 ///                  kick clip switches it on)
-///     shield       shieldg: shieldscript (layer 30) with 36 shieldpartscript pieces (layer 29)
-///     gun, flag (flagcc inside), cape, couronne, cheville (rcheville1script)
+///     shield       shieldg: shieldscript (layer 30) with 36 shieldpartscript pieces (layer 29) and
+///                  "guard" (layer 30 trigger: what a kick meets)
+///     gun          (in dep) "fire" (gunScript, inactive: the "gunsblazing" clip switches it on) launches a
+///                  copy of "ball" (movingplayer.bullet; "ball2" when charged): bullet on layer 24, its
+///                  "tip" (destroyparentontrigger) ends it on Ground/Wall/Roof
+///     flag (flagcc inside), cape, couronne, cheville (rcheville1script)
+///   gunthrow       the gun bash (throwgunscript, inactive: a gun fighter's Pary switches it on)
 ///   Each body part: layer 23, SpriteRenderer (white), BoxCollider2D, kinematic Rigidbody2D (allrigds),
 ///   bx and ramasse disabled, tagmastering (skins 1-4 in firstSprite); blood template "blood"
 ///   (bloodspit), particles, sounds, dashkill, deathsound, transparentfxs (awakeRamasse debris), throw
@@ -60,6 +66,7 @@ public static partial class Scenes
             var trigger = controller.AddComponent<CircleCollider2D>();
             trigger.isTrigger = true;
             trigger.radius = 60;
+            controller.layer = 2;   // "Ignore Raycast": the fighters' rays (movingplayer.ray) pass through it
             var fighter = Obj("player", wrapper);
             BuildFighter(fighter, true);
             controller.AddComponent<AIcontrollerTrigger>().player = fighter;
@@ -79,7 +86,6 @@ public static partial class Scenes
     {
         root.SetActive(false);
         root.tag = "player1";
-        root.layer = 15;
         var body = root.AddComponent<Rigidbody2D>();
         body.mass = 10;
         body.gravityScale = 0;
@@ -140,12 +146,17 @@ public static partial class Scenes
         FighterPs("ps", mp.dashkill);
         Obj("dashk", mp.dashkill).SetActive(false);
         mp.destroytfx = Obj("destroytfx", root);
-        mp.transformthrow = Obj("throwpoint", root, new Vector3(0, 1.5f, 0)).transform;
         mp.abstractTarget = Obj("abstracttarget", root).transform;
-        mp.bullet = Obj("bullet", root);
-        mp.bullet.SetActive(false);
+        // The gun's bash (a gun fighter's Pary): throwgunscript, on for half a second.
         mp.gunthrow = Obj("gunthrow", root);
         mp.gunthrow.SetActive(false);
+        mp.gunthrow.AddComponent<tagmastering>().mp = mp;
+        mp.gunthrow.AddComponent<BoxCollider2D>().isTrigger = true;
+        var bash = mp.gunthrow.AddComponent<throwgunscript>();
+        bash.swordFxflesh = snd(); bash.swordFxcol = snd();
+        bash.explosion2 = FighterPs("bashhit", fx).gameObject;
+        bash.shards = FighterPs("bashshards", fx).gameObject;
+        bash.pps = FighterPs("bashps", mp.gunthrow);
         mp.ombrecollider = Obj("ombrecollider", Obj("shadows", root));
         var debris = Obj("debris", root);
         debris.SetActive(false);
@@ -161,6 +172,9 @@ public static partial class Scenes
         var anim = Obj("anim", fix);
         mp.animobject = anim;
         mp.a = anim.AddComponent<Animator>();
+        // The AI ray (movingplayer.ray) starts here, in front of the body (turns with the facing), at a
+        // height where the first layer-0 collider of a fighter ahead is its root collider.
+        mp.transformthrow = Obj("throwpoint", anim, new Vector3(0.8f, -0.7f, 0)).transform;
         anim.AddComponent<stopscaling>().soundshield = snd();
 
         var skins = new Sprite[4];
@@ -253,6 +267,9 @@ public static partial class Scenes
         shield.AddComponent<CircleCollider2D>().enabled = false;
         shield.AddComponent<shieldramasse>().enabled = false;
         shield.AddComponent<Animation>();
+        var guard = Obj("guard", shield);           // the held shield's own trigger (layer 30) a kick meets
+        guard.layer = 30;
+        guard.AddComponent<BoxCollider2D>().isTrigger = true;
         var shieldfx = FighterPs("shieldfx", fx).gameObject;
         shield.AddComponent<shieldscript>().pscube = shieldfx;
         for (int i = 0; i < FighterShieldPieces; i++)
@@ -267,7 +284,15 @@ public static partial class Scenes
         mp.gunGo.SetActive(false);
         mp.gunGo.AddComponent<Rigidbody2D>().gravityScale = 0;
         mp.gunGo.AddComponent<BoxCollider2D>().enabled = false;
-        mp.gunGo.AddComponent<swordramasse>().enabled = false;
+        FighterPickup(mp.gunGo.AddComponent<swordramasse>());
+        // The "gunsblazing" clip switches on "fire": gunScript launches a copy of ball (ball2 when charged) at newpos.
+        var fire = Obj("fire", mp.gunGo);
+        fire.SetActive(false);
+        var gs = fire.AddComponent<gunScript>();
+        gs.ps = FighterPs("muzzle", fire);
+        gs.newpos = Obj("newpos", mp.gunGo, new Vector3(1, 0, 0)).transform;
+        gs.ball = mp.bullet = FighterBullet("ball", mp.gunGo);
+        gs.ball2 = FighterBullet("ball2", mp.gunGo);
 
         mp.flag = Obj("flag", anim);
         mp.flag.SetActive(false);
@@ -297,8 +322,7 @@ public static partial class Scenes
         // Held weapons keep a dynamic body without gravity: a throw or a disarm pushes a copy of it.
         w.AddComponent<Rigidbody2D>().gravityScale = 0;
         w.AddComponent<BoxCollider2D>().enabled = false;
-        w.AddComponent<swordramasse>().weapon = kind;
-        w.GetComponent<swordramasse>().enabled = false;
+        FighterPickup(w.AddComponent<swordramasse>()).weapon = kind;
         var fx = Obj("fx", w);
         fx.SetActive(false);
         var s = w.AddComponent<swordscript>();
@@ -335,6 +359,38 @@ public static partial class Scenes
             s.fullcollider.AddComponent<CircleCollider2D>().isTrigger = true;
         }
         return w;
+    }
+
+    /// <summary>A bullet template (layer 24, inactive) whose "tip" ends it on Ground, Wall or Roof.</summary>
+    static GameObject FighterBullet(string name, GameObject gun)
+    {
+        var b = Obj(name, gun);
+        b.SetActive(false);
+        b.layer = 24;
+        b.AddComponent<Rigidbody2D>().gravityScale = 0;
+        b.AddComponent<CircleCollider2D>().isTrigger = true;
+        var s = b.AddComponent<bullet>();
+        s.swordFxflesh = b.AddComponent<AudioSource>();
+        s.swordFxcol = b.AddComponent<AudioSource>();
+        s.bulletephemere = true;
+        s.bulletspeed = 300;                     // serialized speed a shield sends it back at (gunScript fires at 300)
+        var fx = Obj("fx", b);
+        fx.SetActive(false);
+        s.explosion2 = FighterPs("hit", fx).gameObject;
+        s.shards = FighterPs("shards", fx).gameObject;
+        var tip = Obj("tip", b);
+        tip.AddComponent<BoxCollider2D>().isTrigger = true;
+        tip.AddComponent<destroyparentontrigger>().ps = FighterPs("spark", fx).gameObject;
+        return b;
+    }
+
+    /// <summary>A held weapon's pickup part, off until it is dropped (its collider lists serialized empty).</summary>
+    static swordramasse FighterPickup(swordramasse r)
+    {
+        r.enabled = false;
+        r.colliderstodisable = new BoxCollider2D[0];
+        r.colliderstodisable2 = new CircleCollider2D[0];
+        return r;
     }
 
     static ParticleSystem FighterPs(string name, GameObject parent) => Add<ParticleSystem>(name, parent);

@@ -48,13 +48,15 @@ namespace UnityEngine
     {
         public AnimationClip clip { get; set; }
         public string playing { get; private set; }
-        public bool isPlaying => playing != null;
+        // A clip plays for its length (clip.length, 1 s by default) of game time, then stops, as a non-looping clip does.
+        float end;
+        public bool isPlaying => playing != null && Time.time < end;
         public bool playAutomatically { get; set; } = true;
-        public bool Play() { playing = clip?.name ?? ""; return true; }
-        public bool Play(string name) { playing = name; return true; }
+        public bool Play() => Play(clip?.name ?? "");
+        public bool Play(string name) { playing = name; end = Time.time + (clip?.length ?? 1f); return true; }
         public void Stop() => playing = null;
         public void Stop(string name) { if (playing == name) playing = null; }
-        public bool IsPlaying(string name) => playing == name;
+        public bool IsPlaying(string name) => playing == name && isPlaying;
     }
 
     public class ParticleSystem : Component

@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -7,65 +8,41 @@ public class CampaignTests : Host
 {
     static gamechooser master;
 
-    /// <summary>Scene 0 with mastergame, switched to the campaign of world m1.</summary>
+    /// <summary>Scene 0 with mastergame and its campaign parts (the first campaign level adds them otherwise).</summary>
     static gamechooser Master()
     {
         Frame.Start(0);
         Frame.Step();
-        var go = GameObject.Find("mastergame");
-        if (go == null) Frame.Build(() => go = Scenes.Master() ?? TestMaster());
-        Frame.Step();
-        master = go.GetComponent<gamechooser>();
+        master = GameObject.Find("mastergame").GetComponent<gamechooser>();
+        Frame.Build(() => Scenes.CampaignHud(master.gameObject));
         return master;
-    }
-
-    static GameObject TestMaster()
-    {
-        var m = Scenes.Obj("mastergame");
-        var gc = m.AddComponent<gamechooser>();
-        gc.gametype = gc.sousgametype = gc.deuceplayer1 = gc.deuceplayer2 = "";
-        gc.player = Scenes.Fighter(false);
-        gc.AI = Scenes.Fighter(true);
-        gc.playerAI = gc.AI.transform.GetChild(1).gameObject;
-        gc.reservePlayer = Scenes.FighterPool("reserve players", gc.player, 0, m);
-        gc.reserveAi = Scenes.FighterPool("reserve ai", gc.AI, 0, m);
-        gc.winnersfx = m.AddComponent<AudioSource>();
-        gc.appearsfx = m.AddComponent<AudioSource>();
-        gc.musicmixer = m.AddComponent<AudioSource>();
-        gc.loadingeffect = Scenes.Obj("loadingeffect", m);
-        gc.loadingGo = Scenes.Obj("loading", m);
-        gc.loadingGo.SetActive(false);
-        gc.timecounter = Scenes.Add<Text>("timecounter", m);
-        gc.thrownepee = new GameObject[10];
-        gc.instantiatedPlayers = new GameObject[4];
-        gc.idplayers = new int[4];
-        gc.rebuilding = Scenes.Obj("rebuilding", m);
-        Scenes.CampaignHud(m);
-        return m;
     }
 
     static void LoadCampaign(string world)
     {
-        Frame.Scene(1, "level", () => Scenes.CampaignLevel());
         master.gametype = "campaign";
         master.chosenworld = world;
         Application.LoadLevel(1);
         Frame.Step();
     }
 
+    static GameObject Fighter1() => master.player1 ? master.player1 : master.player2;
+
+    static GameObject Shop => master.animCampaign.transform.Find("perk shop").gameObject;
+
     static WavesController Waves => GameObject.Find("WaveMaster").GetComponent<WavesController>();
 
-    /// <summary>A sword blow of player 1 on each hit zone of every enemy there is.</summary>
+    /// <summary>A sword blow of the first fighter left on each hit zone of every enemy there is.</summary>
     static void StrikeEnemies()
     {
-        var blade = (master.player1 ?? master.player2).GetComponent<movingplayer>().epee.GetComponent<swordscript>().repee.GetComponent<BoxCollider2D>();
+        var blade = Fighter1().GetComponent<movingplayer>().epee.GetComponent<swordscript>().repee.GetComponent<BoxCollider2D>();
         foreach (enemyScript e in Object.FindObjectsOfType(typeof(enemyScript)))
             foreach (var zone in e.GetComponentsInChildren<lifeEnemy>())
                 Frame.Send(zone.gameObject, "OnTriggerEnter2D", blade);
         Frame.Step();
     }
 
-    /// <summary>Kills the waves and the boss until the end portal opens, then walks player 1 into it.</summary>
+    /// <summary>Kills the waves and the boss until the end portal opens, then walks the first fighter left into it.</summary>
     static void ClearLevel()
     {
         Assert.True(Frame.RunUntil(() => Waves.enabled, 10));
@@ -74,7 +51,7 @@ public class CampaignTests : Host
             StrikeEnemies();
             return Waves.endportal.activeSelf;
         }, 40));
-        Frame.Send(Waves.endportal, "OnTriggerEnter2D", (master.player1 ?? master.player2).GetComponent<BoxCollider2D>());
+        Frame.Send(Waves.endportal, "OnTriggerEnter2D", Fighter1().GetComponent<BoxCollider2D>());
     }
 
     [Fact]
@@ -88,10 +65,8 @@ public class CampaignTests : Host
         ClearLevel();
         Assert.True(Frame.RunUntil(() => master.animCampaign.triggered.Contains("finishalevel"), 5));
         Assert.Equal(150, master.player1.transform.position.x);
-        Assert.Equal(20, master.player1.GetComponent<movingplayer>().deathcountmax);
-        var shop = master.animCampaign.transform.Find("perk shop").gameObject;
-        shop.SetActive(true);
-        shop.transform.Find("skip").GetComponent<Button>().onClick.Invoke();
+        Shop.SetActive(true);                                                            // as the "finishalevel" animation does
+        Shop.transform.Find("skip").GetComponent<Button>().onClick.Invoke();
         Assert.True(Frame.RunUntil(() => master.player1.transform.position.x != 150, 5));
         var level2 = GameObject.Find("m1 level2");
         Assert.Equal(level2.transform.Find("spawnpointplayer1").position, master.player1.transform.position);
@@ -101,6 +76,13 @@ public class CampaignTests : Host
         Assert.True(PlayerPrefs.GetFloat("m1time") > 0);
         Assert.Equal(0, PlayerPrefs.GetInt("m1death"));
         Assert.Equal(1, PlayerPrefs.GetInt("unlockcharacter1"));
+        Frame.Run(2.1f);
+        Press(KeyCode.Return);                                                           // on to the next world
+        Assert.True(Frame.RunUntil(() => Waves.enabled && master.chosenworld == "m2", 12));
+        Assert.True(GameObject.Find("m2 level1").activeSelf);
+        int tenths = master.timeFought;
+        Frame.Run(1);
+        Assert.Equal(tenths + 10, master.timeFought);                                    // the clock counts tenths of seconds
         Assert.Empty(Frame.errors);
     }
 
@@ -114,10 +96,198 @@ public class CampaignTests : Host
         Object.Destroy(master.player1);
         ClearLevel();
         Assert.True(Frame.RunUntil(() => master.animCampaign.triggered.Contains("finishalevel"), 5));
-        master.animCampaign.transform.Find("perk shop").gameObject.SetActive(true);
-        master.animCampaign.transform.Find("perk shop/skip").GetComponent<Button>().onClick.Invoke();
+        Shop.SetActive(true);
+        Shop.transform.Find("skip").GetComponent<Button>().onClick.Invoke();
         Assert.True(Frame.RunUntil(() => Waves.enabled, 5));
         Assert.True(Frame.RunUntil(() => Object.FindObjectOfType(typeof(enemyScript)) != null, 5));
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
+    public void J26_AnAffordablePerkIsBoughtAppliedAndResetAtGameOver()
+    {
+        Master();
+        master.gametype = "campaign";
+        PlayerPrefs.SetInt("cellsnb", 7);
+        Shop.SetActive(true);
+        var slot = Shop.GetComponentInChildren<perkmaster>();
+        Assert.Equal("health+5", slot.perk);
+        slot.GetComponent<Button>().onClick.Invoke();
+        Frame.Run(0.3f);
+        Assert.Equal(2, PlayerPrefs.GetInt("cellsnb"));
+        Assert.Equal(1, PlayerPrefs.GetInt("health+5"));
+        Assert.NotEqual("health+5", slot.perk);
+        Assert.True(GameObject.Find(slot.perk) != null);
+        slot.GetComponent<Button>().onClick.Invoke();
+        Assert.Equal(new[] { "accepted", "refused" }, slot.GetComponent<Animator>().triggered);
+        Shop.transform.Find("skip").GetComponent<Button>().onClick.Invoke();
+        Frame.Run(0.6f);
+        Assert.True(master.aPerkWasChosen);
+        GameObject fighter = null;
+        Frame.Build(() => fighter = (GameObject)Object.Instantiate(master.player));
+        fighter.SetActive(true);
+        Frame.Step();
+        fighter.GetComponent<movingplayer>().ApplyPerks();
+        Assert.Equal(25, fighter.GetComponent<movingplayer>().deathcountmax);
+        master.resetperks();
+        Assert.Equal(0, PlayerPrefs.GetInt("health+5"));
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
+    public void BuyingTheLastPerkLeavesTheShopEmpty()
+    {
+        Master();
+        foreach (var perk in Scenes.Perks.Skip(1)) PlayerPrefs.SetInt(perk.name, 1);
+        PlayerPrefs.SetInt("cellsnb", 5);
+        Shop.SetActive(true);
+        var slot = Shop.GetComponentInChildren<perkmaster>();
+        slot.GetComponent<Button>().onClick.Invoke();
+        Frame.Run(0.3f);
+        Assert.All(master.perksGo, p => Assert.False(p.activeSelf));
+        Assert.False(slot.GetComponent<Button>().enabled);
+        Shop.SetActive(false);
+        Shop.SetActive(true);
+        Assert.False(slot.GetComponent<Button>().enabled);
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
+    public void J25_EnemiesSeeShootTakeBlowsDieAndDropTheirPieces()
+    {
+        Master();
+        PlayerPrefs.SetInt("cells", 1);
+        PlayerPrefs.SetInt("DynamicRigidbodies", 40);
+        LoadCampaign("m1");
+        Assert.True(Frame.RunUntil(() => master.player1 != null, 6));
+        var fighter = master.player1.GetComponent<movingplayer>();
+        GameObject spider = null, flyer = null;
+        Frame.Build(() =>
+        {
+            spider = (GameObject)Object.Instantiate(Waves.enemies[0], fighter.transform.position + new Vector3(-5, 0, 0), Quaternion.identity);
+            flyer = (GameObject)Object.Instantiate(Waves.enemies[1], fighter.transform.position + new Vector3(5, 0, 0), Quaternion.identity);
+        });
+        Frame.Run(0.25f);
+        var walker = spider.GetComponent<enemyScript>();
+        Assert.NotEqual(0f, spider.GetComponent<Rigidbody2D>().velocity.x);            // patrols
+        flyer.transform.position = fighter.transform.position + new Vector3(-5, 0, 0);
+        spider.transform.position = fighter.transform.position + new Vector3(5, 0, 0);
+        var seen = fighter.colliderDDD.GetComponent<BoxCollider2D>();
+        Frame.Send(flyer.transform.Find("sight").gameObject, "OnTriggerEnter2D", seen);
+        Frame.Send(spider.transform.Find("sight").gameObject, "OnTriggerEnter2D", seen);
+        Frame.Step();
+        Assert.Equal(-1f, walker.moveVector.x);                                          // turns to the fighter
+        var shots = Object.FindObjectsOfType(typeof(bullet)).Cast<bullet>().Where(b => b.gameObject != flyer.GetComponent<enemyScript>().bulletshoot).ToList();
+        Assert.Single(shots);                                                            // pattern 0: one shot
+        Assert.True(shots[0].GetComponent<Rigidbody2D>().velocity.x > 0);
+        Frame.Run(1.2f);
+        Assert.True(flyer.GetComponent<enemyScript>().chargesound.isPlaying);           // rams after the wind-up
+
+        Frame.Send(walker.transform.Find("anim/head").gameObject, "OnTriggerEnter2D", fighter.GetComponentInChildren<footcollision>().GetComponent<Collider2D>());
+        Frame.Send(walker.carres[0], "OnTriggerEnter2D", fighter.epee.GetComponent<swordscript>().repee.GetComponent<BoxCollider2D>());
+        Assert.Equal(1, walker.health);
+        shots[0].playerparent = fighter.gameObject;                                      // a shot sent back by a parry
+        Frame.Send(walker.carres[1], "OnTriggerEnter2D", shots[0].GetComponent<Collider2D>());
+        var pieces = walker.carres;
+        Frame.Step();
+        Assert.True(spider == null);
+        Assert.All(pieces, p => Assert.True(p.transform.parent == null && p.tag == "Ground" && p.GetComponent<ramasse>().enabled));
+        Assert.Equal(pieces.Length + 2, master.dynamicRigidbodies.Count(d => d != null));  // and two cells
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
+    public void J23_MissionSelectShowsProgressAndTheSummaryFollowsTheLastWorld()
+    {
+        Master();
+        PlayerPrefs.SetInt(Scenes.TutorialPref, 1);
+        PlayerPrefs.SetInt("level1done", 1);
+        PlayerPrefs.SetFloat("m1time", 125);
+        PlayerPrefs.SetInt("m1death", 3);
+        PlayerPrefs.SetInt("player1controllerCampaign", 1);
+        PlayerPrefs.SetInt("cellsnb", 9);
+        master.gametype = "campaign";                                                    // as the menu's campaign entry sets it
+        Transform menu = null;
+        Frame.Build(() => menu = Scenes.MissionSelect().transform.Find("campaign menu"));
+        Frame.Run(0.2f);
+        var slider = menu.transform.Find("missions/mission slider");
+        System.Func<int, checkMissionUnlocked> mission = i => slider.Find("m" + i).GetComponent<checkMissionUnlocked>();
+        Assert.True(mission(1).done.activeSelf);
+        Assert.True(mission(2).GetComponent<Button>().enabled && !mission(2).locked.activeSelf && !mission(2).done.activeSelf);
+        Assert.True(!mission(3).GetComponent<Button>().enabled && mission(3).locked.activeSelf);
+        Assert.Equal("12.5s", menu.transform.Find("missions/records/m1 time").GetComponent<Text>().text);
+        Assert.Equal("3", menu.transform.Find("missions/records/m1 deaths").GetComponent<Text>().text);
+        Assert.True(menu.transform.Find("gamepad hint").gameObject.activeSelf && !menu.transform.Find("keyboard hint").gameObject.activeSelf);
+        master.countcells.SetActive(true);
+        Assert.Equal("9", master.countcells.GetComponent<Text>().text);
+
+        EventSystem.current.SetSelectedGameObject(mission(2).gameObject);
+        Frame.Step();
+        Assert.True(slider.localPosition.x < 0);                                           // slides toward mission 2
+        Press(KeyCode.Return);
+        Assert.True(Frame.RunUntil(() => Application.loadedLevel == 1, 2));
+        Assert.Equal("m2", master.chosenworld);
+
+        for (int w = 1; w <= 6; w++) PlayerPrefs.SetFloat("m" + w + "time", w == 1 ? 37250 - 5 * 100 : 100);
+        PlayerPrefs.SetInt("level6done", 1);
+        Application.LoadLevel(4);
+        Frame.Run(0.04f);
+        Assert.Equal("game finished in 1 hours 2 minutes and 5 seconds\nyou died 3 times.", GameObject.Find("game finished").GetComponent<Text>().text);
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
+    public void GameOverWipesThePerksAndProceedRetriesTheLevel()
+    {
+        Master();
+        PlayerPrefs.SetInt("faststeps", 1);
+        LoadCampaign("m1");
+        Assert.True(Frame.RunUntil(() => Waves.enabled, 10));
+        Object.Destroy(master.player1);
+        Assert.True(Frame.RunUntil(() => master.animCampaign.triggered.Contains("gameover"), 5));
+        Assert.Equal(0, PlayerPrefs.GetInt("faststeps"));
+        Assert.False(Waves.enabled);
+        Press(KeyCode.Return);
+        Assert.True(Frame.RunUntil(() => master.player1 != null, 6));
+        Assert.True(GameObject.Find("m1 level1").activeSelf);
+        Assert.True(Frame.RunUntil(() => Waves.enabled, 4));
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
+    public void J27_TutorialBotCameraStopsAndProceedToScene2()
+    {
+        Master();
+        Frame.Build(() => Scenes.Tutorial());
+        var bot = GameObject.Find("bot tuto").GetComponent<Botscript>();
+        var player = GameObject.Find("player");
+        var body = player.GetComponent<movingplayer>().Boxcollider;
+        Frame.Run(2);
+        Assert.True((bot.transform.position - new Vector3(0, 2, 0)).magnitude <= 0.1f);    // waits at its first point
+        Assert.Equal(Vector2.zero, bot.GetComponent<Rigidbody2D>().velocity);
+        Frame.Send(GameObject.Find("next way point"), "OnTriggerEnter2D", body);
+        Frame.Step();
+        Assert.Equal(new Vector3(12, 2, 0), bot.targetPos);
+        Frame.Send(GameObject.Find("bot cue"), "OnTriggerEnter2D", bot.GetComponent<Collider2D>());
+        Assert.Equal(new[] { "explain" }, bot.sens.GetComponent<Animator>().triggered);
+        Assert.Equal(8f, bot.speed);
+        Frame.Send(GameObject.Find("force field"), "OnTriggerEnter2D", player.transform.Find("ss").GetComponent<Collider2D>());
+        Frame.Step();
+        Assert.True(GameObject.Find("field wall") == null);
+
+        var cam = GameObject.Find("tutorial camera").GetComponent<ChangeCameraVector3>();
+        Frame.Send(cam.triggers[0], "OnTriggerEnter2D", body);
+        Frame.Run(6);
+        Assert.Equal(1, cam.i);
+        Assert.True(!cam.triggers[0].activeSelf && cam.triggers[1].activeSelf);
+        Assert.True(Mathf.Abs(cam.transform.position.x - 20) < 0.2f && Mathf.Abs(cam.GetComponent<Camera>().orthographicSize - 12) < 0.1f);
+
+        Frame.Send(GameObject.Find("tutorial exit"), "OnTriggerEnter2D", body);
+        Assert.Equal(1, PlayerPrefs.GetInt(Scenes.TutorialPref));
+        Assert.False(player.activeSelf);
+        Frame.Run(1.1f);
+        Press(KeyCode.Return);
+        Assert.True(Frame.RunUntil(() => Application.loadedLevel == 2, 2));
         Assert.Empty(Frame.errors);
     }
 }

@@ -6,7 +6,7 @@ using Xunit;
 public class FighterTests : Host
 {
     // The few match objects the fighter reads (a local stand-in for the mastergame of the match scene).
-    static gamechooser Mastergame()
+    internal static gamechooser Mastergame()
     {
         var g = new GameObject("mastergame").AddComponent<gamechooser>();
         g.enabled = false;
@@ -32,7 +32,7 @@ public class FighterTests : Host
     }
 
     // As gamechooser.spawnplayers: the first fighter of the reserve, placed, given its id and tag, switched on.
-    static movingplayer Spawn(int id, string tag, float x)
+    internal static movingplayer Spawn(int id, string tag, float x)
     {
         var f = Scenes.FighterPool("reservePlayer", Scenes.Fighter(false), 1).GetChild(0).gameObject;
         f.transform.parent = null;
@@ -44,13 +44,13 @@ public class FighterTests : Host
         return mp;
     }
 
-    static Collider2D Level(string tag)
+    internal static Collider2D Level(string tag)
     {
         var go = new GameObject(tag) { tag = tag };
         return go.AddComponent<BoxCollider2D>();
     }
 
-    static void Hit(movingplayer attacker, GameObject part) =>
+    internal static void Hit(movingplayer attacker, GameObject part) =>
         Frame.Contact(attacker.epee.GetComponent<swordscript>().repee.GetComponent<Collider2D>(), "OnTriggerEnter2D", part.GetComponent<Collider2D>());
 
     static Color Tint(GameObject part) => part.GetComponent<SpriteRenderer>().color;

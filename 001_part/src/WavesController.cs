@@ -47,7 +47,7 @@ public class WavesController : MonoBehaviour {
 			spawnpoints[i].GetComponentInChildren<ParticleSystem>().Play();
 		master = GameObject.Find("mastergame");
 		spawnboss = true;
-		player = master.GetComponent<gamechooser>().player1.transform;
+		player = master.GetComponent<gamechooser>().player1 ? master.GetComponent<gamechooser>().player1.transform : null;
 		// Two self-restarting loops: boucleCount refreshes the counts every 0.5 s and spawn reruns
 		// after each cooldown; both stop once the component is disabled.
 		StartCoroutine(boucleCount());

@@ -75,9 +75,11 @@ public class counter : MonoBehaviour
 	{
 		fposw = posround.transform.localPosition.x;
 		master = (gamechooser) GameObject.Find("mastergame").GetComponent(typeof(gamechooser));
-		// The round-icon array is sized once from the round count saved for the game type, so w
-		// must stay below that count.
+		// The round-icon array is sized from the round count saved for the game type (again at
+		// each reload, for a new match), so w must stay below that count.
 		rayw = new GameObject[PlayerPrefs.GetInt("numberofrounds" + master.gametype)];
+		// The kill and death row holds seven icons (indices 0 to 6) before it wraps.
+		ray = new GameObject[7];
 		initialposition = position.transform.localPosition;
 		check();
 	}
@@ -102,6 +104,8 @@ public class counter : MonoBehaviour
 			{
 				UnityEngine.Object.Destroy(gameObject);
 			}
+			// The new match may be of another mode, with another round count.
+			rayw = new GameObject[PlayerPrefs.GetInt("numberofrounds" + master.gametype)];
 			reload = false;
 		}
 		// resetround clears the kill and death row and both counters but leaves round wins.

@@ -18,8 +18,8 @@ public partial class gamechooser : MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator endround()
     {
-        // Set only when the tie-break in the deathmatch branch has run. It skips normal winner
-        // selection and is cleared when no new round starts.
+        // Stays false: a tie-break ends this coroutine and leaves the judging to the endround
+        // Update starts for the last fighter, so normal winner selection always runs.
         var deucy = default(bool);
         // Stop the round timer and block versus play while the end sequence runs; both are
         // switched back on only when a new round starts.
@@ -219,30 +219,30 @@ public partial class gamechooser : MonoBehaviour
                     while ((((intd1 + intd2) + intd3) + intd4) != 1)
                         yield return null;
 
-                    // Marks the tie as settled, so normal winner selection below is skipped.
-                    deucy = true;
-                    countTime = true; // remettre le timer mdr
+                    // The last fighter standing makes Update start another endround, which judges
+                    // the round; this one ends here so the round is not closed twice.
+                    yield break;
                 }
                 // Only reached without a tie, or after the tie-break loop above has ended.
                 if (!(deucy))
                 {
                     occultwin.GetComponent<UnityEngine.UI.Image>().enabled = true;
-                    // On a kill-target ending the winner is whoever has exactly killcount kills.
+                    // On a kill-target ending the winner is whoever has reached killcount kills.
                     // Otherwise it is the one survivor whose intd flag is still above 0.
                     if ((kill))
                     {
                         // These checks run in order, so if several match, the highest-numbered
                         // player wins.
-                        if ((killcountplayer1 == killcount))
+                        if ((killcountplayer1 >= killcount))
                             roundwinner = "player1";
 
-                        if ((killcountplayer2 == killcount))
+                        if ((killcountplayer2 >= killcount))
                             roundwinner = "player2";
 
-                        if ((killcountplayer3 == killcount))
+                        if ((killcountplayer3 >= killcount))
                             roundwinner = "player3";
 
-                        if ((killcountplayer4 == killcount))
+                        if ((killcountplayer4 >= killcount))
                             roundwinner = "player4";
 
                     }

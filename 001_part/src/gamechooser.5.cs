@@ -544,6 +544,9 @@ public partial class gamechooser : MonoBehaviour
 		// Survives scene loads. For that reason, scene exits destroy mastergame by name.
 		DontDestroyOnLoad(this.gameObject);
 		am = winnersfx.outputAudioMixerGroup;
+		// One clock for the life of this object; a loop started at every level load would count
+		// once more per load.
+		countdeltaTime();
 	}
 	public virtual IEnumerator waiting()
 	{

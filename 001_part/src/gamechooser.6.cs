@@ -126,7 +126,9 @@ public partial class gamechooser : UnityEngine.MonoBehaviour
 				// one-slot array, and a missing key reads as 0.
 				acb = (acz.dynamicRigidbodies = new GameObject[acz.y2 + 1]);
 				acz.wait = false;
-				if (UnityEngine.Application.loadedLevel == 2)
+				// The versus settings are read when the level loads, after the set-up menu (scene 2)
+				// has chosen the mode and written them.
+				if (UnityEngine.Application.loadedLevel == 1 && acz.gametype != "campaign")
 				{
 					acz.deathnum = 0;
 					acz.timeFought = 0;
@@ -164,11 +166,11 @@ public partial class gamechooser : UnityEngine.MonoBehaviour
 							acz.sousgametype = "domination";
 						}
 					}
-					// roundcount is 0 only before the first round. It is then set to 1, and the
-					// total from prefs is kept in initialroundcount, so later rounds skip this
-					// step. A gametype that matches none of the three branches leaves the total at
-					// 0.
-					if (acz.roundcount == 0)
+					// roundcount is 0 before the first match and 1 after reset() for a rematch, so
+					// every match reads its round total (the mode may have changed in the menu). It
+					// is then set to 1, and the total from prefs is kept in initialroundcount. A
+					// gametype that matches none of the three branches leaves the total at 0.
+					if (acz.roundcount <= 1)
 					{
 						if (acz.gametype == "deathmatch")
 						{
@@ -185,7 +187,6 @@ public partial class gamechooser : UnityEngine.MonoBehaviour
 						acz.initialroundcount = acz.roundcount;
 						acz.roundcount = 1;
 					}
-					acz.StartCoroutine_Auto(acz.restorereserve());
 				}
 				// Only scene 1 continues past here. Any other scene hides the health bars, unless
 				// it is scene 0, and then goes straight to the final audio step.
@@ -200,7 +201,6 @@ public partial class gamechooser : UnityEngine.MonoBehaviour
 					}
 					return FinishSetup();
 				}
-				acz.countdeltaTime();
 				acz.StartCoroutine_Auto(acz.restorereserve());
 				// Campaign skips the versus setup. stopversus is set before the campaign coroutine
 				// starts.

@@ -235,10 +235,10 @@ public partial class gamechooser : MonoBehaviour {
 					// With kill set, the round is won by reaching killcount kills; otherwise it is
 					// lost by reaching deathcount knockouts.
 					if (kill) {
-						// This check is an exact match, not >=, so a kill count that steps past
-						// killcount does not end the round here. All four d flags are cleared so
-						// no one is respawned after the round ends.
-						if (killcountplayer1==killcount||killcountplayer2==killcount||killcountplayer3==killcount||killcountplayer4==killcount) {
+						// Reaching killcount, or stepping past it with two kills at once, ends the
+						// round. All four d flags are cleared so no one is respawned after the
+						// round ends.
+						if (killcountplayer1>=killcount||killcountplayer2>=killcount||killcountplayer3>=killcount||killcountplayer4>=killcount) {
 							StartCoroutine(endround());
 							d1=false;
 							d2=false;
@@ -812,9 +812,9 @@ public partial class gamechooser : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Every scene load runs the match set-up (ip) once: it reads the settings on the versus menu
-	/// (scene 2) and sets up the match or the campaign on scene 1. The scene is already loaded here,
-	/// so no further load is started.
+	/// Every scene load runs the match set-up (ip) once: on scene 1 it reads the versus settings
+	/// and sets up the match or the campaign. The scene is already loaded here, so no further load
+	/// is started.
 	/// </summary>
 	public virtual IEnumerator OnLevelWasLoaded() {
 		return new ip(this).GetEnumerator();

@@ -853,6 +853,7 @@ public void GetInput ()
 						attack=false;
 					}
 					}
+					}
 					else if (swordtarget == null)
 					{
 						// Without a sword and with no sword to fetch, the AI closes in only to 3
@@ -862,7 +863,6 @@ public void GetInput ()
 					}
 						
 					//***ATTACK
-					}
 		
 	if  ( (collidewall )  && collideground==false)	
 				
@@ -1201,6 +1201,7 @@ public void GetInput ()
 						attack=false;
 					}
 					}
+					}
 					else if (swordtarget == null)
 					{
 						if (targetpos.x -transform.position.x >3) moveVector.x =1;
@@ -1208,7 +1209,6 @@ public void GetInput ()
 					}
 						
 					//***ATTACK
-					}
 		
 	if  ( (collidewall )  && collideground==false)	
 				
@@ -1318,7 +1318,8 @@ public void GetInput ()
 						
 						
 						
-						if (epeeexist==false){
+						// As in the other modes, an unarmed AI turns to a sword only when it knows one.
+						if (epeeexist==false && swordtarget!=null){
 							targetswordbool=true;
 							throwing = false;
 							movingtarget = swordtarget;
@@ -1510,6 +1511,7 @@ public void GetInput ()
 							attack=false;
 						}
 					}
+					}
 						else if (swordtarget == null)
 						{
 							if (targetpos.x - transform.position.x > 3) moveVector.x =1;
@@ -1517,7 +1519,6 @@ public void GetInput ()
 					}
 					
 					//***ATTACK
-					}
 		
 	if  ( (collidewall )  && collideground==false)	
 				

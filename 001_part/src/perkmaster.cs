@@ -76,7 +76,8 @@ public class perkmaster : MonoBehaviour {
 		}
 		
 
-		// If every perk is bought, gos has length zero and this index throws.
+		// With every perk bought there is nothing to offer: the slot stays empty and cannot be clicked.
+		if (gos.Length == 0) { gameObject.GetComponent<UnityEngine.UI.Button>().enabled = false; return; }
 		perk = gos [random].name;
 		gos [random].SetActive (true);
 	}
@@ -164,6 +165,7 @@ PlayerPrefs.SetInt("cellsnb",PlayerPrefs.GetInt("cellsnb")-cs.price);
 			random = Random.Range (0, gos.Length);
 		}
 
+		if (gos.Length == 0) { gameObject.GetComponent<UnityEngine.UI.Button>().enabled = false; return; }
 		perk = gos [random].name;
 		gos [random].SetActive (true);
 

@@ -35,7 +35,7 @@ public class shieldscript : MonoBehaviour
         {
             parad = false;
         }
-        // A pickup reactivates every piece cached in Start, including ones that were turned off.
+        // A pickup reactivates every piece cached in Awake, including ones that were turned off.
         if (ramassage)
         {
             int i = 0;
@@ -76,10 +76,10 @@ public class shieldscript : MonoBehaviour
         gameObject.SetActive(false);
     }
 
-    public virtual void Start()
+    public virtual void Awake()
     {
         playerparent = ((movingplayer)GetComponentInParent(typeof(movingplayer))).gameObject;
-        // Pieces are cached only here, so ramassage can restore only the pieces present at Start.
+        // Pieces are cached only here, so ramassage can restore only the pieces present at Awake.
         parts = GetComponentsInChildren(typeof(shieldpartscript));
     }
 

@@ -14,8 +14,8 @@ public class audiofxvolume : MonoBehaviour {
 	private float vol = -5f;
 
 	void Awake () {
-		// Found by name. If it is absent, volume comes from PlayerPrefs "audiofxvolume" divided by
-		// 10: a stored 7 gives 0.7 times initialsound.
+		// Found by name. If it is absent, volume comes from PlayerPrefs "audiofxvolume" (music:
+		// "musicvolume") divided by 10: a stored 7 gives 0.7 times initialsound.
 		master = GameObject.Find("QualitySettingsMenu");
 		checksound();
 	}
@@ -23,9 +23,10 @@ public class audiofxvolume : MonoBehaviour {
 	void checksound () {
 		if(master) {
 			
-			// Sources marked special keep whatever volume they already have.
-			if (vol != master.GetComponent<settingsMenu>().Audiofxvolume && special!=true) {
-				vol = master.GetComponent<settingsMenu>().Audiofxvolume;
+			// Sources marked special keep whatever volume they already have. vol follows the
+			// volume this source uses: fx or music.
+			if (vol != (fx ? master.GetComponent<settingsMenu>().Audiofxvolume : master.GetComponent<settingsMenu>().Musicvolume) && special!=true) {
+				vol = fx ? master.GetComponent<settingsMenu>().Audiofxvolume : master.GetComponent<settingsMenu>().Musicvolume;
 				
 				if (fx==true) {
 					GetComponent<AudioSource>().volume = master.GetComponent<settingsMenu>().Audiofxvolume*initialsound;
@@ -48,7 +49,7 @@ public class audiofxvolume : MonoBehaviour {
 				if (fx==true) {
 					GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("audiofxvolume")/10*initialsound;
 				}else{
-					GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("audiofxvolume")/10*initialsound;
+					GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("musicvolume")/10*initialsound;
 				}
 			}
 			

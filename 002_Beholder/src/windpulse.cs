@@ -12,10 +12,13 @@ public class windpulse : MonoBehaviour {
 
 	private float p;
 
-	void OnEnable () {
+	void Awake () {
 
-		// The inspector wind strength is saved before being zeroed, so each pulse can restore it.
+		// The inspector wind strength is saved once, before OnEnable zeroes it, so each pulse can restore it.
 		p=GetComponent<WindZone>().windMain;
+	}
+
+	void OnEnable () {
 
 		gameObject.GetComponent<WindZone> ().windMain = 0;
 

@@ -1,0 +1,335 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Weapons, shield, kick, pick-ups and rumble of the fighter prefab, driven as in a match.</summary>
+public class WeaponTests : Host
+{
+    static readonly Color Red = new Color(0.9f, 0, 0, 1), Blue = new Color(0.26f, 0.5f, 1f, 1f);
+
+    static Collider2D Col(Component c) => c.GetComponent<Collider2D>();
+    static Collider2D Col(GameObject go) => go.GetComponent<Collider2D>();
+    static Color Tint(Component part) => part.GetComponent<SpriteRenderer>().color;
+    static Vector2 Velocity(Component c) => c.GetComponent<Rigidbody2D>().velocity;
+    static Vector2 Velocity(GameObject go) => go.GetComponent<Rigidbody2D>().velocity;
+
+    static GameObject Throw(gamechooser master, KeyCode aim)
+    {
+        Input.SetKey(aim, true);
+        Press(KeyCode.H);
+        Input.SetKey(aim, false);
+        return master.thrownepee.Last(x => x);
+    }
+
+    // Attack with the gun; the "gunsblazing" clip switches the gun's "fire" on, which launches a bullet.
+    static bullet Fire(movingplayer p)
+    {
+        Press(KeyCode.F);
+        Frame.Step();
+        Assert.Contains("gunsblazing", p.a.triggered);
+        var fire = p.gunGo.transform.Find("fire").gameObject;
+        fire.SetActive(false);
+        fire.SetActive(true);
+        var shot = Object.FindObjectsOfType(typeof(bullet)).Cast<bullet>().Last();
+        Frame.Step();
+        return shot;
+    }
+
+    // The kick clip switches the "kick" hitbox on for each kick.
+    static void Kick(GameObject kick, Collider2D other)
+    {
+        kick.SetActive(false);
+        kick.SetActive(true);
+        Frame.Contact(Col(kick), "OnTriggerEnter2D", other);
+    }
+
+    static healerScript Healer(bool armour)
+    {
+        var go = new GameObject(armour ? "armour" : "healer");
+        go.AddComponent<CircleCollider2D>().enabled = false;
+        var h = go.AddComponent<healerScript>();
+        h.armour = armour;
+        h.ps = new[] { go.AddComponent<ParticleSystem>() };
+        h.sfx = go.AddComponent<AudioSource>();
+        return h;
+    }
+
+    [Fact]
+    public void J15_AThrownSwordFliesIsCountedAndBoomerangsBackIntoTheHand()
+    {
+        PlayerPrefs.SetInt("healthdeathmatch", 20);
+        PlayerPrefs.SetInt("boomerangsworddeathmatch", 1);
+        var master = FighterTests.Mastergame();
+        var p = FighterTests.Spawn(4, "player1", 0);
+        var reserve = new GameObject("reserve sword");
+        reserve.SetActive(false);
+        var respawn = new GameObject("respawn").AddComponent<respawnsword>();
+        respawn.player = p.gameObject;
+        respawn.reserveepee = reserve;
+        Frame.Step();
+
+        var thrown = Throw(master, KeyCode.D);
+        Assert.False(p.epee.activeSelf);
+        Assert.Equal(new Vector2(50, 0), Velocity(thrown));     // 500 on a 0.2 body
+        Assert.Equal(1, master.statcounterplayer1.GetComponent<statscounter>().swordthrown);
+        Frame.Run(0.2f);
+        Assert.True(respawn.epee.activeSelf);                    // the unarmed fighter gets a reserve sword out
+
+        var s = thrown.GetComponent<swordscript>();
+        Frame.Contact(Col(s.swordte), "OnTriggerEnter2D", FighterTests.Level("Wall"));
+        Assert.Equal(new Vector2(-50, 0), Velocity(thrown));    // back toward where it left the hand
+        Assert.True(s.revient);
+        Frame.Run(0.2f);
+        Frame.Contact(Col(s.swordte), "OnTriggerEnter2D", Col(p.allrigds[3]));
+        Frame.Step();
+        Assert.False(thrown);
+        Assert.True(p.epeeexist);
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
+    public void J15_WithoutBounceAThrownSwordStopsOnTheWallSettlesAsAPickupAndVanishes()
+    {
+        PlayerPrefs.SetInt("healthdeathmatch", 20);
+        var master = FighterTests.Mastergame();
+        FighterTests.Spawn(4, "player1", 0);
+        Frame.Step();
+        var thrown = Throw(master, KeyCode.D);
+        Frame.Contact(Col(thrown.GetComponent<swordscript>().swordte), "OnTriggerEnter2D", FighterTests.Level("Wall"));
+        Frame.Step();
+        Assert.False(thrown.GetComponent<swordscript>());
+        Assert.Equal("Ground", thrown.tag);
+        Assert.True(thrown.GetComponent<swordramasse>().enabled);
+
+        Frame.Run(0.6f);
+        var body = thrown.GetComponent<Rigidbody2D>();
+        Frame.Send(thrown, "OnCollisionEnter2D", new Collision2D(FighterTests.Level("Ground"), Col(thrown)));
+        body.velocity = Vector2.zero;                            // resting on the ground (support is not simulated)
+        body.gravityScale = 0;
+        Frame.Run(0.3f);
+        Assert.True(body.isKinematic);
+        Frame.Run(41f);
+        Assert.False(thrown);
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
+    public void J16_GunShotsWoundOrComeBackOffAGuardingShield_GunBashAndBombWoundToo()
+    {
+        PlayerPrefs.SetInt("healthdeathmatch", 20);
+        PlayerPrefs.SetInt("player1Spritechooserweapon", 3);
+        PlayerPrefs.SetInt("shieldreflectdeathmatch", 1);
+        var master = FighterTests.Mastergame();
+        var p1 = FighterTests.Spawn(4, "player1", 0);
+        var p2 = FighterTests.Spawn(5, "player2", 3);
+        Frame.Step();
+        Assert.True(p1.gun);
+        Assert.False(p1.shieldg.activeSelf);
+
+        var shot = Fire(p1);
+        Assert.Equal(new Vector2(6, 0), Velocity(shot));         // 300 toward newpos
+        Frame.Contact(Col(shot), "OnTriggerEnter2D", Col(p2.allrigds[10]));
+        Assert.Equal(Red, Tint(p2.allrigds[10]));
+        Assert.Equal(1, p2.deathcount);
+        Assert.Equal("player1", p2.lasttouchedobject);
+        Assert.Equal(1, master.statcounterplayer1.GetComponent<statscounter>().damagedealt);
+        Frame.Step();
+        Assert.False(shot);
+
+        Frame.Run(1f);
+        Input.SetKey(KeyCode.Keypad5, true);                    // player 2 guards with the shield
+        shot = Fire(p1);
+        var piece = p2.shieldg.GetComponentInChildren<shieldpartscript>();
+        Frame.Contact(Col(piece), "OnTriggerEnter2D", Col(shot));
+        Frame.Step();
+        Assert.False(piece.gameObject.activeSelf);
+        Assert.Equal("player2", shot.tag);
+        Assert.Same(p2.gameObject, shot.playerparent);
+        Assert.Equal(-6f, Velocity(shot).x, 3);
+        Input.SetKey(KeyCode.Keypad5, false);
+        Frame.Contact(Col(shot.transform.Find("tip")), "OnTriggerEnter2D", FighterTests.Level("Wall"));
+        Frame.Step();
+        Assert.False(shot);
+
+        Press(KeyCode.R);                                        // a gun fighter's Pary is the gun bash
+        Frame.Contact(Col(p1.gunthrow), "OnTriggerEnter2D", Col(p2.allrigds[11]));
+        Assert.Equal(2, p2.deathcount);
+        Frame.Run(0.6f);
+        Assert.False(p1.gunthrow.activeSelf);
+
+        var bomb = new GameObject("bomb");
+        bomb.AddComponent<CircleCollider2D>().isTrigger = true;
+        var b = bomb.AddComponent<bf>();
+        b.t = 2;
+        b.explosion = Scenes.Add<ParticleSystem>("explosion", bomb).gameObject;
+        b.explosion2 = b.shards = Scenes.Add<ParticleSystem>("hit", bomb).gameObject;
+        b.swordFxcol = b.swordFxflesh = b.Shieldsfx = bomb.AddComponent<AudioSource>();
+        Frame.Step();
+        Frame.Contact(Col(bomb), "OnTriggerEnter2D", Col(p2.allrigds[12]));
+        Frame.Run(0.1f);
+        Assert.False(bomb);
+        Assert.True(b.explosion.GetComponent<ParticleSystem>().isPlaying);
+        Assert.Equal(3, p2.deathcount);
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
+    public void J17_BlowsOnAGuardingShieldBreakPiecesUntilItBursts_TheTableServesTheChosenWeapon()
+    {
+        PlayerPrefs.SetInt("healthdeathmatch", 20);
+        PlayerPrefs.SetInt("weaponOnTabledeathmatch", 2);
+        FighterTests.Mastergame();
+        var p1 = FighterTests.Spawn(4, "player1", 0);
+        var p2 = FighterTests.Spawn(5, "player2", 1);
+        Frame.Step();
+        Input.SetKey(KeyCode.Keypad5, true);
+        Press(KeyCode.F);
+        Assert.True(p2.shieldy.parad);
+        Assert.True(p2.a.GetBool("paryshield"));
+        Assert.Equal(2 * p2.gravitydefault.y, p2.gravityY);
+
+        var pieces = p2.shieldg.GetComponentsInChildren<shieldpartscript>();
+        var blade = Col(p1.epee.GetComponent<swordscript>().repee);
+        float vx = Velocity(p1).x;
+        Frame.Contact(Col(pieces[0]), "OnTriggerEnter2D", blade);
+        Assert.False(pieces[0].gameObject.activeSelf);
+        Assert.True(Velocity(p1).x < vx);                        // the attacker is pushed off the shield
+        Assert.True(p1.epee.GetComponent<swordscript>().stunt);
+        for (int i = 1; i < 21; i++) Frame.Contact(Col(pieces[i]), "OnTriggerEnter2D", blade);
+        Frame.Step();                                            // 15 pieces left: the shield bursts
+        Assert.False(p2.shieldg.activeSelf);
+        Frame.Step();
+        Assert.False(p2.shieldexist);
+        Input.SetKey(KeyCode.Keypad5, false);
+
+        var table = new GameObject("weapon table");
+        table.SetActive(false);
+        var t = table.AddComponent<shieldtable>();
+        t.weapon = true;
+        t.ps = table.AddComponent<ParticleSystem>();
+        t.weapons = new[] { Scenes.Obj("hammer", table), Scenes.Obj("lance", table) };
+        foreach (var w in t.weapons) { w.SetActive(false); w.AddComponent<Animation>(); }
+        table.SetActive(true);
+        var served = table.transform.GetChild(2).gameObject;
+        Assert.Equal("lance(Clone)", served.name);
+        Assert.True(served.activeSelf);
+        Assert.True(served.GetComponent<Animation>().isPlaying);
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
+    public void J18_KickPushesDisarmsASwingingSwordAndEndsAShieldParry()
+    {
+        PlayerPrefs.SetInt("healthdeathmatch", 20);
+        FighterTests.Mastergame();
+        var p1 = FighterTests.Spawn(4, "player1", 0);
+        var p2 = FighterTests.Spawn(5, "player2", 1);
+        Frame.Step();
+        Press(KeyCode.G);
+        Assert.Contains("kick", p1.a.triggered);
+        var kick = p1.GetComponentsInChildren<kickscript>(true)[0].gameObject;
+
+        float vx = Velocity(p2).x;
+        Kick(kick, p2.Boxcollider);
+        Assert.Equal(vx / 100 + 2, Velocity(p2).x, 3);           // sideways speed cut, then 1000 away on mass 10
+
+        Press(KeyCode.Keypad1);
+        Kick(kick, Col(p2.epee.GetComponent<swordscript>().repee));
+        var loose = Object.FindObjectsOfType(typeof(swordscript)).Cast<swordscript>().Single(x => x.transform.parent == null);
+        Assert.Equal(new Vector2(0, 50), Velocity(loose));       // popped straight up
+        Frame.Step();
+        Assert.False(p2.epeeexist);
+
+        Input.SetKey(KeyCode.Keypad5, true);
+        Frame.Step();
+        Assert.True(p2.shieldy.parad);
+        Kick(kick, Col(p2.shieldg.transform.Find("guard")));
+        Assert.False(p2.shieldy.parad);
+        Assert.False(p2.a.GetBool("paryshield"));
+        Frame.Run(1f);
+        Assert.False(p2.shieldy.parad);                          // the guard stays down 1.5 s
+        Frame.Run(1f);
+        Assert.True(p2.shieldy.parad);
+        Input.SetKey(KeyCode.Keypad5, false);
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
+    public void J21_HealerHealsRegenerateRestoresFiveArmourTurnsAllBlue()
+    {
+        PlayerPrefs.SetInt("healthdeathmatch", 20);
+        FighterTests.Mastergame();
+        var p1 = FighterTests.Spawn(4, "player1", 0);
+        var p2 = FighterTests.Spawn(5, "player2", 3);
+        var healer = Healer(false);
+        var armour = Healer(true);
+        Frame.Run(10f);                                          // pick-ups open 10 s after they appear
+
+        for (int i = 0; i < 3; i++) FighterTests.Hit(p1, p2.allrigds[i].gameObject);
+        Frame.Contact(Col(healer), "OnTriggerEnter2D", p2.Boxcollider);
+        Assert.False(Col(healer).enabled);
+        Assert.True(healer.sfx.isPlaying);
+        Frame.Run(1f);
+        Assert.Equal(0, p2.deathcount);
+        Assert.Equal(Color.white, Tint(p2.allrigds[2]));
+
+        for (int i = 0; i < 7; i++) FighterTests.Hit(p1, p2.allrigds[i].gameObject);
+        p2.StartCoroutine(p2.regenerate());                      // as a campaign kill with "killsregenerate" does
+        Frame.Run(1f);
+        Assert.Equal(2, p2.deathcount);
+        Assert.Equal(2, p2.allrigds.Count(r => Tint(r) == Red));
+
+        Frame.Contact(Col(armour), "OnTriggerEnter2D", p2.Boxcollider);
+        Frame.Run(3f);
+        Assert.Equal(0, p2.deathcount);
+        Assert.All(p2.allrigds, r => Assert.Equal(Blue, Tint(r)));
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
+    public void J22_APadRumblesAtSpawnAndOnHits_DeathStopsIt()
+    {
+        var pad = XInputDotNetPure.GamePad.vibration;
+        pad.Clear();
+        PlayerPrefs.SetInt("healthdeathmatch", 2);
+        FighterTests.Mastergame();
+        var p1 = FighterTests.Spawn(4, "player1", 0);
+        var p2 = FighterTests.Spawn(0, "player2", 3);            // gamepad player 0
+        var one = XInputDotNetPure.PlayerIndex.One;
+        Frame.Step();
+        Assert.Equal((1f, 1f), pad[one]);
+        Frame.Run(0.2f);
+        Assert.Equal((0f, 0f), pad[one]);
+
+        FighterTests.Hit(p1, p2.allrigds[0].gameObject);
+        Assert.Equal((0.3f, 0.3f), pad[one]);
+        FighterTests.Hit(p1, p2.allrigds[1].gameObject);
+        FighterTests.Hit(p1, p2.allrigds[2].gameObject);
+        Frame.Step();
+        Assert.Equal((0f, 0f), pad[one]);
+        Frame.Run(0.5f);
+        Assert.False(p2);
+        Assert.Equal((0f, 0f), pad[one]);
+        Assert.Empty(Frame.errors);
+    }
+
+    // shieldscript cached its pieces in Start, which never runs when a gun hides the shield first: its
+    // OnDestroy then threw at the fighter's death.
+    [Fact]
+    public void AGunFighterDiesWithoutErrorAndItsDroppedShieldLosesItsPieceColliders()
+    {
+        PlayerPrefs.SetInt("healthdeathmatch", 2);
+        PlayerPrefs.SetInt("player2Spritechooserweapon", 3);
+        FighterTests.Mastergame();
+        var p1 = FighterTests.Spawn(4, "player1", 0);
+        var p2 = FighterTests.Spawn(5, "player2", 3);
+        var pieces = p2.shieldg.GetComponentsInChildren<shieldpartscript>(true);
+        Frame.Step();
+        for (int i = 0; i < 3; i++) FighterTests.Hit(p1, p2.allrigds[i].gameObject);
+        Frame.Run(0.1f);
+        Assert.False(p2);
+        Assert.All(pieces, x => Assert.Null(x.GetComponent<BoxCollider2D>()));
+        Assert.Empty(Frame.errors);
+    }
+}

@@ -29,8 +29,9 @@ using UnityEngine.UI;
 ///                          or AI (player 2 first), keyboards, 2 round wins, 3 lives (count mode lives),
 ///                          2 kills, 10 domination points in 120 s, shields off, slow motion and zoom on,
 ///                          health 2 (three blows kill).
-///   Scenes.StartVersus(mode, world)   the path of a match: scene 0, scene 2, the mode and the map picked
-///                          as the set-up does, scene 1; returns gamechooser (fighters spawn 2.2 s later).
+///   Scenes.StartVersus(mode, world, ais, humans, settings)   the path of a match: scene 0, scene 2 where
+///                          VersusPrefs are written (then settings) and the mode and map picked as the
+///                          set-up does, scene 1; returns gamechooser (the fighters spawn 2.2 s later).
 /// </summary>
 public static partial class Scenes
 {
@@ -310,13 +311,18 @@ public static partial class Scenes
         PlayerPrefs.SetInt("health" + mode, 2);
     }
 
-    /// <summary>Scene 0, the versus set-up (scene 2) where <paramref name="mode"/> and the map are picked, then the level.</summary>
-    public static gamechooser StartVersus(string mode, string world = "m1")
+    /// <summary>
+    /// The path of a match: scene 0, the versus set-up (scene 2) where the settings are written (then
+    /// <paramref name="settings"/>, to change some) and the mode and the map picked, then the level.
+    /// </summary>
+    public static gamechooser StartVersus(string mode, string world = "m1", int ais = 1, int humans = 0, Action settings = null)
     {
         Frame.Start(0);
         Frame.Step();
         Application.LoadLevel(2);
         Frame.Run(0.1f);
+        VersusPrefs(mode, ais, humans);
+        settings?.Invoke();
         var gc = GameObject.Find("mastergame").GetComponent<gamechooser>();
         gc.gametype = mode;
         gc.chosenworld = world;

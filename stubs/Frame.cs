@@ -272,9 +272,11 @@ namespace UnityEngine
         {
             if (obj is GameObject go)
             {
-                foreach (var t in go.transform.Tree().Reverse().ToList())
+                var tree = go.transform.Tree().Reverse().ToList();
+                // As in Unity, every script is told before any part of the tree is gone.
+                Gone(tree.SelectMany(t => t.gameObject.components).ToList());
+                foreach (var t in tree)
                 {
-                    foreach (var c in t.gameObject.components.ToList()) Gone(c);
                     t.gameObject.destroyed = true;
                     GameObject.live.Remove(t.gameObject);
                 }
@@ -283,22 +285,23 @@ namespace UnityEngine
             }
             else if (obj is Component comp && !(obj is Transform))
             {
-                Gone(comp);
+                Gone(new List<Component> { comp });
                 comp.gameObject.components.Remove(comp);
             }
             else obj.destroyed = true;
         }
 
-        static void Gone(Component c)
+        static void Gone(List<Component> all)
         {
-            if (c.destroyed) return;
-            if (c is Behaviour b && b.awoken && !c.gameObject.asset)
+            all = all.Where(c => !c.destroyed).ToList();
+            var told = all.OfType<Behaviour>().Where(b => b.awoken && !b.gameObject.asset).ToList();
+            foreach (var b in told) if (!b.destroyed && b.enabled && b.gameObject.activeInHierarchy) Message(b, "OnDisable", null);
+            foreach (var b in told) if (!b.destroyed) Message(b, "OnDestroy", null);
+            foreach (var c in all)
             {
-                if (b.enabled && c.gameObject.activeInHierarchy) Message(b, "OnDisable", null);
-                Message(b, "OnDestroy", null);
+                if (c is MonoBehaviour m) { StopCoroutines(m); invokes.RemoveAll(i => i.owner == (object)m); }
+                c.destroyed = true;
             }
-            if (c is MonoBehaviour m) { StopCoroutines(m); invokes.RemoveAll(i => i.owner == (object)m); }
-            c.destroyed = true;
         }
 
         // ---- Invoke ----

@@ -14,7 +14,12 @@ namespace UnityEngine
     {
         string objName = "";
         internal bool destroyed;
-        public string name { get { return objName; } set { objName = value ?? ""; } }
+        /// <summary>A component's name is its GameObject's, as in Unity.</summary>
+        public string name
+        {
+            get { return this is Component c && c.gameObject != null ? c.gameObject.name : objName; }
+            set { if (this is Component c && c.gameObject != null) c.gameObject.name = value; else objName = value ?? ""; }
+        }
 
         static bool Alive(Object o) => !ReferenceEquals(o, null) && !o.destroyed;
         public static implicit operator bool(Object o) => Alive(o);
@@ -141,7 +146,6 @@ namespace UnityEngine
         void Attach(Component c)
         {
             c.go = this;
-            c.name = name;
             components.Add(c);
         }
 

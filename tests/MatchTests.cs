@@ -1,250 +1,295 @@
 using System;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 using Random = UnityEngine.Random;
 
+/// <summary>Versus matches started as the menus start them, fought through the fighters' own hits and contacts.</summary>
 public class MatchTests : Host
 {
-    static void Kill(GameObject killer, GameObject victim)
+    static bool Ready(GameObject f) => f && f.activeSelf;
+
+    static void Blows(GameObject killer, GameObject victim, int count)
     {
         var blade = killer.GetComponent<movingplayer>().epee.GetComponent<swordscript>().repee.GetComponent<Collider2D>();
-        foreach (var part in victim.GetComponent<movingplayer>().allrigds.Take(3))
+        foreach (var part in victim.GetComponent<movingplayer>().allrigds.Take(count))
             Frame.Contact(blade, "OnTriggerEnter2D", part.GetComponent<Collider2D>());
-        Frame.RunUntil(() => !victim, 1f);
     }
 
-    static void Log(gamechooser gc, string what) =>
-        Console.WriteLine($"{what} t={Time.time:F1} p1={(bool)gc.player1}/{(gc.player1 ? gc.player1.activeSelf : false)} p2={(bool)gc.player2}/{(gc.player2 ? gc.player2.activeSelf : false)} deaths {gc.player1deathcount}/{gc.player2deathcount} kills {gc.killcountplayer1}/{gc.killcountplayer2} won {gc.roundwonplayer1}/{gc.roundwonplayer2} round {gc.roundcount} map {gc.i} lvl {Application.loadedLevel} tf {gc.timeFought} ct {gc.countTime} errors {Frame.errors.Count}");
-
-    [Fact]
-    public void ExploreDeuce()
+    /// <summary>Once all are on (and a frame for their tags), six sword blows on each victim in one frame: past health 2 or 5.</summary>
+    static void Kill(GameObject killer, params GameObject[] victims)
     {
-        Scenes.VersusPrefs("deathmatch");
-        PlayerPrefs.SetInt("healthdeathmatch", 5);
-        var gc = Scenes.StartVersus("deathmatch");
-        Func<bool> both = () => gc.player2 && gc.player2.activeSelf && gc.player1 && gc.player1.activeSelf;
-        Frame.Run(3f);
-        for (int k = 0; k < 2; k++)
+        Frame.RunUntil(() => Ready(killer) && victims.All(Ready), 5f);
+        Frame.Step();
+        foreach (var v in victims) Blows(killer, v, 6);
+        Frame.RunUntil(() => victims.All(v => !v), 1f);
+        Frame.Run(0.1f);
+    }
+
+    static void Kill(Func<GameObject> killer, Func<GameObject> victim, int times)
+    {
+        for (int k = 0; k < times; k++)
         {
-            Frame.RunUntil(both, 5f); Kill6(gc.player2, gc.player1); Frame.Run(0.1f);
-            Frame.RunUntil(both, 5f); Kill6(gc.player1, gc.player2); Frame.Run(0.1f);
-            Log(gc, "kills");
+            Frame.RunUntil(() => Ready(killer()) && Ready(victim()), 5f);
+            Kill(killer(), victim());
         }
-        Frame.RunUntil(both, 5f);
-        Log(gc, "last lives " + gc.deuceplayer1 + gc.deuceplayer2);
-        Kill6(gc.player1, gc.player2); Kill6(gc.player2, gc.player1);
-        Frame.Run(1f);
-        Log(gc, "both dead " + gc.equality + gc.deuceobject.activeSelf);
-        Frame.RunUntil(both, 5f);
-        Log(gc, "sudden death " + gc.equality + gc.deuceobject.activeSelf);
-        var blade = gc.player1.GetComponent<movingplayer>().epee.GetComponent<swordscript>().repee.GetComponent<Collider2D>();
-        foreach (var part in gc.player2.GetComponent<movingplayer>().allrigds.Take(4))
-            Frame.Contact(blade, "OnTriggerEnter2D", part.GetComponent<Collider2D>());
-        for (int f = 0; f < 20; f++) { gc.player2.transform.position = gc.player1.transform.position + new Vector3(3, 0, 0); Frame.Step(); }
-        Log(gc, $"close timescale {Time.timeScale} cam {gc.newcamchild.activeSelf} rond {gc.rond.activeSelf} damage {gc.damage}");
-        Kill6(gc.player1, gc.player2);
-        Frame.Run(2f);
-        Log(gc, "sudden death won");
-        Input.SetKey(KeyCode.Return, true); Frame.Step(); Input.SetKey(KeyCode.Return, false);
-        Frame.Run(4f);
-        Log(gc, "after proceed");
-        foreach (var e in Frame.errors.Take(5)) Console.WriteLine(e);
     }
 
-    [Fact]
-    public void ExploreMashup()
-    {
-        Scenes.VersusPrefs("mashup");
-        var gc = Scenes.StartVersus("mashup");
-        Frame.Run(3f);
-        Log(gc, "mashup " + gc.sousgametype + " lives " + gc.deathcount + " target " + gc.DominationTarget);
-        foreach (var e in Frame.errors.Take(3)) Console.WriteLine(e);
-    }
+    static void Take(GameObject flag, GameObject carrier) =>
+        Frame.Send(flag, "OnCollisionEnter2D", new Collision2D(carrier.GetComponent<movingplayer>().Boxcollider, flag.GetComponent<Collider2D>()));
 
-    [Fact]
-    public void ExploreFlag()
+    /// <summary>Player 1 stands on the point (the physics reports the stay every step) until the target.</summary>
+    static void Dominate(gamechooser gc)
     {
-        Scenes.VersusPrefs("capturetheflag");
-        var gc = Scenes.StartVersus("capturetheflag");
-        Frame.Run(3f);
-        var flag = GameObject.Find("flag(Clone)");
-        Log(gc, "ctf flag " + (flag ? flag.transform.position.ToString() : "none") + " rounds " + gc.deathcount);
-        var p1 = gc.player1.GetComponent<movingplayer>();
-        Frame.Send(flag, "OnCollisionEnter2D", new Collision2D(p1.Boxcollider, flag.GetComponent<Collider2D>()));
-        Frame.Step();
-        Log(gc, "carry " + p1.caryflag + " flagobj " + (bool)flag + p1.flag.activeSelf);
-        Kill6(gc.player2.gameObject, gc.player1);
-        Frame.Run(0.2f);
-        var dropped = p1 ? null : GameObject.FindGameObjectsWithTag("flag");
-        Log(gc, "dropped " + dropped?.Length);
-        var fcc = dropped[0];
-        var v = fcc.GetComponent<Rigidbody2D>().velocity;
-        Frame.Send(GameObject.Find("bumper"), "OnTriggerEnter2D", fcc.GetComponent<Collider2D>());
-        Console.WriteLine("bump " + v + " -> " + fcc.GetComponent<Rigidbody2D>().velocity);
-        Frame.Send(GameObject.Find("void"), "OnTriggerEnter2D", fcc.GetComponent<Collider2D>());
-        Frame.Step();
-        Console.WriteLine("flags " + GameObject.FindGameObjectsWithTag("flag").Length + " " + (bool)fcc);
-        Frame.RunUntil(() => gc.player1 && gc.player1.activeSelf, 3f); Frame.Step();
-        p1 = gc.player1.GetComponent<movingplayer>();
-        flag = GameObject.Find("flag(Clone)");
-        Frame.Send(flag, "OnCollisionEnter2D", new Collision2D(p1.Boxcollider, flag.GetComponent<Collider2D>()));
-        Frame.Step();
-        Frame.Send(GameObject.Find("goal player1"), "OnTriggerEnter2D", p1.Boxcollider);
-        Frame.Run(2f);
-        Log(gc, "scored");
-        Input.SetKey(KeyCode.Return, true); Frame.Step(); Input.SetKey(KeyCode.Return, false);
-        Frame.Run(4f);
-        Log(gc, "next round flag " + (bool)GameObject.Find("flag(Clone)"));
-        foreach (var e in Frame.errors.Take(3)) Console.WriteLine(e);
-    }
-
-    [Fact]
-    public void ExploreDomination()
-    {
-        Scenes.VersusPrefs("domination");
-        PlayerPrefs.SetInt("timeperround", 5);
-        var gc = Scenes.StartVersus("domination");
-        Frame.Run(3f);
+        Frame.RunUntil(() => Ready(gc.player1), 5f);
         var point = GameObject.Find("domination point");
-        var dom = point.GetComponent<dominationScript>();
-        Log(gc, $"dom target {gc.DominationTarget} time {gc.swapmapdominationTime} null {gc.DominationPointNull} timer {gc.timer.text} bars {gc.slidersdomin[0].activeSelf}");
-        var p1 = gc.player1.GetComponent<movingplayer>();
-        Frame.Send(point, "OnTriggerEnter2D", p1.Boxcollider);
-        for (int f = 0; f < 150; f++) { Frame.Send(point, "OnTriggerStay2D", p1.Boxcollider); Frame.Step(); }
-        Log(gc, $"owned {dom.playerowned} pts {gc.DominationPointplayer1} null {gc.DominationPointNull} owner {gc.dominationOwner} win0 {gc.slidersdominPlayerWin[0].activeSelf} bar {gc.slidersdomin[0].GetComponent<UnityEngine.UI.Slider>().value} timer {gc.timer.text}");
-        Frame.Run(3f);
-        Log(gc, $"swap? {gc.i} pts {gc.DominationPointplayer1} cur {gc.currentTime} anim {string.Join(",", gc.swapmapanim.triggered)}");
-        Frame.RunUntil(() => gc.player1 && gc.player1.activeSelf, 5f); Frame.Step();
-        point = GameObject.Find("domination point"); dom = point.GetComponent<dominationScript>();
-        p1 = gc.player1.GetComponent<movingplayer>();
-        Frame.Send(point, "OnTriggerEnter2D", p1.Boxcollider);
-        for (int f = 0; f < 250 && gc.DominationPointplayer1 < 10; f++) { Frame.Send(point, "OnTriggerStay2D", p1.Boxcollider); Frame.Step(); }
-        Frame.Run(1f);
-        Log(gc, $"end pts {gc.DominationPointplayer1}/{gc.DominationPointplayer2} winner {gc.playerwinner[0].activeSelf} txt {gc.playerpoints[0].GetComponent<UnityEngine.UI.Text>().text} end {string.Join(",", gc.dominend.triggered)}");
-        Frame.Run(2f);
-        Console.WriteLine("pie " + string.Join(",", gc.dominend.GetComponentsInChildren<UnityEngine.UI.Image>(true).Select(i => i.fillAmount)));
-        foreach (var e in Frame.errors.Take(3)) Console.WriteLine(e);
-    }
-
-    static void WinRound(gamechooser gc)
-    {
-        Frame.RunUntil(() => gc.player1 && gc.player1.activeSelf && gc.player2 && gc.player2.activeSelf, 5f);
-        Frame.Step();
-        var p1 = gc.player1.GetComponent<movingplayer>();
-        if (gc.sousgametype == "deathmatch")
-            for (int k = 0; k < 3; k++)
-            {
-                Frame.RunUntil(() => gc.player2 && gc.player2.activeSelf, 5f); Frame.Step();
-                Kill(gc.player1, gc.player2);
-            }
-        if (gc.sousgametype == "capturetheflag")
+        var body = gc.player1.GetComponent<movingplayer>().Boxcollider;
+        Frame.Send(point, "OnTriggerEnter2D", body);
+        for (int f = 0; f < 600 && gc.DominationPointplayer1 < gc.DominationTarget; f++)
         {
-            var flag = GameObject.Find("flag(Clone)");
-            Frame.Send(flag, "OnCollisionEnter2D", new Collision2D(p1.Boxcollider, flag.GetComponent<Collider2D>()));
+            Frame.Send(point, "OnTriggerStay2D", body);
             Frame.Step();
-            Frame.Send(GameObject.Find("goal player1"), "OnTriggerEnter2D", p1.Boxcollider);
         }
-        if (gc.sousgametype == "domination")
+    }
+
+    /// <summary>Player 1 wins the round by the rule of the current (sub-)mode.</summary>
+    static void WinRound(gamechooser gc, string mode)
+    {
+        Frame.RunUntil(() => Ready(gc.player1) && Ready(gc.player2), 5f);
+        if (mode == "deathmatch") Kill(() => gc.player1, () => gc.player2, 3);
+        if (mode == "capturetheflag")
         {
-            var point = GameObject.Find("domination point");
-            Frame.Send(point, "OnTriggerEnter2D", p1.Boxcollider);
-            for (int f = 0; f < 500 && gc.DominationPointplayer1 < gc.DominationTarget; f++) { Frame.Send(point, "OnTriggerStay2D", p1.Boxcollider); Frame.Step(); }
+            Frame.Step();
+            Take(GameObject.Find("flag(Clone)"), gc.player1);
+            Frame.Step();
+            Frame.Send(GameObject.Find("goal player1"), "OnTriggerEnter2D", gc.player1.GetComponent<movingplayer>().Boxcollider);
         }
+        if (mode == "domination") Dominate(gc);
         Frame.Run(2f);
     }
 
+    static void Proceed() { Press(KeyCode.Return); Frame.Run(4f); }
+
+    static int Icons(gamechooser gc, string icon) => gc.counter1.transform.Cast<Transform>().Count(t => t.gameObject.name == icon + "(Clone)");
+
     [Fact]
-    public void ExploreMashupRounds()
+    public void J8_SetUpReadsTheMenuSettingsAndSpawnsFromThePools()
     {
-        Scenes.VersusPrefs("mashup");
-        PlayerPrefs.SetInt("numberofroundsmashup", 6);
-        Random.InitState(3);
-        var gc = Scenes.StartVersus("mashup");
-        Frame.Run(3f);
-        for (int r = 0; r < 6; r++)
-        {
-            string sub = gc.sousgametype;
-            WinRound(gc);
-            Log(gc, "round " + sub + " dompts " + gc.DominationPointplayer1 + " null " + gc.DominationPointNull);
-            Input.SetKey(KeyCode.Return, true); Frame.Step(); Input.SetKey(KeyCode.Return, false);
-            Frame.Run(4f);
-        }
-        Log(gc, "end board " + gc.tableaudesscores.activeSelf);
-        foreach (var e in Frame.errors.Take(3)) Console.WriteLine(e);
+        var gc = Scenes.StartVersus("deathmatch", "m2", ais: 1, humans: 1, settings: () => PlayerPrefs.SetInt("numberoflivesperrounddeathmatch", 4));
+        Assert.Equal(4, gc.deathcount);
+        var world = GameObject.Find("world deathmatch level").GetComponent<mlevels>();
+        Assert.Same(world.m2, gc.choicedlevels);
+        Assert.Single(world.m2, map => map.activeSelf);
+
+        Assert.True(Frame.RunUntil(() => gc.player3, 3f));
+        var spawns = gc.choicedlevels[gc.i].transform;
+        Assert.Equal(spawns.Find("spawnpointplayer1").position, gc.player1.transform.position);
+        Assert.True(gc.player3.GetComponent<movingplayer>().AI && !gc.player2.GetComponent<movingplayer>().AI);
+        Assert.Equal(new[] { 4, 5, 6, 0 }, gc.idplayers);
+        Assert.Equal("player3", gc.player3.GetComponent<movingplayer>().tagbody);
+        Assert.Same(gc.player3, gc.healthbarplayer3.GetComponent<healthbar>().player);
+        Assert.True(gc.healthbarplayer3.activeInHierarchy && !gc.healthbarplayer4.activeInHierarchy);
+        Assert.True(gc.player2imagefull.activeSelf && gc.player3image.activeSelf && !gc.player1imagefull.activeSelf);
+        Assert.Empty(Frame.errors);
     }
 
     [Fact]
-    public void ExploreRematch()
+    public void J9_LivesEndTheRounds_RoundWinsTheMatch_StatsAwardsAndBackToMenu()
     {
-        var cfg = System.IO.Path.Combine(dataPath, "input.tsv");
-        System.IO.File.WriteAllText(cfg, System.IO.File.ReadAllText(System.IO.Path.Combine(AppContext.BaseDirectory, "input.tsv")) + "0\tPlayer0\t14\trematch\t18\tPositive\tY\n");
-        Environment.SetEnvironmentVariable("INPUT_CONFIG", cfg);
-        try
-        {
-            Scenes.VersusPrefs("domination");
-            Scenes.VersusPrefs("deathmatch");
-            var gc = Scenes.StartVersus("domination");
-            Frame.Run(3f);
-            gc.sousgametype = "domination";
-            WinRound(gc);
-            Frame.Run(4f);
-            Log(gc, "dom over " + gc.DominationPointplayer1);
-            Press(KeyCode.Y);
-            Frame.Run(0.5f);
-            Log(gc, "rematch");
-            gc.gametype = "deathmatch"; gc.sousgametype = "";
-            Application.LoadLevel(1);
-            Frame.Run(3f);
-            int tf = gc.timeFought; Frame.Run(1f);
-            Log(gc, "second match clock +" + (gc.timeFought - tf));
-            gc.sousgametype = "deathmatch";
-            WinRound(gc);
-            Frame.Run(1f);
-            Log(gc, "dm round won text " + gc.counter1.GetComponent<counter>().wonText.text);
-            Press(KeyCode.Return);
-            Frame.Run(5f);
-            Log(gc, "after proceed board " + gc.tableaudesscores.activeSelf);
-            foreach (var e in Frame.errors.Take(3)) Console.WriteLine(e);
-        }
-        finally { Environment.SetEnvironmentVariable("INPUT_CONFIG", null); }
-    }
-
-    static void Kill6(GameObject killer, GameObject victim)
-    {
-        var blade = killer.GetComponent<movingplayer>().epee.GetComponent<swordscript>().repee.GetComponent<Collider2D>();
-        foreach (var part in victim.GetComponent<movingplayer>().allrigds.Take(6))
-            Frame.Contact(blade, "OnTriggerEnter2D", part.GetComponent<Collider2D>());
-    }
-
-    [Fact]
-    public void Explore()
-    {
-        Scenes.VersusPrefs("deathmatch");
         var gc = Scenes.StartVersus("deathmatch");
-        Frame.Run(3f);
-        Log(gc, "start");
-        for (int round = 0; round < 2; round++)
-        {
-            for (int k = 0; k < 3; k++)
-            {
-                Frame.RunUntil(() => gc.player2 && gc.player2.activeSelf, 5f);
-                Kill(gc.player1, gc.player2);
-                Log(gc, "kill");
-            }
-            Frame.Run(2f);
-            Log(gc, "round end");
-            Input.SetKey(KeyCode.Return, true); Frame.Step(); Input.SetKey(KeyCode.Return, false);
-            Frame.Run(4f);
-            Log(gc, "after proceed");
-        }
-        Frame.Run(5f);
-        Log(gc, "end");
-        Console.WriteLine($"board {gc.tableaudesscores.activeSelf} crown1 {gc.couronne1.activeSelf} nk {gc.statcounterplayer1.GetComponent<statscounter>().numberofkills} nd2 {gc.statcounterplayer2.GetComponent<statscounter>().numberofdeaths} rounds txt {gc.counter1.GetComponent<counter>().wonText.text} time {GameObject.Find("time")?.GetComponent<UnityEngine.UI.Text>().text} badge {gc.rdorenk.gameObject.activeSelf} {gc.rdorenk.localPosition.x}");
-        Input.SetKey(KeyCode.Escape, true); Frame.Step(); Input.SetKey(KeyCode.Escape, false);
+        WinRound(gc, "deathmatch");
+        Assert.Equal(3, gc.killcountplayer1);
+        Assert.Equal(3, gc.player2deathcount);
+        Assert.Equal(1, gc.roundwonplayer1);
+        Assert.Equal("1", gc.player1won.GetComponentInChildren<Text>().text);       // Getwinnb
+        var hud = gc.counter1.GetComponent<counter>();
+        Assert.Equal("3", hud.killText.text);
+        Assert.Equal(3, Icons(gc, "kill icon"));
+        int map = gc.i;
+
+        Proceed();
+        Assert.Equal("round 2", gc.roundtxt.text);
+        Assert.True(gc.choicedlevels[gc.i].activeSelf && !gc.choicedlevels[map].activeSelf);
+        Assert.Equal("0", hud.killText.text);
+        WinRound(gc, "deathmatch");
+        Proceed();
         Frame.Run(1f);
-        Log(gc, "cancel");
-        foreach (var e in Frame.errors.Take(5)) Console.WriteLine(e);
+
+        Assert.True(gc.tableaudesscores.activeSelf && gc.couronne1.activeSelf && !gc.couronne2.activeSelf);
+        Assert.Equal(6, gc.statcounterplayer1.GetComponent<statscounter>().numberofkills);
+        Assert.Equal(6, gc.statcounterplayer2.GetComponent<statscounter>().numberofdeaths);
+        Assert.Equal("2", gc.scoringplayer1.Find("rounds").GetComponent<Text>().text);   // syncRealtimeWins
+        Assert.True(gc.scoringplayer1.Find("best").gameObject.activeSelf);                // comparewins
+        Assert.Equal(gc.timeFought / 10 + "s", gc.tableaudesscores.transform.Find("time").GetComponent<Text>().text);
+        Assert.True(gc.rdorenk.gameObject.activeSelf && gc.rdorenk.localPosition.x == -10);     // most kills: player 1
+
+        Press(KeyCode.Escape);
+        Frame.Run(0.5f);
+        Assert.Equal(0, Application.loadedLevel);
+        Assert.False(gc);
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
+    public void J9_DoubleKnockOutOnLastLivesGoesToSlowMotionSuddenDeath_JudgedOnce()
+    {
+        var gc = Scenes.StartVersus("deathmatch", settings: () => PlayerPrefs.SetInt("healthdeathmatch", 5));
+        Func<GameObject> p1 = () => gc.player1, p2 = () => gc.player2;
+        for (int k = 0; k < 2; k++) { Kill(p2, p1, 1); Kill(p1, p2, 1); }
+        Frame.RunUntil(() => Ready(gc.player1) && Ready(gc.player2), 5f);
+        Frame.Step();
+        Blows(gc.player1, gc.player2, 6);
+        Blows(gc.player2, gc.player1, 6);
+        Frame.Run(1f);
+        Assert.True(gc.equality && gc.deuceobject.activeSelf);
+
+        Assert.True(Frame.RunUntil(() => Ready(gc.player1) && Ready(gc.player2), 5f));
+        Assert.Equal(2, gc.player2deathcount);                 // one life left each
+        Frame.Step();
+        Blows(gc.player1, gc.player2, 4);                    // past 3 damaged parts: damage
+        for (int f = 0; f < 20; f++)
+        {
+            gc.player2.transform.position = gc.player1.transform.position + new Vector3(3, 0, 0);
+            Frame.Step();
+        }
+        Assert.Equal(0.2f, Time.timeScale);
+        Assert.True(gc.newcamchild.activeSelf && gc.rond.activeSelf);
+
+        Kill(gc.player1, gc.player2);
+        Frame.Run(6f);
+        Assert.Equal(1f, Time.timeScale);
+        Proceed();
+        Frame.Run(3f);
+        Assert.Equal(2, gc.roundcount);
+        Assert.Equal(1, gc.roundwonplayer1);
+        Assert.Equal(0, gc.roundwonplayer2);
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
+    public void J10_FlagCarriedToTheGoalWinsTheRound_ADroppedFlagLostInTheVoidComesBack()
+    {
+        var gc = Scenes.StartVersus("capturetheflag");
+        Assert.True(Frame.RunUntil(() => Ready(gc.player1) && Ready(gc.player2), 4f));
+        var flag = GameObject.Find("flag(Clone)");
+        Frame.Step();
+        Take(flag, gc.player1);
+        Frame.Step();
+        var carrier = gc.player1.GetComponent<movingplayer>();
+        Assert.True(carrier.caryflag && carrier.flag.activeSelf && !flag);
+
+        Kill(gc.player2, gc.player1);
+        var dropped = GameObject.FindGameObjectsWithTag("flag").Single().GetComponent<Rigidbody2D>();
+        dropped.velocity = new Vector2(0, -5);
+        Frame.Send(GameObject.Find("bumper"), "OnTriggerEnter2D", dropped.GetComponent<Collider2D>());
+        Assert.True(dropped.velocity.y > 5);                                                  // bumpFlag
+        Frame.Send(GameObject.Find("void"), "OnTriggerEnter2D", dropped.GetComponent<Collider2D>());
+        Frame.Step();
+        Assert.False(dropped);
+        Assert.NotNull(GameObject.Find("flag(Clone)"));                                      // ontriggerdestroy
+
+        Frame.RunUntil(() => Ready(gc.player1), 3f);
+        WinRound(gc, "capturetheflag");
+        Assert.True(GameObject.Find("goal player1").GetComponent<onflagenter>().flug.activeSelf);
+        Assert.Equal(1, gc.roundwonplayer1);
+        Assert.Equal(1, Icons(gc, "flag icon"));
+        Proceed();
+        Assert.Equal(2, gc.roundcount);
+        Assert.NotNull(GameObject.Find("flag(Clone)"));
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
+    public void J11_PointLeftNeutralUntilTheMapSwap_ThenItsOwnerScoresToTheTarget()
+    {
+        var gc = Scenes.StartVersus("domination", settings: () => PlayerPrefs.SetInt("timeperround", 30));
+        Assert.True(gc.slidersdomin.All(s => s.activeSelf));
+        int map = gc.i;
+        Assert.True(Frame.RunUntil(() => gc.swapmapanim.triggered.Contains("swap"), 31f));
+        Assert.True(gc.DominationPointNull <= 1);             // the neutral pool of the old map is gone
+        Assert.NotEqual(map, gc.i);
+        Assert.False(gc.player1);
+        Assert.True(Frame.RunUntil(() => Ready(gc.player1), 4f));
+
+        Dominate(gc);
+        Assert.Equal("player1", gc.dominationOwner);
+        Assert.True(gc.slidersdominPlayerWin[0].activeSelf && !gc.slidersdominPlayerWin[1].activeSelf);
+        var junk = Scenes.Add<BoxCollider2D>("junk");
+        Frame.Send(GameObject.Find("domination point"), "OnTriggerEnter2D", junk);
+        Frame.Run(1f);
+        Assert.False(junk);                                                                  // domindestroy
+        Assert.True(gc.playerwinner[0].activeSelf && !gc.playerwinner[1].activeSelf);
+        Assert.True(gc.DominationPointplayer1 >= 10);
+        Assert.Equal("Player 1 /  " + gc.DominationPointplayer1, gc.playerpoints[0].GetComponent<Text>().text);
+        Assert.Equal(gc.DominationPointplayer1, gc.slidersdomin[0].GetComponent<Slider>().value);
+        Frame.Run(2f);
+        var shares = gc.dominend.GetComponentsInChildren<Image>(true);
+        Assert.True(shares[0].fillAmount > 0.99f && shares[1].fillAmount == 0);   // cercledomin: all of it is player 1's
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
+    public void J12_MashupRerollsTheSubModeEachRoundAndJudgesItByItsRule()
+    {
+        Random.InitState(1);
+        var gc = Scenes.StartVersus("mashup", settings: () => PlayerPrefs.SetInt("numberofroundsmashup", 3));
+        Assert.Equal(3, gc.deathcount);
+        Assert.Equal(10, gc.DominationTarget);
+        var seen = new System.Collections.Generic.List<string>();
+        for (int round = 1; round <= 3; round++)
+        {
+            string mode = gc.sousgametype;
+            seen.Add(mode);
+            Assert.Contains(mode, new[] { "deathmatch", "capturetheflag", "domination" });
+            WinRound(gc, mode);
+            Assert.Equal(round, gc.roundwonplayer1);
+            Assert.Equal(0, gc.DominationPointplayer1);
+            Proceed();
+        }
+        Assert.True(seen.Distinct().Count() > 1);
+        Assert.Equal(seen.Count(m => m == "deathmatch"), Icons(gc, "round icon"));
+        Assert.Equal(seen.Count(m => m == "domination"), Icons(gc, "domination icon"));
+        Assert.True(gc.tableaudesscores.activeSelf);
+        Assert.Empty(Frame.errors);
+    }
+
+    // Faults mended (each test fails without its mend).
+
+    [Fact]
+    public void KillsSteppingPastTheTargetInOneFrameStillEndTheRound()
+    {
+        var gc = Scenes.StartVersus("deathmatch", ais: 2, settings: () => PlayerPrefs.SetInt("countdeathmatchmode", 1));
+        Kill(() => gc.player1, () => gc.player2, 1);
+        Frame.RunUntil(() => Ready(gc.player2) && Ready(gc.player3), 5f);
+        Kill(gc.player1, gc.player2, gc.player3);
+        Assert.Equal(3, gc.killcountplayer1);
+        Frame.Run(1f);
+        Assert.Equal(1, gc.roundwonplayer1);
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
+    public void RematchIntoAnotherModeReadsItsRoundTotal_ShowsItsRoundIcons_AndCountsTimeOnce()
+    {
+        var gc = Scenes.StartVersus("domination");
+        WinRound(gc, "domination");
+        Frame.Run(4f);
+        Press(KeyCode.Y);                                          // rematch: back to the set-up
+        Assert.Equal(2, Application.loadedLevel);
+        Scenes.VersusPrefs("deathmatch");                          // the set-up, then its map selector
+        gc.gametype = "deathmatch";
+        Application.LoadLevel(1);
+        Frame.Run(3f);
+        int tenths = gc.timeFought;
+        Frame.Run(1f);
+        Assert.Equal(tenths + 10, gc.timeFought);
+
+        WinRound(gc, "deathmatch");
+        Assert.Equal("1", gc.counter1.GetComponent<counter>().wonText.text);
+        Proceed();
+        Assert.Equal(2, gc.roundcount);
+        Assert.False(gc.tableaudesscores.activeSelf);
         Assert.Empty(Frame.errors);
     }
 }

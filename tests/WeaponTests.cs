@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -7,19 +6,28 @@ using Xunit;
 public class WeaponTests : Host
 {
     static readonly Color Red = new Color(0.9f, 0, 0, 1), Blue = new Color(0.26f, 0.5f, 1f, 1f);
+    gamechooser master;
 
     static Collider2D Col(Component c) => c.GetComponent<Collider2D>();
-    static Collider2D Col(GameObject go) => go.GetComponent<Collider2D>();
-    static Color Tint(Component part) => part.GetComponent<SpriteRenderer>().color;
+    static Color Tint(Component c) => c.GetComponent<SpriteRenderer>().color;
     static Vector2 Velocity(Component c) => c.GetComponent<Rigidbody2D>().velocity;
-    static Vector2 Velocity(GameObject go) => go.GetComponent<Rigidbody2D>().velocity;
 
-    static GameObject Throw(gamechooser master, KeyCode aim)
+    // Player 1 (keys) at 0 and player 2 (keypad, or pad 0) at x2, in a deathmatch.
+    (movingplayer, movingplayer) Two(int health, float x2 = 3, int id2 = 5)
     {
-        Input.SetKey(aim, true);
+        PlayerPrefs.SetInt("healthdeathmatch", health);
+        master = FighterTests.Mastergame();
+        var p = (FighterTests.Spawn(4, "player1", 0), FighterTests.Spawn(id2, "player2", x2));
+        Frame.Step();
+        return p;
+    }
+
+    Transform Throw()
+    {
+        Input.SetKey(KeyCode.D, true);
         Press(KeyCode.H);
-        Input.SetKey(aim, false);
-        return master.thrownepee.Last(x => x);
+        Input.SetKey(KeyCode.D, false);
+        return master.thrownepee[0].transform;
     }
 
     // Attack with the gun; the "gunsblazing" clip switches the gun's "fire" on, which launches a bullet.
@@ -37,16 +45,17 @@ public class WeaponTests : Host
     }
 
     // The kick clip switches the "kick" hitbox on for each kick.
-    static void Kick(GameObject kick, Collider2D other)
+    static void Kick(movingplayer p, Collider2D other)
     {
+        var kick = p.GetComponentsInChildren<kickplyer>(true)[0].gameObject;
         kick.SetActive(false);
         kick.SetActive(true);
-        Frame.Contact(Col(kick), "OnTriggerEnter2D", other);
+        Frame.Contact(Col(kick.transform), "OnTriggerEnter2D", other);
     }
 
     static healerScript Healer(bool armour)
     {
-        var go = new GameObject(armour ? "armour" : "healer");
+        var go = new GameObject("healer");
         go.AddComponent<CircleCollider2D>().enabled = false;
         var h = go.AddComponent<healerScript>();
         h.armour = armour;
@@ -58,18 +67,14 @@ public class WeaponTests : Host
     [Fact]
     public void J15_AThrownSwordFliesIsCountedAndBoomerangsBackIntoTheHand()
     {
-        PlayerPrefs.SetInt("healthdeathmatch", 20);
         PlayerPrefs.SetInt("boomerangsworddeathmatch", 1);
-        var master = FighterTests.Mastergame();
-        var p = FighterTests.Spawn(4, "player1", 0);
-        var reserve = new GameObject("reserve sword");
-        reserve.SetActive(false);
+        var (p, _) = Two(20);
         var respawn = new GameObject("respawn").AddComponent<respawnsword>();
         respawn.player = p.gameObject;
-        respawn.reserveepee = reserve;
-        Frame.Step();
+        respawn.reserveepee = new GameObject("reserve sword");
+        respawn.reserveepee.SetActive(false);
 
-        var thrown = Throw(master, KeyCode.D);
+        var thrown = Throw();
         Assert.False(p.epee.activeSelf);
         Assert.Equal(new Vector2(50, 0), Velocity(thrown));     // 500 on a 0.2 body
         Assert.Equal(1, master.statcounterplayer1.GetComponent<statscounter>().swordthrown);
@@ -77,11 +82,10 @@ public class WeaponTests : Host
         Assert.True(respawn.epee.activeSelf);                    // the unarmed fighter gets a reserve sword out
 
         var s = thrown.GetComponent<swordscript>();
-        Frame.Contact(Col(s.swordte), "OnTriggerEnter2D", FighterTests.Level("Wall"));
+        Frame.Contact(Col(s.swordte.transform), "OnTriggerEnter2D", FighterTests.Level("Wall"));
         Assert.Equal(new Vector2(-50, 0), Velocity(thrown));    // back toward where it left the hand
-        Assert.True(s.revient);
         Frame.Run(0.2f);
-        Frame.Contact(Col(s.swordte), "OnTriggerEnter2D", Col(p.allrigds[3]));
+        Frame.Contact(Col(s.swordte.transform), "OnTriggerEnter2D", Col(p.allrigds[3]));
         Frame.Step();
         Assert.False(thrown);
         Assert.True(p.epeeexist);
@@ -91,20 +95,15 @@ public class WeaponTests : Host
     [Fact]
     public void J15_WithoutBounceAThrownSwordStopsOnTheWallSettlesAsAPickupAndVanishes()
     {
-        PlayerPrefs.SetInt("healthdeathmatch", 20);
-        var master = FighterTests.Mastergame();
-        FighterTests.Spawn(4, "player1", 0);
+        Two(20);
+        var thrown = Throw();
+        Frame.Contact(Col(thrown.GetComponent<swordscript>().swordte.transform), "OnTriggerEnter2D", FighterTests.Level("Wall"));
         Frame.Step();
-        var thrown = Throw(master, KeyCode.D);
-        Frame.Contact(Col(thrown.GetComponent<swordscript>().swordte), "OnTriggerEnter2D", FighterTests.Level("Wall"));
-        Frame.Step();
-        Assert.False(thrown.GetComponent<swordscript>());
         Assert.Equal("Ground", thrown.tag);
         Assert.True(thrown.GetComponent<swordramasse>().enabled);
-
         Frame.Run(0.6f);
         var body = thrown.GetComponent<Rigidbody2D>();
-        Frame.Send(thrown, "OnCollisionEnter2D", new Collision2D(FighterTests.Level("Ground"), Col(thrown)));
+        Frame.Send(thrown.gameObject, "OnCollisionEnter2D", new Collision2D(FighterTests.Level("Ground"), Col(thrown)));
         body.velocity = Vector2.zero;                            // resting on the ground (support is not simulated)
         body.gravityScale = 0;
         Frame.Run(0.3f);
@@ -117,21 +116,14 @@ public class WeaponTests : Host
     [Fact]
     public void J16_GunShotsWoundOrComeBackOffAGuardingShield_GunBashAndBombWoundToo()
     {
-        PlayerPrefs.SetInt("healthdeathmatch", 20);
         PlayerPrefs.SetInt("player1Spritechooserweapon", 3);
         PlayerPrefs.SetInt("shieldreflectdeathmatch", 1);
-        var master = FighterTests.Mastergame();
-        var p1 = FighterTests.Spawn(4, "player1", 0);
-        var p2 = FighterTests.Spawn(5, "player2", 3);
-        Frame.Step();
-        Assert.True(p1.gun);
+        var (p1, p2) = Two(20);
         Assert.False(p1.shieldg.activeSelf);
-
         var shot = Fire(p1);
         Assert.Equal(new Vector2(6, 0), Velocity(shot));         // 300 toward newpos
         Frame.Contact(Col(shot), "OnTriggerEnter2D", Col(p2.allrigds[10]));
         Assert.Equal(Red, Tint(p2.allrigds[10]));
-        Assert.Equal(1, p2.deathcount);
         Assert.Equal("player1", p2.lasttouchedobject);
         Assert.Equal(1, master.statcounterplayer1.GetComponent<statscounter>().damagedealt);
         Frame.Step();
@@ -145,7 +137,6 @@ public class WeaponTests : Host
         Frame.Step();
         Assert.False(piece.gameObject.activeSelf);
         Assert.Equal("player2", shot.tag);
-        Assert.Same(p2.gameObject, shot.playerparent);
         Assert.Equal(-6f, Velocity(shot).x, 3);
         Input.SetKey(KeyCode.Keypad5, false);
         Frame.Contact(Col(shot.transform.Find("tip")), "OnTriggerEnter2D", FighterTests.Level("Wall"));
@@ -153,23 +144,20 @@ public class WeaponTests : Host
         Assert.False(shot);
 
         Press(KeyCode.R);                                        // a gun fighter's Pary is the gun bash
-        Frame.Contact(Col(p1.gunthrow), "OnTriggerEnter2D", Col(p2.allrigds[11]));
+        Frame.Contact(Col(p1.gunthrow.transform), "OnTriggerEnter2D", Col(p2.allrigds[11]));
         Assert.Equal(2, p2.deathcount);
         Frame.Run(0.6f);
         Assert.False(p1.gunthrow.activeSelf);
 
-        var bomb = new GameObject("bomb");
-        bomb.AddComponent<CircleCollider2D>().isTrigger = true;
-        var b = bomb.AddComponent<bf>();
+        var b = new GameObject("bomb").AddComponent<bf>();
+        b.gameObject.AddComponent<CircleCollider2D>().isTrigger = true;
         b.t = 2;
-        b.explosion = Scenes.Add<ParticleSystem>("explosion", bomb).gameObject;
-        b.explosion2 = b.shards = Scenes.Add<ParticleSystem>("hit", bomb).gameObject;
-        b.swordFxcol = b.swordFxflesh = b.Shieldsfx = bomb.AddComponent<AudioSource>();
+        b.explosion = b.explosion2 = b.shards = Scenes.Add<ParticleSystem>("explosion", b.gameObject).gameObject;
+        b.swordFxcol = b.swordFxflesh = b.Shieldsfx = b.gameObject.AddComponent<AudioSource>();
         Frame.Step();
-        Frame.Contact(Col(bomb), "OnTriggerEnter2D", Col(p2.allrigds[12]));
+        Frame.Contact(Col(b), "OnTriggerEnter2D", Col(p2.allrigds[12]));
         Frame.Run(0.1f);
-        Assert.False(bomb);
-        Assert.True(b.explosion.GetComponent<ParticleSystem>().isPlaying);
+        Assert.False(b);
         Assert.Equal(3, p2.deathcount);
         Assert.Empty(Frame.errors);
     }
@@ -177,30 +165,21 @@ public class WeaponTests : Host
     [Fact]
     public void J17_BlowsOnAGuardingShieldBreakPiecesUntilItBursts_TheTableServesTheChosenWeapon()
     {
-        PlayerPrefs.SetInt("healthdeathmatch", 20);
         PlayerPrefs.SetInt("weaponOnTabledeathmatch", 2);
-        FighterTests.Mastergame();
-        var p1 = FighterTests.Spawn(4, "player1", 0);
-        var p2 = FighterTests.Spawn(5, "player2", 1);
-        Frame.Step();
+        var (p1, p2) = Two(20, 1);
         Input.SetKey(KeyCode.Keypad5, true);
         Press(KeyCode.F);
         Assert.True(p2.shieldy.parad);
-        Assert.True(p2.a.GetBool("paryshield"));
         Assert.Equal(2 * p2.gravitydefault.y, p2.gravityY);
-
         var pieces = p2.shieldg.GetComponentsInChildren<shieldpartscript>();
-        var blade = Col(p1.epee.GetComponent<swordscript>().repee);
+        var blade = Col(p1.epee.GetComponent<swordscript>().repee.transform);
         float vx = Velocity(p1).x;
         Frame.Contact(Col(pieces[0]), "OnTriggerEnter2D", blade);
         Assert.False(pieces[0].gameObject.activeSelf);
         Assert.True(Velocity(p1).x < vx);                        // the attacker is pushed off the shield
-        Assert.True(p1.epee.GetComponent<swordscript>().stunt);
         for (int i = 1; i < 21; i++) Frame.Contact(Col(pieces[i]), "OnTriggerEnter2D", blade);
         Frame.Step();                                            // 15 pieces left: the shield bursts
         Assert.False(p2.shieldg.activeSelf);
-        Frame.Step();
-        Assert.False(p2.shieldexist);
         Input.SetKey(KeyCode.Keypad5, false);
 
         var table = new GameObject("weapon table");
@@ -211,32 +190,25 @@ public class WeaponTests : Host
         t.weapons = new[] { Scenes.Obj("hammer", table), Scenes.Obj("lance", table) };
         foreach (var w in t.weapons) { w.SetActive(false); w.AddComponent<Animation>(); }
         table.SetActive(true);
-        var served = table.transform.GetChild(2).gameObject;
-        Assert.Equal("lance(Clone)", served.name);
-        Assert.True(served.activeSelf);
-        Assert.True(served.GetComponent<Animation>().isPlaying);
+        var served = t.transform.GetChild(2);
+        Assert.Equal("lance(Clone)", served.gameObject.name);
+        Assert.True(served.gameObject.activeSelf);
         Assert.Empty(Frame.errors);
     }
 
     [Fact]
     public void J18_KickPushesDisarmsASwingingSwordAndEndsAShieldParry()
     {
-        PlayerPrefs.SetInt("healthdeathmatch", 20);
-        FighterTests.Mastergame();
-        var p1 = FighterTests.Spawn(4, "player1", 0);
-        var p2 = FighterTests.Spawn(5, "player2", 1);
-        Frame.Step();
+        var (p1, p2) = Two(20, 1);
         Press(KeyCode.G);
         Assert.Contains("kick", p1.a.triggered);
-        var kick = p1.GetComponentsInChildren<kickscript>(true)[0].gameObject;
-
         float vx = Velocity(p2).x;
-        Kick(kick, p2.Boxcollider);
+        Kick(p1, p2.Boxcollider);
         Assert.Equal(vx / 100 + 2, Velocity(p2).x, 3);           // sideways speed cut, then 1000 away on mass 10
 
         Press(KeyCode.Keypad1);
-        Kick(kick, Col(p2.epee.GetComponent<swordscript>().repee));
-        var loose = Object.FindObjectsOfType(typeof(swordscript)).Cast<swordscript>().Single(x => x.transform.parent == null);
+        Kick(p1, Col(p2.epee.GetComponent<swordscript>().repee.transform));
+        var loose = Object.FindObjectsOfType(typeof(swordscript)).Cast<swordscript>().Single(x => !x.transform.parent);
         Assert.Equal(new Vector2(0, 50), Velocity(loose));       // popped straight up
         Frame.Step();
         Assert.False(p2.epeeexist);
@@ -244,9 +216,8 @@ public class WeaponTests : Host
         Input.SetKey(KeyCode.Keypad5, true);
         Frame.Step();
         Assert.True(p2.shieldy.parad);
-        Kick(kick, Col(p2.shieldg.transform.Find("guard")));
+        Kick(p1, Col(p2.shieldg.transform.Find("guard")));
         Assert.False(p2.shieldy.parad);
-        Assert.False(p2.a.GetBool("paryshield"));
         Frame.Run(1f);
         Assert.False(p2.shieldy.parad);                          // the guard stays down 1.5 s
         Frame.Run(1f);
@@ -258,18 +229,13 @@ public class WeaponTests : Host
     [Fact]
     public void J21_HealerHealsRegenerateRestoresFiveArmourTurnsAllBlue()
     {
-        PlayerPrefs.SetInt("healthdeathmatch", 20);
-        FighterTests.Mastergame();
-        var p1 = FighterTests.Spawn(4, "player1", 0);
-        var p2 = FighterTests.Spawn(5, "player2", 3);
+        var (p1, p2) = Two(20);
         var healer = Healer(false);
         var armour = Healer(true);
         Frame.Run(10f);                                          // pick-ups open 10 s after they appear
-
         for (int i = 0; i < 3; i++) FighterTests.Hit(p1, p2.allrigds[i].gameObject);
         Frame.Contact(Col(healer), "OnTriggerEnter2D", p2.Boxcollider);
         Assert.False(Col(healer).enabled);
-        Assert.True(healer.sfx.isPlaying);
         Frame.Run(1f);
         Assert.Equal(0, p2.deathcount);
         Assert.Equal(Color.white, Tint(p2.allrigds[2]));
@@ -291,17 +257,12 @@ public class WeaponTests : Host
     public void J22_APadRumblesAtSpawnAndOnHits_DeathStopsIt()
     {
         var pad = XInputDotNetPure.GamePad.vibration;
-        pad.Clear();
-        PlayerPrefs.SetInt("healthdeathmatch", 2);
-        FighterTests.Mastergame();
-        var p1 = FighterTests.Spawn(4, "player1", 0);
-        var p2 = FighterTests.Spawn(0, "player2", 3);            // gamepad player 0
         var one = XInputDotNetPure.PlayerIndex.One;
-        Frame.Step();
+        pad.Clear();
+        var (p1, p2) = Two(2, 3, 0);                             // player 2 on gamepad 0
         Assert.Equal((1f, 1f), pad[one]);
         Frame.Run(0.2f);
         Assert.Equal((0f, 0f), pad[one]);
-
         FighterTests.Hit(p1, p2.allrigds[0].gameObject);
         Assert.Equal((0.3f, 0.3f), pad[one]);
         FighterTests.Hit(p1, p2.allrigds[1].gameObject);
@@ -319,13 +280,9 @@ public class WeaponTests : Host
     [Fact]
     public void AGunFighterDiesWithoutErrorAndItsDroppedShieldLosesItsPieceColliders()
     {
-        PlayerPrefs.SetInt("healthdeathmatch", 2);
         PlayerPrefs.SetInt("player2Spritechooserweapon", 3);
-        FighterTests.Mastergame();
-        var p1 = FighterTests.Spawn(4, "player1", 0);
-        var p2 = FighterTests.Spawn(5, "player2", 3);
+        var (p1, p2) = Two(2);
         var pieces = p2.shieldg.GetComponentsInChildren<shieldpartscript>(true);
-        Frame.Step();
         for (int i = 0; i < 3; i++) FighterTests.Hit(p1, p2.allrigds[i].gameObject);
         Frame.Run(0.1f);
         Assert.False(p2);

@@ -45,7 +45,7 @@ public class MenuTests : Host
         .GetFirstMapInCategory(ControllerType.Keyboard, 0, 0).AllMaps.First(e => e.actionName == action).keyCode;
 
     [Fact]
-    public void J1_SplashIsWatchedOnceThenProceedSkipsItToTheMainMenu()
+    public void J1_SplashRunsItsEightSecondsAndProceedSkipsItOnceFirstuseIsSet()
     {
         Frame.Start(0);
         Frame.Run(0.1f);
@@ -57,6 +57,7 @@ public class MenuTests : Host
         Assert.Equal("Versus", EventSystem.current.currentSelectedGameObject.name);
         Assert.Empty(Frame.errors);
 
+        PlayerPrefs.SetInt("firstuse", 1);   // the game holds no writer of this key
         Frame.Start(0);
         Frame.Run(0.1f);
         Press(KeyCode.Return);

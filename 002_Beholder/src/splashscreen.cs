@@ -32,8 +32,8 @@ public class splashscreen : MonoBehaviour {
 	}
 	
 	void Update () {
-		// Skipping only works once PlayerPrefs "firstuse" equals 1, set when a launch has shown the
-		// splash to its end; before that, the player must wait for the 8-second timer.
+		// Skipping only works once PlayerPrefs "firstuse" equals 1; before that, the player must
+		// wait for the 8-second timer.
 		if (PlayerPrefs.GetInt("firstuse")==1) {
 		
 			// A "proceed" press from SYSTEM or from any of players 0 to 3 skips the splash.
@@ -80,8 +80,6 @@ public class splashscreen : MonoBehaviour {
 		Cursor.visible=false;
 		// WaitForSeconds counts scaled time, so a Time.timeScale of 0 would hold the splash here.
 		yield return new WaitForSeconds(8f);
-		// Watched once to the end: later launches may skip it.
-		PlayerPrefs.SetInt("firstuse", 1);
 		hidecursor.GetComponent<hidecursorMainMenu>().enabled=true;
 		Cursor.visible=true;
 		mainmenu.GetComponent<Select>().enabled=true;

@@ -10,7 +10,7 @@ using UnityEngine.UI;
 /// API
 ///   Scenes.CampaignHud(master)   the campaign parts of mastergame (gamechooser.animCampaign, the spawn
 ///                                effects, the cells counter, the perk shop and perksGo, the campaign
-///                                sounds, the health bars). CampaignLevel() adds them once if missing.
+///                                sounds, the health bars); Master() adds them.
 ///   Scenes.CampaignLevel()       scene 1's campaign objects: "LevelsMaster" (mlevels, m1..m6 with
 ///                                CampaignLevelsPerWorld inactive levels, each holding spawnpointplayer1/2),
 ///                                "Camapaignspawnpointplayer1/2", "WaveMaster" (WavesController, off until
@@ -20,10 +20,12 @@ using UnityEngine.UI;
 ///                                (shooter) a flying one shooting pattern 0 at a fighter its ray sees.
 ///   Scenes.MissionSelect()       the campaign menu, shown in campaign mode (checkmissionunlocked):
 ///                                missionUnlocked (pref TutorialPref: the missions, or the tutorial
-///                                prompt), the six mission buttons m1..m6 (mapSelectorMaster,
-///                                checkMissionUnlocked with locked/done markers), the records
+///                                prompt: proceed there shows the Tutorial() built inactive beside
+///                                the menu), the six mission buttons m1..m6 (mapSelectorMaster,
+///                                checkMissionUnlocked with locked/done markers; left/right, Select
+///                                on m1), the records
 ///                                (writeplyerprefs mNtime/mNdeath), missionSelection and checkcontrols.
-///   Scenes.Tutorial()            the tutorial: the tutorial fighter "player" (cIdentifierforplayer),
+///   Scenes.Tutorial(parent)      the tutorial: the tutorial fighter "player" (a root object, cIdentifierforplayer),
 ///                                "bot tuto" (Botscript), the bot's way points, the dummies, the force
 ///                                field, the camera stops and the end (finishCampaignLevel, tutoProceed).
 ///   EndCampaign()                scene 4: the end-of-game summary (timegamefinished).
@@ -100,8 +102,6 @@ public static partial class Scenes
     /// <summary>Scene 1's campaign objects; returns their root.</summary>
     public static GameObject CampaignLevel()
     {
-        var master = GameObject.Find("mastergame");
-        if (master != null && master.GetComponent<gamechooser>().animCampaign == null) CampaignHud(master);
         var root = Obj("campaign");
         var lm = Add<mlevels>("LevelsMaster", root);
         var worlds = new GameObject[6][];
@@ -270,7 +270,8 @@ public static partial class Scenes
 
     /// <summary>
     /// The campaign menu (for scene 2, which the tutorial's end loads): "campaign" holds checkmissionunlocked,
-    /// which shows "campaign menu" when it wakes in campaign mode; returns "campaign".
+    /// which shows "campaign menu" when it wakes in campaign mode, and the tutorial (inactive) that a
+    /// proceed on the tutorial prompt shows in place of the menu; returns "campaign".
     /// </summary>
     public static GameObject MissionSelect(GameObject parent = null)
     {
@@ -281,6 +282,15 @@ public static partial class Scenes
         if (EventSystem.current == null) Add<EventSystem>("EventSystem", holder);
         var tuto = Obj("play the tutorial", root);
         tuto.SetActive(false);
+        var tutorial = Tutorial(holder);
+        var fighter = tutorial.GetComponentInChildren<Botscript>().player;                 // a root object (deactivefield)
+        tutorial.SetActive(false);
+        fighter.SetActive(false);
+        var play = tuto.AddComponent<OnCancelDo>();
+        play.shutdownanimation = tuto.AddComponent<Animator>();
+        play.proceedAfficheGameobject = new[] { tutorial, fighter };
+        play.proceedHideGameobject = new[] { root };
+        play.cancelAfficheGameobject = play.cancelHideGameobject = new GameObject[0];
         var missions = Obj("missions", root);
         missions.SetActive(false);
         var mu = root.AddComponent<missionUnlocked>();
@@ -325,13 +335,15 @@ public static partial class Scenes
             Add<Text>("m" + i + " deaths", records).gameObject.AddComponent<writeplyerprefs>().pref = "m" + i + "death";
             ms.missions[i - 1] = b;
         }
+        Chain(true, Array.ConvertAll(ms.missions, m => (Selectable)m.GetComponent<Button>()));
+        missions.AddComponent<Select>().ObjectSelect = ms.missions[0];
         return holder;
     }
 
     /// <summary>The tutorial's objects; returns their root.</summary>
-    public static GameObject Tutorial()
+    public static GameObject Tutorial(GameObject parent = null)
     {
-        var root = Obj("tutorial");
+        var root = Obj("tutorial", parent);
         var player = (GameObject)UnityEngine.Object.Instantiate(Fighter(false), new Vector3(-10, 0, 0), Quaternion.identity);
         player.name = "player";
         player.AddComponent<cIdentifierforplayer>();
@@ -340,7 +352,7 @@ public static partial class Scenes
         player.GetComponent<movingplayer>().playerId = 4;
         player.SetActive(true);
 
-        var bot = Obj("bot tuto", null, new Vector3(-4, 2, 0));
+        var bot = Obj("bot tuto", root, new Vector3(-4, 2, 0));
         var bb = bot.AddComponent<Rigidbody2D>();
         bb.gravityScale = 0;
         bot.AddComponent<CircleCollider2D>().isTrigger = true;

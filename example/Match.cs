@@ -17,7 +17,8 @@ using UnityEngine.UI;
 ///                          "wonN", "rounds" synced from the HUD counter and compared, getTimeFought "time",
 ///                          the five award badges, "r" with rematch), "domination end" (the winner banners,
 ///                          each with the results pie cercledomin, and the points), the close-up camera
-///                          "ring system"/"rond" and "newcam", the sounds and the flag prefab.
+///                          "ring system"/"rond" and "newcam", the sounds and the flag prefab, and
+///                          the campaign parts (CampaignHud).
 ///   Scenes.Level()         scene 1 (campaign: CampaignLevel()). "Main Camera", "2DLight" and the worlds
 ///                          "world deathmatch level", "world captureflag level", "world Domination level"
 ///                          (mlevels: m1..m6 and rdm all list the world's MapsPerWorld maps "<mode> map N",
@@ -220,6 +221,7 @@ public static partial class Scenes
             gc.playerwinner[n].SetActive(false);
             gc.playerpoints[n] = Add<Text>("points" + (n + 1), end.gameObject).gameObject;
         }
+        CampaignHud(m);
         return m;
     }
 

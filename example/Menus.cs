@@ -12,7 +12,8 @@ using UnityEngine.UI;
 /// API
 ///   Scenes.MainMenu()    scene 0. Roots: "EventSystem"; "splash" (splashscreen: 8 s, or a proceed press
 ///                        once PlayerPrefs firstuse is 1); "hidecursor"; "mainmenu" (Select, disabled until
-///                        the splash ends) with the buttons "Versus" (opens "versus intro": cancel goes back,
+///                        the splash ends) with the buttons "Campaign" (above Versus: "campaign load" sets
+///                        gametype "campaign" and loads scene 2), "Versus" (opens "versus intro": cancel goes back,
 ///                        proceed loads scene 2 behind the loading image), "Training" (lodlevel "online"),
 ///                        "Controls" (opencontrol), "Options" (opens the options panel); "loadingparent"
 ///                        (persistent until the next load, neededtofind.GO = "loading"); "Main Camera"
@@ -23,7 +24,8 @@ using UnityEngine.UI;
 ///                        "keyboard menu" with one changeabinding button "pN action" per keyboard player 4, 5
 ///                        and action Jump, Attack, plus "restore"); Master() (mastergame) given changeMusic
 ///                        and its "musics" (menu, versus, training tracks and two per world set).
-///   Scenes.VersusMenu()  scene 2. "VersusMenu" (SetgameType deathmatch) holding "map selector" (inactive:
+///   Scenes.VersusMenu()  scene 2. The campaign's MissionSelect() (shown in campaign mode only) and
+///                        "VersusMenu" (SetgameType deathmatch; disableifcampaign) holding "map selector" (inactive:
 ///                        buttons m1..m6 and "rdm" with mapSelectorMaster and musicselector; cancel goes back)
 ///                        and "AI menu" (the set-up; proceed opens the map selector): "mode" with
 ///                        "mode left"/"mode right" (the carousel over "deathmatch menu", "capturetheflag menu",
@@ -112,11 +114,12 @@ public static partial class Scenes
         var click = MenuSound("select sound", mainmenu);
         mainmenu.AddComponent<playsounds>().Sfx = new[] { click.gameObject };
         mainmenu.AddComponent<playParticleSystem>().fx = new[] { particles };
+        var campaign = MenuEntry("Campaign", mainmenu, click, null);
         var versus = MenuEntry("Versus", mainmenu, click, menuAnim);
         var training = MenuEntry("Training", mainmenu, click, null);
         var controls = MenuEntry("Controls", mainmenu, click, null);
         var optionsButton = MenuEntry("Options", mainmenu, click, null);
-        Chain(false, versus, training, controls, optionsButton);
+        Chain(false, campaign, versus, training, controls, optionsButton);
         select.ObjectSelect = versus.gameObject;
 
         var intro = Obj("versus intro");
@@ -132,6 +135,13 @@ public static partial class Scenes
         intro.AddComponent<deactivate>().Gos = new[] { mainmenu };
         intro.SetActive(false);
         versus.onClick.AddListener(() => { intro.SetActive(true); mainmenu.SetActive(false); });
+
+        // The campaign: scene 2 in campaign mode shows the mission select instead of the versus set-up.
+        var campaignLoad = Obj("campaign load", mainmenu);
+        campaignLoad.SetActive(false);
+        campaignLoad.AddComponent<SetgameType>().type = "campaign";
+        campaignLoad.AddComponent<lodlevel>().loadlevel = "versusmenu";
+        campaign.onClick.AddListener(() => campaignLoad.SetActive(true));
 
         var trainingLoad = Obj("training load", mainmenu);
         trainingLoad.SetActive(false);
@@ -176,7 +186,9 @@ public static partial class Scenes
         var cam = Obj("Main Camera");
         cam.tag = "MainCamera";
         cam.AddComponent<Camera>();
+        MissionSelect();
         var root = Obj("VersusMenu");
+        root.AddComponent<disableifcampaign>();
         root.AddComponent<SetgameType>().type = "deathmatch";
         var click = MenuSound("select sound", root);
 

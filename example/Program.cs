@@ -28,6 +28,8 @@ public static class Program
         Say("scene " + Application.loadedLevel + ": versus set-up, mode " + gc.gametype);
         EventSystem.current.SetSelectedGameObject(GameObject.Find("slot2 right"));
         Frame.Step();
+        GameObject.Find("lives").GetComponent<UnityEngine.UI.Slider>().value = 3;
+        Frame.Run(0.2f);
         Say("slot 2: human " + PlayerPrefs.GetInt("player2Human") + ", AI " + PlayerPrefs.GetInt("player2AI")
             + "; lives " + PlayerPrefs.GetInt("numberoflivesperrounddeathmatch") + ", rounds " + PlayerPrefs.GetInt("numberofroundsdeathmatch"));
         Tap(KeyCode.Return);

@@ -62,6 +62,8 @@ namespace UnityEngine
             Time.Reset();
             Input.Reset();
             Rewired.ReInput.players.all.Clear();
+            Cursor.visible = true;
+            Cursor.lockState = CursorLockMode.None;
             Application.loadedLevel = 0;
             fixedTime = 0;
         }
@@ -99,7 +101,9 @@ namespace UnityEngine
         internal static void ActiveChanged(GameObject root, bool nowActive)
         {
             if (root.asset) return;
-            foreach (var t in root.transform.Tree().ToList())
+            // Only the objects this change switches (not those inactive by themselves); a child switched on
+            // by an OnEnable of this pass is woken by its own change.
+            foreach (var t in root.transform.Tree().Where(t => Switched(t, root.transform)).ToList())
             {
                 if (t.gameObject.activeInHierarchy != nowActive) continue;
                 foreach (var c in t.gameObject.components.ToList())
@@ -113,6 +117,12 @@ namespace UnityEngine
                     }
                 }
             }
+        }
+
+        static bool Switched(Transform t, Transform root)
+        {
+            for (; t != root; t = t.parent) if (!t.gameObject.activeSelf) return false;
+            return true;
         }
 
         internal static void EnabledChanged(Behaviour b, bool enabled) => Message(b, enabled ? "OnEnable" : "OnDisable", null);
@@ -179,7 +189,7 @@ namespace UnityEngine
             {
                 if (go.destroyed || !go.activeInHierarchy) continue;
                 foreach (var c in go.components.ToList())
-                    if (c is MonoBehaviour b && b.awoken && b.enabled && !b.destroyed && go.activeInHierarchy)
+                    if (c is MonoBehaviour b && b.started && b.enabled && !b.destroyed && go.activeInHierarchy)   // never before its Start
                         Message(b, message, null);
             }
         }

@@ -182,15 +182,6 @@ namespace UnityEngine
         public static implicit operator bool(RaycastHit2D h) => h.collider != null;
     }
 
-    public struct LayerMask
-    {
-        public int value;
-        public static implicit operator int(LayerMask m) => m.value;
-        public static implicit operator LayerMask(int v) => new LayerMask { value = v };
-        public static int GetMask(params string[] names) => 0;
-        public static int NameToLayer(string name) => -1;
-    }
-
     public static class Physics2D
     {
         public static Vector2 gravity { get; set; } = new Vector2(0, -9.81f);

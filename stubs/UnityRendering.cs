@@ -157,7 +157,7 @@ namespace UnityEngine
     public class MeshRenderer : Renderer { }
     public class TrailRenderer : Renderer { public float time { get; set; } = 5f; }
 
-    public class Shader : Object { public static Shader Find(string name) => new Shader { name = name }; }
+    public class Shader : Object { }
 
     public class Material : Object
     {

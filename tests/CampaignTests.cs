@@ -8,13 +8,12 @@ public class CampaignTests : Host
 {
     static gamechooser master;
 
-    /// <summary>Scene 0 with mastergame and its campaign parts (the first campaign level adds them otherwise).</summary>
+    /// <summary>Scene 0 with mastergame (and its campaign parts).</summary>
     static gamechooser Master()
     {
         Frame.Start(0);
         Frame.Step();
         master = GameObject.Find("mastergame").GetComponent<gamechooser>();
-        Frame.Build(() => Scenes.CampaignHud(master.gameObject));
         return master;
     }
 
@@ -288,6 +287,38 @@ public class CampaignTests : Host
         Frame.Run(1.1f);
         Press(KeyCode.Return);
         Assert.True(Frame.RunUntil(() => Application.loadedLevel == 2, 2));
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
+    public void FromTheMainMenuTheCampaignRunsTheTutorialThenMissionOne()
+    {
+        PlayerPrefs.SetInt("firstuse", 1);
+        Frame.Start(0);
+        Frame.Run(0.3f);
+        Press(KeyCode.Return);
+        master = GameObject.Find("mastergame").GetComponent<gamechooser>();
+        EventSystem.current.Move(0, 1);
+        Assert.Equal("Campaign", EventSystem.current.currentSelectedGameObject.name);
+        EventSystem.current.Submit();
+        Assert.True(Frame.RunUntil(() => Application.loadedLevel == 2, 2));
+        Frame.Step();
+        Assert.Equal("campaign", master.gametype);
+        Assert.Null(GameObject.Find("VersusMenu"));
+        Assert.NotNull(GameObject.Find("play the tutorial"));                            // the tutorial is not done yet
+        Press(KeyCode.Return);
+        Assert.Null(GameObject.Find("campaign menu"));
+        Frame.Send(GameObject.Find("tutorial exit"), "OnTriggerEnter2D", GameObject.Find("player").GetComponent<movingplayer>().Boxcollider);
+        Frame.Run(1.1f);
+        Press(KeyCode.Return);
+        Assert.True(Frame.RunUntil(() => GameObject.Find("missions") != null, 2));       // scene 2 again, the missions open
+        Frame.Run(0.5f);
+        Assert.Equal("m1", EventSystem.current.currentSelectedGameObject.name);
+        Press(KeyCode.Return);
+        Assert.True(Frame.RunUntil(() => Application.loadedLevel == 1, 2));
+        Assert.True(Frame.RunUntil(() => master.player1 != null, 6));
+        Assert.True(GameObject.Find("m1 level1").activeSelf);
+        Assert.Equal(GameObject.Find("Camapaignspawnpointplayer1").transform.position, master.player1.transform.position);
         Assert.Empty(Frame.errors);
     }
 }

@@ -214,7 +214,7 @@ public class MenuTests : Host
         Assert.Null(GameObject.Find("options"));
         Assert.Equal(1, PlayerPrefs.GetInt("shadows"));
         Assert.Equal(2, GameObject.Find("2DLight").GetComponent<DynamicLight>().rebuildCount);
-        QualitySettings.lodBias = 1;
+        QualitySettings.lodBias = 1;   // the quality the player picks at launch
         try
         {
             Frame.Start(0);

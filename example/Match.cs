@@ -52,7 +52,7 @@ public static partial class Scenes
         gc.reserveAi = FighterPool("reserveAi", gc.AI, 0, m);
         gc.instantiatedPlayers = new GameObject[4];
         gc.idplayers = new int[4];
-        gc.thrownepee = new GameObject[10];
+        gc.thrownepee = new GameObject[30];
         gc.dynamicRigidbodies = new GameObject[1];
         gc.flag = Frame.Prefab("flag", f =>
         {

@@ -234,7 +234,7 @@ public static partial class Scenes
         cam.tag = "MainCamera";
         cam.AddComponent<Camera>().orthographicSize = 20;
         Obj("2DLight");
-        World("world deathmatch level", "deathmatch", null);
+        World("world deathmatch level", "deathmatch", Hazards);
         World("world captureflag level", "ctf", map =>
         {
             Obj("spawnflag", map, new Vector3(0, 5, 0));

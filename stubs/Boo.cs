@@ -35,7 +35,6 @@ namespace Boo.Lang.Runtime
     public static class RuntimeServices
     {
         public static string op_Addition(string lhs, object rhs) => lhs + (rhs?.ToString() ?? "");
-        public static object op_Addition(object lhs, object rhs) => lhs is string || rhs is string ? (object)("" + lhs + rhs) : Convert.ToDouble(lhs) + Convert.ToDouble(rhs);
         public static bool ToBool(object o)
         {
             switch (o)

@@ -318,10 +318,6 @@ namespace UnityEngine
 
         internal static void Invoke(MonoBehaviour owner, string method, float delay, float repeat) =>
             invokes.Add((owner, method, Time.time + delay, repeat));
-        internal static void CancelInvoke(MonoBehaviour owner, string method) =>
-            invokes.RemoveAll(i => ReferenceEquals(i.owner, owner) && (method == null || i.method == method));
-        internal static bool IsInvoking(MonoBehaviour owner, string method) =>
-            invokes.Any(i => ReferenceEquals(i.owner, owner) && i.method == method);
 
         static void RunInvokes()
         {
@@ -352,7 +348,7 @@ namespace UnityEngine
         internal static void StopCoroutine(MonoBehaviour owner, object routine)
         {
             foreach (var co in routines.Where(c => c.owner == (object)owner).ToList())
-                if (routine == null || co == routine || co.root == routine ||
+                if (routine == null || co.root == routine ||
                     (routine is string s && co.root != null && co.root.GetType().Name.Contains("<" + s + ">")) ||
                     (routine is IEnumerator e && co.root != null && co.root.GetType() == e.GetType() && !(routine is string)))
                     Finish(co);
@@ -378,7 +374,6 @@ namespace UnityEngine
                 case WaitForEndOfFrame _: return phase == Wait.EndOfFrame;
                 case WaitForFixedUpdate _: return phase == Wait.Fixed;
                 case WaitForSeconds w: return phase == Wait.Frame && Time.time >= co.waitUntil - 1e-5f && Time.frameCount > co.yieldFrame;
-                case WaitForSecondsRealtime w: return phase == Wait.Frame && Time.unscaledTime >= co.waitUntil - 1e-5f;
                 case Coroutine other: return phase == Wait.Frame && other.done;
                 case AsyncOperation op: return phase == Wait.Frame && op.isDone;
                 default: return phase == Wait.Frame && Time.frameCount > co.yieldFrame;
@@ -400,7 +395,6 @@ namespace UnityEngine
                 co.wait = y;
                 co.yieldFrame = Time.frameCount;
                 if (y is WaitForSeconds w) co.waitUntil = Time.time + w.seconds;
-                if (y is WaitForSecondsRealtime r) co.waitUntil = Time.unscaledTime + r.seconds;
                 return;
             }
             Finish(co);
@@ -412,11 +406,6 @@ namespace UnityEngine
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
-    }
-    public sealed class WaitForSecondsRealtime : YieldInstruction
-    {
-        internal readonly float seconds;
-        public WaitForSecondsRealtime(float seconds) { this.seconds = seconds; }
     }
     public sealed class WaitForEndOfFrame : YieldInstruction { }
     public sealed class WaitForFixedUpdate : YieldInstruction { }
@@ -434,8 +423,6 @@ namespace UnityEngine
     {
         internal int scene;
         public bool isDone => Application.loadedLevel == scene && Frame.pendingLoad == null;
-        public float progress => isDone ? 1f : 0f;
-        public bool allowSceneActivation { get; set; } = true;
     }
 
     public static class Time
@@ -448,8 +435,6 @@ namespace UnityEngine
         public static float unscaledTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
         public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float realtimeSinceStartup => unscaledTime;
-        public static float timeSinceLevelLoad => time;
         public static int frameCount { get; private set; }
         internal static void Advance(float dt)
         {
@@ -465,9 +450,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Console.WriteLine(message);
-        public static void LogWarning(object message) => Console.WriteLine(message);
         public static void LogError(object message) => Console.Error.WriteLine(message);
-        public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
-        public static void DrawRay(Vector3 a, Vector3 d, Color c) { }
     }
 }

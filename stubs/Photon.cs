@@ -11,15 +11,10 @@ public class PhotonPlayer
     public PhotonPlayer(int id, string name) { ID = id; this.name = name; }
     public int ID { get; }
     public string name { get; set; }
-    public string NickName { get { return name; } set { name = value; } }
     public override string ToString() => name;
 }
 
-public struct PhotonMessageInfo
-{
-    public PhotonPlayer sender;
-    public double timestamp;
-}
+public struct PhotonMessageInfo { }
 
 public class PhotonStream
 {
@@ -27,8 +22,6 @@ public class PhotonStream
     int read;
     internal PhotonStream(bool writing, List<object> data) { isWriting = writing; this.data = data; }
     public bool isWriting { get; }
-    public bool isReading => !isWriting;
-    public int Count => data.Count;
     public void SendNext(object o) => data.Add(o);
     public object ReceiveNext() => data[read++];
     internal List<object> Data => data;
@@ -41,9 +34,7 @@ public static class PhotonNetwork
     /// <summary>The room's players, set by the host.</summary>
     public static PhotonPlayer[] playerList { get; set; } = { player };
     public static bool isMasterClient => player == playerList.FirstOrDefault();
-    public static bool offlineMode { get; set; } = true;
     public static void LoadLevel(int level) => Application.LoadLevel(level);
-    public static void LoadLevel(string level) => Application.LoadLevel(level);
     public static GameObject Instantiate(string prefabName, Vector3 position, Quaternion rotation, int group)
     {
         var prefab = Resources.Load(prefabName) as GameObject;
@@ -60,7 +51,6 @@ public class PhotonView : MonoBehaviour
     public PhotonPlayer owner;
     public float sendInterval = 0.1f;
     float next;
-    public bool isMine => owner == PhotonNetwork.player;
 
     void LateUpdate()
     {
@@ -68,7 +58,7 @@ public class PhotonView : MonoBehaviour
         if (Application.isLoadingLevel || Time.unscaledTime < next) return;
         next = Time.unscaledTime + sendInterval;
         var stream = new PhotonStream(true, new List<object>());
-        var info = new PhotonMessageInfo { sender = owner, timestamp = Time.unscaledTime };
+        var info = new PhotonMessageInfo();
         Frame.Send(gameObject, "OnPhotonSerializeView", new object[] { stream, info });
         foreach (var other in FindObjectsOfType(typeof(PhotonView)).Cast<PhotonView>())
             if (other != this && other.viewID == viewID)

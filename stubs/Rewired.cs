@@ -10,9 +10,9 @@ using UnityEngine;
 
 namespace Rewired
 {
-    public enum ControllerType { Keyboard, Mouse, Joystick, Custom }
+    public enum ControllerType { Keyboard }
     public enum Pole { Positive, Negative }
-    [Flags] public enum ModifierKeyFlags { None = 0, LeftControl = 1, RightControl = 2, LeftShift = 4, RightShift = 8 }
+    [Flags] public enum ModifierKeyFlags { None = 0 }
 
     public static class ReInput
     {
@@ -50,7 +50,6 @@ namespace Rewired
             void Ensure() { if (all.Count == 0) Load(); }
             public Player GetPlayer(int id) { Ensure(); return all.FirstOrDefault(p => p.id == id); }
             public Player GetPlayer(string name) { Ensure(); return all.FirstOrDefault(p => p.name == name); }
-            public int playerCount { get { Ensure(); return all.Count; } }
         }
 
         public sealed class ControllerHelper
@@ -75,7 +74,6 @@ namespace Rewired
     {
         public ControllerPollingInfo(KeyCode key) { keyboardKey = key; }
         public KeyCode keyboardKey { get; }
-        public bool success => keyboardKey != KeyCode.None;
     }
 
     public class Player
@@ -100,10 +98,8 @@ namespace Rewired
 
         public sealed class ControllerHelper
         {
-            readonly Player player;
-            internal ControllerHelper(Player p) { player = p; maps = new MapHelper(p); }
+            internal ControllerHelper(Player p) { maps = new MapHelper(p); }
             public MapHelper maps { get; }
-            public bool hasKeyboard => player.map.elements.Count > 0;
         }
 
         public sealed class MapHelper
@@ -116,7 +112,7 @@ namespace Rewired
         }
     }
 
-    public class Controller { public int id { get; set; } public ControllerType type { get; set; } }
+    public class Controller { }
 
     public class ControllerMap
     {

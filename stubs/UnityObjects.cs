@@ -32,7 +32,6 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) => !(a == b);
         public override bool Equals(object o) => o is Object other ? this == other : (o == null && !Alive(this));
         public override int GetHashCode() => System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
-        public int GetInstanceID() => GetHashCode();
         public override string ToString() => name + " (" + GetType().Name + ")";
 
         internal Object ShallowCopy() => (Object)MemberwiseClone();
@@ -41,7 +40,6 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, null);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Clone(original, position, rotation);
-        public static Object Instantiate(Object original) => Clone(original, null, null);
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Clone(original, position, rotation);
 
         static Object Clone(Object original, Vector3? position, Quaternion? rotation)
@@ -99,7 +97,6 @@ namespace UnityEngine
             if (!Alive(obj)) return;
             Frame.ScheduleDestroy(obj, t);
         }
-        public static void DestroyImmediate(Object obj) { if (Alive(obj)) Frame.DestroyNow(obj); }
         public static void DontDestroyOnLoad(Object obj)
         {
             var go = obj as GameObject ?? (obj as Component)?.gameObject;
@@ -132,7 +129,6 @@ namespace UnityEngine
         public bool activeInHierarchy => activeSelfFlag && !destroyed && (tr.parent == null || tr.parent.gameObject.activeInHierarchy);
         public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name, params Type[] components)
         {
             this.name = name;
@@ -201,8 +197,6 @@ namespace UnityEngine
         public T[] GetComponents<T>() => tr.GetComponents<T>();
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => tr.GetComponentsInChildren<T>(includeInactive);
         public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) => tr.GetComponentsInChildren(type, includeInactive);
-        public bool CompareTag(string t) => tag == t;
-        public void SendMessage(string message, object value = null) => Frame.Send(this, message, value);
 
         public static GameObject Find(string name)
         {
@@ -215,8 +209,6 @@ namespace UnityEngine
             }
             return live.FirstOrDefault(g => g.name == name && g.activeInHierarchy && !g.destroyed);
         }
-        public static GameObject FindWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
-        public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
         public static GameObject[] FindGameObjectsWithTag(string tag) =>
             live.Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
 
@@ -278,11 +270,8 @@ namespace UnityEngine
         public Component GetComponentInChildren(Type type) => go.GetComponentInChildren(type);
         public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
         public Component GetComponentInParent(Type type) => go.GetComponentInParent(type);
-        public T[] GetComponents<T>() => go.GetComponents<T>();
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
         public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) => go.GetComponentsInChildren(type, includeInactive);
-        public bool CompareTag(string t) => go.tag == t;
-        public void SendMessage(string message, object value = null) => go.SendMessage(message, value);
     }
 
     public class Transform : Component, IEnumerable
@@ -336,11 +325,7 @@ namespace UnityEngine
             get { return parentTr == null ? localRotation : parentTr.rotation * localRotation; }
             set { localRotation = parentTr == null ? value : Quaternion.Inverse(parentTr.rotation) * value; }
         }
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
         public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-        public Vector3 right => rotation * Vector3.right;
-        public Vector3 up => rotation * Vector3.up;
-        public Vector3 forward => rotation * Vector3.forward;
 
         public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
         public Vector3 InverseTransformPoint(Vector3 p)
@@ -349,14 +334,12 @@ namespace UnityEngine
             var s = lossyScale;
             return new Vector3(Div(d.x, s.x), Div(d.y, s.y), Div(d.z, s.z));
         }
-        public void Translate(Vector3 d) => position += rotation * d;
         public void RotateAround(Vector3 point, Vector3 axis, float angle)
         {
             var q = Quaternion.AngleAxis(angle, axis);
             position = point + q * (position - point);
             rotation = q * rotation;
         }
-        public void Rotate(Vector3 euler) => localRotation = localRotation * Quaternion.Euler(euler);
 
         public Transform Find(string path)
         {
@@ -368,9 +351,6 @@ namespace UnityEngine
             }
             return t;
         }
-        public Transform FindChild(string path) => Find(path);
-        public bool IsChildOf(Transform p) => this == p || (parentTr != null && parentTr.IsChildOf(p));
-        public void DetachChildren() { foreach (var c in children.ToList()) c.parent = null; }
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 
         internal IEnumerable<Transform> Tree()
@@ -392,7 +372,7 @@ namespace UnityEngine
             }
             return null;
         }
-        public new T[] GetComponents<T>() => go.components.Where(c => !c.destroyed && c is T).Cast<T>().ToArray();
+        public T[] GetComponents<T>() => go.components.Where(c => !c.destroyed && c is T).Cast<T>().ToArray();
         public new T[] GetComponentsInChildren<T>(bool includeInactive = false) =>
             GetComponentsInChildren(typeof(T), includeInactive).Cast<T>().ToArray();
         public new Component[] GetComponentsInChildren(Type type, bool includeInactive = false) =>
@@ -400,14 +380,7 @@ namespace UnityEngine
                 .SelectMany(t => t.go.components).Where(c => !c.destroyed && type.IsInstanceOfType(c)).ToArray();
     }
 
-    public class RectTransform : Transform
-    {
-        public Vector2 anchoredPosition { get { return localPosition; } set { localPosition = value; } }
-        public Vector2 sizeDelta { get; set; }
-        public Vector2 anchorMin { get; set; }
-        public Vector2 anchorMax { get; set; }
-        public Rect rect => new Rect(0, 0, sizeDelta.x, sizeDelta.y);
-    }
+    public class RectTransform : Transform { }
 
     public class Behaviour : Component
     {
@@ -423,7 +396,6 @@ namespace UnityEngine
                 if (awoken && go.activeInHierarchy) Frame.EnabledChanged(this, value);
             }
         }
-        public bool isActiveAndEnabled => enabledFlag && go != null && go.activeInHierarchy;
         internal override void ResetRuntimeState() { awoken = false; started = false; }
     }
 
@@ -431,28 +403,15 @@ namespace UnityEngine
     {
         public Coroutine StartCoroutine(IEnumerator routine) => Frame.StartCoroutine(this, routine);
         public Coroutine StartCoroutine_Auto(IEnumerator routine) => Frame.StartCoroutine(this, routine);
-        public Coroutine StartCoroutine(string method) => Frame.StartCoroutine(this, (IEnumerator)Frame.Call(this, method, null));
         public void StopCoroutine(IEnumerator routine) => Frame.StopCoroutine(this, routine);
-        public void StopCoroutine(Coroutine routine) => Frame.StopCoroutine(this, routine);
         public void StopCoroutine(string method) => Frame.StopCoroutine(this, method);
-        public void StopAllCoroutines() => Frame.StopCoroutines(this);
-        public void Invoke(string method, float time) => Frame.Invoke(this, method, time, -1);
         public void InvokeRepeating(string method, float time, float repeatRate) => Frame.Invoke(this, method, time, repeatRate);
-        public void CancelInvoke() => Frame.CancelInvoke(this, null);
-        public void CancelInvoke(string method) => Frame.CancelInvoke(this, method);
-        public bool IsInvoking(string method) => Frame.IsInvoking(this, method);
-        public static void print(object message) => Debug.Log(message);
     }
 
     [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string t) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string t) { } }
     [AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class MultilineAttribute : Attribute { public MultilineAttribute(int lines = 3) { } }
     [AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public sealed class DisallowMultipleComponent : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string m) { } }
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute
     {
@@ -464,5 +423,5 @@ namespace UnityEngine
 namespace UnityEngine.Serialization
 {
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
-    public sealed class FormerlySerializedAsAttribute : Attribute { public FormerlySerializedAsAttribute(string old) { } }
+    public sealed class FormerlySerializedAsAttribute : Attribute { }
 }

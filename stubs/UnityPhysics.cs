@@ -6,12 +6,10 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum ForceMode2D { Force, Impulse }
-    public enum RigidbodyType2D { Dynamic, Kinematic, Static }
-    [Flags] public enum RigidbodyConstraints2D { None = 0, FreezePositionX = 1, FreezePositionY = 2, FreezeRotation = 4, FreezePosition = 3, FreezeAll = 7 }
-    public enum RigidbodyInterpolation2D { None, Interpolate, Extrapolate }
-    public enum CollisionDetectionMode2D { Discrete, Continuous }
-    public enum RigidbodySleepMode2D { NeverSleep, StartAwake, StartAsleep }
+    public enum ForceMode2D { Force }
+    [Flags] public enum RigidbodyConstraints2D { None = 0, FreezePositionX = 1, FreezePositionY = 2, FreezeRotation = 4 }
+    public enum RigidbodyInterpolation2D { None, Interpolate }
+    public enum RigidbodySleepMode2D { NeverSleep }
 
     public class Rigidbody2D : Component
     {
@@ -19,7 +17,6 @@ namespace UnityEngine
         public float angularVelocity { get; set; }
         public float mass { get; set; } = 1f;
         public float drag { get; set; }
-        public float angularDrag { get; set; } = 0.05f;
         public float gravityScale { get; set; } = 1f;
         public bool isKinematic { get; set; }
         public bool simulated { get; set; } = true;
@@ -27,31 +24,20 @@ namespace UnityEngine
         public bool freezeRotation { get; set; }
         public RigidbodyConstraints2D constraints { get; set; }
         public RigidbodyInterpolation2D interpolation { get; set; }
-        public CollisionDetectionMode2D collisionDetectionMode { get; set; }
         public RigidbodySleepMode2D sleepMode { get; set; }
-        public RigidbodyType2D bodyType { get { return isKinematic ? RigidbodyType2D.Kinematic : RigidbodyType2D.Dynamic; } set { isKinematic = value != RigidbodyType2D.Dynamic; } }
-        public bool sleeping { get; private set; }
         public Vector2 position { get { return transform.position; } set { transform.position = new Vector3(value.x, value.y, transform.position.z); } }
-        public float rotation { get { return transform.eulerAngles.z; } set { transform.rotation = Quaternion.Euler(0, 0, value); } }
 
         public void AddForce(Vector2 force) => AddForce(force, ForceMode2D.Force);
         public void AddForce(Vector2 force, ForceMode2D mode)
         {
             if (isKinematic) return;
             velocity += force / (mass <= 0 ? 1 : mass) * (mode == ForceMode2D.Force ? Time.fixedDeltaTime : 1f);
-            sleeping = false;
         }
-        public void AddTorque(float torque) { if (!isKinematic) angularVelocity += torque / (mass <= 0 ? 1 : mass) * Time.fixedDeltaTime; }
-        public void MovePosition(Vector2 p) => position = p;
-        public void MoveRotation(float angle) => rotation = angle;
-        public void WakeUp() => sleeping = false;
-        public void Sleep() => sleeping = true;
-        public bool IsSleeping() => sleeping;
-        public bool IsAwake() => !sleeping;
+        public void WakeUp() { }
 
         internal void Step(float dt)
         {
-            if (isKinematic || !simulated || sleeping || !gameObject.activeInHierarchy) return;
+            if (isKinematic || !simulated || !gameObject.activeInHierarchy) return;
             velocity += Physics2D.gravity * gravityScale * dt;
             if (drag > 0) velocity *= 1f / (1f + drag * dt);
             var v = velocity;
@@ -63,22 +49,14 @@ namespace UnityEngine
         }
     }
 
-    public class PhysicsMaterial2D : Object
-    {
-        public float bounciness { get; set; }
-        public float friction { get; set; } = 0.4f;
-    }
-
     public class Collider2D : Behaviour
     {
         public bool isTrigger { get; set; }
         public Vector2 offset { get; set; }
-        public PhysicsMaterial2D sharedMaterial { get; set; }
         public Rigidbody2D attachedRigidbody => (Rigidbody2D)transform.GetComponentInParent(typeof(Rigidbody2D));
         /// <summary>Distance along the ray where it enters this collider, or null.</summary>
         internal virtual float? Hit(Vector2 origin, Vector2 dir, float max) => null;
         internal Vector2 Center => transform.TransformPoint(offset);
-        public bool OverlapPoint(Vector2 p) => Hit(p, Vector2.right, 0f) == 0f;
     }
 
     public class CircleCollider2D : Collider2D
@@ -122,7 +100,6 @@ namespace UnityEngine
         }
     }
 
-    public class PolygonCollider2D : Collider2D { }
     public class EdgeCollider2D : Collider2D
     {
         public Vector2[] points { get; set; } = new Vector2[0];
@@ -141,14 +118,12 @@ namespace UnityEngine
 
     public class HingeJoint2D : Joint2D
     {
-        public bool useLimits { get; set; }
         public JointAngleLimits2D limits { get; set; }
     }
 
     public struct ContactPoint2D
     {
         public Vector2 point { get; set; }
-        public Vector2 normal { get; set; }
         public Collider2D collider { get; set; }
         public Collider2D otherCollider { get; set; }
     }
@@ -167,8 +142,6 @@ namespace UnityEngine
         public Collider2D collider { get; }
         public Collider2D otherCollider { get; }
         public GameObject gameObject => collider.gameObject;
-        public Transform transform => collider.transform;
-        public Rigidbody2D rigidbody => collider.attachedRigidbody;
         public Vector2 relativeVelocity { get; }
         public ContactPoint2D[] contacts { get; }
     }
@@ -178,18 +151,12 @@ namespace UnityEngine
         public Collider2D collider { get; set; }
         public Vector2 point { get; set; }
         public float distance { get; set; }
-        public Transform transform => collider?.transform;
-        public static implicit operator bool(RaycastHit2D h) => h.collider != null;
     }
 
     public static class Physics2D
     {
         public static Vector2 gravity { get; set; } = new Vector2(0, -9.81f);
-        public const int DefaultRaycastLayers = ~(1 << 2);
-        public const int AllLayers = -1;
 
-        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction) => Raycast(origin, direction, float.PositiveInfinity, DefaultRaycastLayers);
-        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance) => Raycast(origin, direction, distance, DefaultRaycastLayers);
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask)
         {
             var dir = direction.normalized;

@@ -15,7 +15,6 @@ namespace UnityEngine
         public static int loadedLevel { get; internal set; }
         public static string loadedLevelName { get; internal set; } = "";
         public static bool isLoadingLevel => Frame.pendingLoad.HasValue;
-        public static int levelCount => Frame.scenes.Count;
         /// <summary>UNITY_PERSISTENT_DATA_PATH points it elsewhere (the tests use a temporary folder).</summary>
         public static string persistentDataPath
         {
@@ -30,8 +29,6 @@ namespace UnityEngine
         /// <summary>Links opened, in order (there is no browser here).</summary>
         public static readonly List<string> openedUrls = new List<string>();
         public static void OpenURL(string url) => openedUrls.Add(url);
-        public static bool quitRequested;
-        public static void Quit() => quitRequested = true;
         public static void LoadLevel(int index) => Frame.pendingLoad = index;
         public static void LoadLevel(string name) => LoadLevel(Index(name));
         public static AsyncOperation LoadLevelAsync(int index) { LoadLevel(index); return new AsyncOperation { scene = index }; }
@@ -43,7 +40,6 @@ namespace UnityEngine
     public static class Resources
     {
         public static Object Load(string path) => Frame.resources.TryGetValue(path, out var o) ? o : null;
-        public static T Load<T>(string path) where T : Object => Load(path) as T;
     }
 
     /// <summary>Stored as "key\ttype\tvalue" lines in persistentDataPath/PlayerPrefs.txt.</summary>
@@ -79,13 +75,8 @@ namespace UnityEngine
                 + Convert.ToString(p.Value, CultureInfo.InvariantCulture)));
         public static void SetInt(string key, int value) => Set(key, value);
         public static void SetFloat(string key, float value) => Set(key, value);
-        public static void SetString(string key, string value) => Set(key, value);
         public static int GetInt(string key, int defaultValue = 0) => Values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
         public static float GetFloat(string key, float defaultValue = 0f) => Values.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
-        public static string GetString(string key, string defaultValue = "") => Values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
-        public static bool HasKey(string key) => Values.ContainsKey(key);
-        public static void DeleteKey(string key) { Values.Remove(key); Save(); }
-        public static void DeleteAll() { Values.Clear(); Save(); }
     }
 
     /// <summary>The keyboard and mouse: the example or a test presses keys, the scripts read them.</summary>
@@ -101,29 +92,27 @@ namespace UnityEngine
             if (pressed && held.Add(key)) down.Add(key);
             if (!pressed && held.Remove(key)) up.Add(key);
         }
-        public static void SetAxis(string name, float value) => axes[name] = value;
         internal static void EndFrame() { down.Clear(); up.Clear(); }
+        /// <summary>Moves an axis (e.g. "Mouse X"), as the mouse would.</summary>
+        public static void SetAxis(string name, float value) => axes[name] = value;
         internal static void Reset() { held.Clear(); down.Clear(); up.Clear(); axes.Clear(); }
         internal static IEnumerable<KeyCode> Held => held;
 
         public static bool GetKey(KeyCode key) => held.Contains(key);
         public static bool GetKeyDown(KeyCode key) => down.Contains(key);
         public static bool GetKeyUp(KeyCode key) => up.Contains(key);
-        public static bool anyKeyDown => down.Count > 0;
         public static float GetAxis(string name) => axes.TryGetValue(name, out var v) ? v : 0f;
     }
 
     public enum KeyCode
     {
         None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        Delete = 127,
+        Alpha1 = 49, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8,
+        A = 97, D = 100, E, F, G, H, K = 107, Q = 113, R, S, W = 119, Y = 121,
         Keypad0 = 256, Keypad1, Keypad2, Keypad3, Keypad4, Keypad5, Keypad6, Keypad7, Keypad8, Keypad9,
-        KeypadPeriod, KeypadDivide, KeypadMultiply, KeypadMinus, KeypadPlus, KeypadEnter,
+        KeypadEnter = 271,
         UpArrow = 273, DownArrow, RightArrow, LeftArrow,
-        RightShift = 303, LeftShift, RightControl, LeftControl, RightAlt, LeftAlt,
-        Mouse0 = 323, Mouse1, Mouse2,
+        LeftShift = 304,
     }
 
     public static class Screen
@@ -132,7 +121,7 @@ namespace UnityEngine
         public static int height { get; set; } = 1080;
     }
 
-    public enum CursorLockMode { None, Locked, Confined }
+    public enum CursorLockMode { None, Locked }
     public static class Cursor
     {
         public static bool visible { get; set; } = true;
@@ -152,18 +141,8 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single, Additive }
-    public struct Scene
-    {
-        public int buildIndex;
-        public string name;
-    }
     public static class SceneManager
     {
         public static void LoadScene(int index) => Application.LoadLevel(index);
-        public static void LoadScene(string name) => Application.LoadLevel(name);
-        public static AsyncOperation LoadSceneAsync(int index) => Application.LoadLevelAsync(index);
-        public static AsyncOperation LoadSceneAsync(string name) => Application.LoadLevelAsync(name);
-        public static Scene GetActiveScene() => new Scene { buildIndex = Application.loadedLevel, name = Application.loadedLevelName };
     }
 }

@@ -12,45 +12,32 @@ namespace UnityEngine.Events
     {
         readonly List<Action> listeners = new List<Action>();
         public void AddListener(Action a) => listeners.Add(a);
-        public void RemoveListener(Action a) => listeners.Remove(a);
-        public void RemoveAllListeners() => listeners.Clear();
         public void Invoke() { foreach (var l in listeners.ToList()) l(); }
     }
     public class UnityEvent<T>
     {
         readonly List<Action<T>> listeners = new List<Action<T>>();
         public void AddListener(Action<T> a) => listeners.Add(a);
-        public void RemoveListener(Action<T> a) => listeners.Remove(a);
         public void Invoke(T v) { foreach (var l in listeners.ToList()) l(v); }
     }
 }
 
 namespace UnityEngine.UI
 {
-    public class Graphic : MonoBehaviour
-    {
-        public Color color { get; set; } = Color.white;
-        public Material material { get; set; }
-        public bool raycastTarget { get; set; } = true;
-    }
+    public class Graphic : MonoBehaviour { }
 
     public class Text : Graphic
     {
         public string text { get; set; } = "";
-        public int fontSize { get; set; } = 14;
     }
 
-    public enum ImageType { Simple, Sliced, Tiled, Filled }
     public class Image : Graphic
     {
         public Sprite sprite { get; set; }
-        public Sprite overrideSprite { get; set; }
         public float fillAmount { get; set; } = 1f;
-        public ImageType type { get; set; }
     }
-    public class RawImage : Graphic { public Texture texture { get; set; } }
 
-    public enum NavigationMode { None, Horizontal, Vertical, Automatic, Explicit = 4 }
+    public enum NavigationMode { Explicit = 4 }
     public struct Navigation
     {
         public NavigationMode mode { get; set; }
@@ -64,8 +51,6 @@ namespace UnityEngine.UI
     {
         public bool interactable { get; set; } = true;
         public Navigation navigation { get; set; }
-        public Graphic targetGraphic { get; set; }
-        public virtual void Select() => EventSystem.current?.SetSelectedGameObject(gameObject);
         public bool IsInteractable() => interactable && enabled;
     }
 
@@ -98,29 +83,18 @@ namespace UnityEngine.UI
                 onValueChanged.Invoke(n);
             }
         }
-        public float normalizedValue => maxValue == minValue ? 0 : (v - minValue) / (maxValue - minValue);
-    }
-
-    public class Canvas : Behaviour { public int sortingOrder { get; set; } }
-    public class CanvasGroup : Behaviour
-    {
-        public float alpha { get; set; } = 1f;
-        public bool interactable { get; set; } = true;
     }
 }
 
 namespace UnityEngine.EventSystems
 {
-    public class BaseEventData { public GameObject selectedObject => EventSystem.current?.currentSelectedGameObject; }
-    public class PointerEventData : BaseEventData { public Vector2 position { get; set; } }
-    public class AxisEventData : BaseEventData { }
+    public class BaseEventData { }
+    public class PointerEventData : BaseEventData { }
 
     public interface IEventSystemHandler { }
     public interface ISelectHandler : IEventSystemHandler { void OnSelect(BaseEventData eventData); }
     public interface IDeselectHandler : IEventSystemHandler { void OnDeselect(BaseEventData eventData); }
     public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
-    public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
-    public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
     public interface ISubmitHandler : IEventSystemHandler { void OnSubmit(BaseEventData eventData); }
 
     public class EventSystem : UIBehaviour
@@ -130,7 +104,6 @@ namespace UnityEngine.EventSystems
         public GameObject currentSelectedGameObject { get; private set; }
         public GameObject firstSelectedGameObject { get; set; }
         public bool alreadySelecting { get; private set; }
-        public bool sendNavigationEvents { get; set; } = true;
 
         public void SetSelectedGameObject(GameObject selected) => SetSelectedGameObject(selected, new BaseEventData());
         public void SetSelectedGameObject(GameObject selected, BaseEventData data)
@@ -169,17 +142,9 @@ namespace UnityEngine.EventSystems
             var next = dy > 0 ? n.selectOnUp : dy < 0 ? n.selectOnDown : dx > 0 ? n.selectOnRight : n.selectOnLeft;
             if (next != null && next.gameObject.activeInHierarchy) SetSelectedGameObject(next.gameObject);
         }
-
-        /// <summary>Moves the pointer onto an object, as the input module does when the mouse enters it.</summary>
-        public void PointerEnter(GameObject go)
-        {
-            foreach (var h in go.GetComponents<IPointerEnterHandler>()) h.OnPointerEnter(new PointerEventData());
-        }
     }
 
     public class UIBehaviour : MonoBehaviour { }
-    public class BaseInputModule : UIBehaviour { }
-    public class StandaloneInputModule : BaseInputModule { }
 }
 
 namespace UnityEngine

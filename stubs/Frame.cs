@@ -62,6 +62,8 @@ namespace UnityEngine
             Time.Reset();
             Input.Reset();
             Rewired.ReInput.players.all.Clear();
+            XInputDotNetPure.GamePad.vibration.Clear();
+            Application.openedUrls.Clear();
             Cursor.visible = true;
             Cursor.lockState = CursorLockMode.None;
             Application.loadedLevel = 0;

@@ -106,7 +106,7 @@ namespace UnityEngine
         public static Object FindObjectOfType(Type type) => FindObjectsOfType(type).FirstOrDefault();
         public static Object[] FindObjectsOfType(Type type) =>
             GameObject.live.Where(g => g.activeInHierarchy).SelectMany(g => g.components)
-                .Where(c => type.IsInstanceOfType(c) && (!(c is Behaviour b) || b.enabled)).ToArray<Object>();
+                .Where(c => type.IsInstanceOfType(c) && !c.destroyed).ToArray<Object>();
     }
 
     public sealed class GameObject : Object

@@ -78,11 +78,14 @@ namespace UnityEngine
         public float volume { get; set; } = 1f;
         public bool loop { get; set; }
         public bool playOnAwake { get; set; } = true;
-        public bool isPlaying { get; private set; }
+        // A sound plays for its clip's length (1 s without a clip) of game time, unless it loops.
+        bool playing;
+        float end;
+        public bool isPlaying => playing && (loop || Time.time < end);
         public int playCount { get; private set; }
         public Audio.AudioMixerGroup outputAudioMixerGroup { get; set; }
-        public void Play() { isPlaying = true; playCount++; }
-        public void Stop() => isPlaying = false;
+        public void Play() { playing = true; end = Time.time + (clip?.length ?? 1f); playCount++; }
+        public void Stop() => playing = false;
     }
 
     public class Renderer : Component

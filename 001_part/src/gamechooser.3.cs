@@ -223,7 +223,7 @@ public partial class gamechooser : MonoBehaviour
                     // the round; this one ends here so the round is not closed twice.
                     yield break;
                 }
-                // Only reached without a tie, or after the tie-break loop above has ended.
+                // Only reached without a tie.
                 if (!(deucy))
                 {
                     occultwin.GetComponent<UnityEngine.UI.Image>().enabled = true;

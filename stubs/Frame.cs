@@ -341,6 +341,13 @@ namespace UnityEngine
         {
             var co = new Coroutine { owner = owner, root = routine };
             if (routine == null) { co.done = true; return co; }
+            if (!owner.gameObject.activeInHierarchy)
+            {
+                // As in Unity: an inactive object runs no coroutine.
+                Log(new InvalidOperationException("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!"));
+                co.done = true;
+                return co;
+            }
             co.stack.Push(routine);
             routines.Add(co);
             Advance(co);

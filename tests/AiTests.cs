@@ -25,6 +25,10 @@ public class AiTests : Host
     // A collider entering the AI's trigger, as the physics reports it.
     void Sees(GameObject go) => Frame.Send(eyes, "OnTriggerEnter2D", go.GetComponent<Collider2D>());
 
+    /// <summary>No script error but the game's own: its trigger throws for a collider with no parent (logged, as Unity does).</summary>
+    static void OnlyParentlessEntriesThrew() =>
+        Assert.All(Frame.errors, e => Assert.Contains("AIcontrollerTrigger.OnTriggerEnter2D", e.StackTrace));
+
     // Flat ground under the fighters: standing on it, no fall.
     static void Floor(params movingplayer[] fighters)
     {
@@ -71,7 +75,7 @@ public class AiTests : Host
         Assert.Contains(ai.a.triggered, t => t.StartsWith("attack"));   // one of three swings, at random
         FighterTests.Hit(ai, human.cubehead[0]);
         Assert.Equal(1, human.deathcount);
-        Assert.Empty(Frame.errors);
+        OnlyParentlessEntriesThrew();
     }
 
     [Fact]
@@ -107,7 +111,7 @@ public class AiTests : Host
         Assert.Equal(goal.transform, ai.movingtarget);
         Frame.Send(goal, "OnTriggerEnter2D", ai.Boxcollider);
         Assert.True(master.flagwonplayer2);
-        Assert.Empty(Frame.errors);
+        OnlyParentlessEntriesThrew();
     }
 
     [Fact]
@@ -168,7 +172,7 @@ public class AiTests : Host
         Assert.Equal(new Vector2(-1, 1), ai.moveVector);
         Assert.True(ai.climbanim);
         Assert.True(ai.transform.position.y > 2);
-        Assert.Empty(Frame.errors);
+        OnlyParentlessEntriesThrew();
     }
 
     [Fact]

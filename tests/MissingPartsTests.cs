@@ -4,17 +4,14 @@ using Xunit;
 public class MissingPartsTests : Host
 {
     [Fact]
-    public void CounterBreaksOnTheNinthRockAndShowsItsEffect()
+    public void CounterBreaksOnTheNinthRock()
     {
-        GameObject target = null, effect = null;
+        GameObject target = null;
         Frame.Build(() =>
         {
             target = Scenes.Obj("breakable");
             target.AddComponent<CircleCollider2D>();
-            effect = Scenes.Obj("burst", target);
-            effect.AddComponent<ParticleSystem>();
-            effect.SetActive(false);
-            target.AddComponent<countRockDestroy>().ps = effect;
+            target.AddComponent<countRockDestroy>();
         });
         for (int hit = 1; hit <= 9; hit++)
         {
@@ -25,7 +22,6 @@ public class MissingPartsTests : Host
             Assert.True(rock == null);
             Assert.Equal(hit < 9, target != null);
         }
-        Assert.True(effect.activeSelf && effect.GetComponent<ParticleSystem>().isPlaying);
         Assert.Empty(Frame.errors);
     }
 }

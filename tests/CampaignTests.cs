@@ -143,11 +143,11 @@ public class CampaignTests : Host
         var slot = Shop.GetComponentInChildren<perkmaster>();
         slot.GetComponent<Button>().onClick.Invoke();
         Frame.Run(0.3f);
+        Assert.Equal(1, PlayerPrefs.GetInt(Scenes.Perks[0].name));
         Assert.All(master.perksGo, p => Assert.False(p.activeSelf));
-        Assert.False(slot.GetComponent<Button>().enabled);
         Shop.SetActive(false);
         Shop.SetActive(true);
-        Assert.False(slot.GetComponent<Button>().enabled);
+        Assert.All(master.perksGo, p => Assert.False(p.activeSelf));
         Assert.Empty(Frame.errors);
     }
 

@@ -76,8 +76,8 @@ public class perkmaster : MonoBehaviour {
 		}
 		
 
-		// With every perk bought there is nothing to offer: the slot stays empty and cannot be clicked.
-		if (gos.Length == 0) { gameObject.GetComponent<UnityEngine.UI.Button>().enabled = false; return; }
+		// With every perk bought there is nothing to offer: the slot stays empty.
+		if (gos.Length == 0) return;
 		perk = gos [random].name;
 		gos [random].SetActive (true);
 	}
@@ -165,7 +165,7 @@ PlayerPrefs.SetInt("cellsnb",PlayerPrefs.GetInt("cellsnb")-cs.price);
 			random = Random.Range (0, gos.Length);
 		}
 
-		if (gos.Length == 0) { gameObject.GetComponent<UnityEngine.UI.Button>().enabled = false; return; }
+		if (gos.Length == 0) return;
 		perk = gos [random].name;
 		gos [random].SetActive (true);
 

@@ -46,8 +46,8 @@ public static partial class Scenes
         gc.animCampaign = hud.AddComponent<Animator>();
         var fx = Obj("campaign fx", hud);
         fx.SetActive(false);
-        gc.CampaignPsSpawn1 = CampaignPs("spawn player1", fx).gameObject;
-        gc.CampaignPsSpawn2 = CampaignPs("spawn player2", fx).gameObject;
+        gc.CampaignPsSpawn1 = Ps("spawn player1", fx).gameObject;
+        gc.CampaignPsSpawn2 = Ps("spawn player2", fx).gameObject;
         gc.winmelo = hud.AddComponent<AudioSource>();
         gc.portalsfx = hud.AddComponent<AudioSource>();
         gc.gameoverSfx = hud.AddComponent<AudioSource>();
@@ -138,8 +138,8 @@ public static partial class Scenes
         wc.enabled = false;
         var fx = Obj("wave fx", wc.gameObject);
         fx.SetActive(false);
-        wc.ps = CampaignPs("spawn enemy", fx).gameObject;
-        wc.psboss = CampaignPs("spawn boss", fx).gameObject;
+        wc.ps = Ps("spawn enemy", fx).gameObject;
+        wc.psboss = Ps("spawn boss", fx).gameObject;
         wc.enemies = new[] { Enemy("spider", 1, 3, false), Enemy("flyer", 2, 2, true) };
         wc.numberforeach = new[] { 1, 1 };
         wc.maxnumberofenemiesOnlevel = 3;
@@ -148,7 +148,7 @@ public static partial class Scenes
         for (int i = 0; i < wc.spawnpoints.Length; i++)
         {
             wc.spawnpoints[i] = Obj("enemy spawn " + i, wc.gameObject, new Vector3(-12 + 12 * i, 4, 0));
-            CampaignPs("spawn ps", wc.spawnpoints[i]);
+            Ps("spawn ps", wc.spawnpoints[i]);
         }
         wc.boss = new[] { Enemy("boss", 3, 3, true) };
         wc.spawnpointboss = new[] { Obj("boss spawn", wc.gameObject, new Vector3(0, 8, 0)) };
@@ -201,15 +201,15 @@ public static partial class Scenes
 
             var fx = Obj("fx", e);
             fx.SetActive(false);
-            es.psdeath = CampaignPs("death", fx).gameObject;
+            es.psdeath = Ps("death", fx).gameObject;
             es.severalDeathps = new GameObject[0];
-            es.blood = CampaignPs("blood", fx).gameObject;
-            es.bloody = CampaignPs("bloody", fx);
-            es.psjump = CampaignPs("jump", fx);
-            es.chargeps = CampaignPs("charge", fx);
-            es.slowps = CampaignPs("slow", fx);
-            es.psshoot = CampaignPs("shoot", fx);
-            es.damagerepost = CampaignPs("repost", fx).gameObject;
+            es.blood = Ps("blood", fx).gameObject;
+            es.bloody = Ps("bloody", fx);
+            es.psjump = Ps("jump", fx);
+            es.chargeps = Ps("charge", fx);
+            es.slowps = Ps("slow", fx);
+            es.psshoot = Ps("shoot", fx);
+            es.damagerepost = Ps("repost", fx).gameObject;
             es.deathsound = Add<AudioSource>("deathsound", fx);
             es.shootsound = e.AddComponent<AudioSource>();
             es.chargesound = e.AddComponent<AudioSource>();
@@ -239,8 +239,8 @@ public static partial class Scenes
             dz.swordFxflesh = claws.AddComponent<AudioSource>();
             dz.swordFxcol = claws.AddComponent<AudioSource>();
             dz.Shieldsfx = claws.AddComponent<AudioSource>();
-            dz.explosion2 = CampaignPs("explosion", fx).gameObject;
-            dz.shards = CampaignPs("shards", fx).gameObject;
+            dz.explosion2 = Ps("explosion", fx).gameObject;
+            dz.shards = Ps("shards", fx).gameObject;
             var side = Obj("side", e);
             side.layer = EnemyLayer;
             side.AddComponent<BoxCollider2D>().isTrigger = true;
@@ -366,8 +366,8 @@ public static partial class Scenes
         var bd = bs.sens.AddComponent<botdestroy>();
         var fx = Obj("fx", bot);
         fx.SetActive(false);
-        bd.ps = CampaignPs("bot burst", fx).gameObject;
-        bd.psworld = CampaignPs("bot trail", bot);
+        bd.ps = Ps("bot burst", fx).gameObject;
+        bd.psworld = Ps("bot trail", bot);
         bd.colliderb = Obj("bot barrier", root);
         bd.colliderb.AddComponent<BoxCollider2D>();
 
@@ -392,15 +392,15 @@ public static partial class Scenes
         var dummy = zone("dummy", new Vector3(4, 0, 0));
         dummy.AddComponent<Animator>();
         var dm = dummy.AddComponent<dummy>();
-        dm.ps1 = CampaignPs("dummy ps1", dummy);
-        dm.ps2 = CampaignPs("dummy ps2", dummy);
+        dm.ps1 = Ps("dummy ps1", dummy);
+        dm.ps2 = Ps("dummy ps2", dummy);
         dm.Col = Obj("dummy wall", dummy);
         dm.checkenable = Obj("dummy ready", dummy);
         dm.checkenable.SetActive(false);
         zone("dummy body", new Vector3(4, 0, 0)).AddComponent<dummy2>().checkenable = dm.checkenable;
         var field = zone("force field", new Vector3(8, 0, 0));
         var df = field.AddComponent<deactivefield>();
-        df.ps = CampaignPs("field ps", field);
+        df.ps = Ps("field ps", field);
         df.col = Obj("field wall", field);
         df.col.AddComponent<BoxCollider2D>();
 
@@ -429,7 +429,7 @@ public static partial class Scenes
         var fin = exit.AddComponent<finishCampaignLevel>();
         fin.LevelPref = TutorialPref;
         fin.endLevel = end;
-        fin.psEnd = CampaignPs("exit burst", fx).gameObject;
+        fin.psEnd = Ps("exit burst", fx).gameObject;
         return root;
     }
 
@@ -440,5 +440,4 @@ public static partial class Scenes
         summary.AddComponent<timegamefinished>().txt = summary.AddComponent<Text>();
     }
 
-    static ParticleSystem CampaignPs(string name, GameObject parent) => Add<ParticleSystem>(name, parent);
 }

@@ -118,24 +118,24 @@ public static partial class Scenes
         // Templates that scripts Instantiate (inactive), sounds, and particles played in place.
         var fx = Obj("fx", root);
         fx.SetActive(false);
-        var dirt = FighterPs("dirt", fx).gameObject;
+        var dirt = Ps("dirt", fx).gameObject;
         var sfx = Obj("sfx", root);
         Func<AudioSource> snd = () => sfx.AddComponent<AudioSource>();
         var particles = Obj("particles", root);
-        mp.bloodspit = FighterPs("blood", particles).gameObject;
+        mp.bloodspit = Ps("blood", particles).gameObject;
         mp.bloodspit.AddComponent<blood>();
-        mp.jumpps1 = FighterPs("jump1", particles).gameObject;
-        mp.jumpps2 = FighterPs("jump2", particles).gameObject;
+        mp.jumpps1 = Ps("jump1", particles).gameObject;
+        mp.jumpps2 = Ps("jump2", particles).gameObject;
         mp.jumpps = new[] { mp.jumpps1.GetComponent<ParticleSystem>(), mp.jumpps2.GetComponent<ParticleSystem>() };
-        mp.grimpeps = FighterPs("grimpe", particles).gameObject;
-        mp.psdash = FighterPs("dash", particles).gameObject;
-        mp.roll = FighterPs("roll", particles).gameObject;
-        mp.regenarationps = FighterPs("regeneration", particles);
-        mp.armourps = FighterPs("armour", particles);
-        mp.psreadyattack = FighterPs("readyattack", particles);
-        mp.psreadyattackgun = FighterPs("readyattackgun", particles);
-        mp.getgun = FighterPs("getgun", particles);
-        mp.gunthrowps = FighterPs("gunthrow", particles);
+        mp.grimpeps = Ps("grimpe", particles).gameObject;
+        mp.psdash = Ps("dash", particles).gameObject;
+        mp.roll = Ps("roll", particles).gameObject;
+        mp.regenarationps = Ps("regeneration", particles);
+        mp.armourps = Ps("armour", particles);
+        mp.psreadyattack = Ps("readyattack", particles);
+        mp.psreadyattackgun = Ps("readyattackgun", particles);
+        mp.getgun = Ps("getgun", particles);
+        mp.gunthrowps = Ps("gunthrow", particles);
         mp.jumpfx = snd(); mp.soundattack = snd(); mp.soundattackheavy = snd(); mp.soundattackholding = snd();
         mp.dashfx = snd(); mp.grimpefx = snd(); mp.djumpsfx = snd(); mp.throwsfx = snd();
         mp.shootgunsfx = snd(); mp.heavyshootsfx = snd(); mp.ramsound = snd();
@@ -143,7 +143,7 @@ public static partial class Scenes
         mp.deathsound.gameObject.SetActive(false);
         mp.dashkill = Obj("dashkill", root);
         mp.dashkill.SetActive(false);
-        FighterPs("ps", mp.dashkill);
+        Ps("ps", mp.dashkill);
         Obj("dashk", mp.dashkill).SetActive(false);
         mp.destroytfx = Obj("destroytfx", root);
         mp.abstractTarget = Obj("abstracttarget", root).transform;
@@ -154,9 +154,9 @@ public static partial class Scenes
         mp.gunthrow.AddComponent<BoxCollider2D>().isTrigger = true;
         var bash = mp.gunthrow.AddComponent<throwgunscript>();
         bash.swordFxflesh = snd(); bash.swordFxcol = snd();
-        bash.explosion2 = FighterPs("bashhit", fx).gameObject;
-        bash.shards = FighterPs("bashshards", fx).gameObject;
-        bash.pps = FighterPs("bashps", mp.gunthrow);
+        bash.explosion2 = Ps("bashhit", fx).gameObject;
+        bash.shards = Ps("bashshards", fx).gameObject;
+        bash.pps = Ps("bashps", mp.gunthrow);
         mp.ombrecollider = Obj("ombrecollider", Obj("shadows", root));
         var debris = Obj("debris", root);
         debris.SetActive(false);
@@ -250,7 +250,7 @@ public static partial class Scenes
         kick.SetActive(false);
         kick.AddComponent<BoxCollider2D>().isTrigger = true;
         var ks = kick.AddComponent<kickscript>();
-        ks.ps = FighterPs("kickps", kick);
+        ks.ps = Ps("kickps", kick);
         ks.sfx1 = snd();
         ks.sfx2 = snd();
         var kp = kick.AddComponent<kickplyer>();
@@ -270,7 +270,7 @@ public static partial class Scenes
         var guard = Obj("guard", shield);           // the held shield's own trigger (layer 30) a kick meets
         guard.layer = 30;
         guard.AddComponent<BoxCollider2D>().isTrigger = true;
-        var shieldfx = FighterPs("shieldfx", fx).gameObject;
+        var shieldfx = Ps("shieldfx", fx).gameObject;
         shield.AddComponent<shieldscript>().pscube = shieldfx;
         for (int i = 0; i < FighterShieldPieces; i++)
         {
@@ -289,7 +289,7 @@ public static partial class Scenes
         var fire = Obj("fire", mp.gunGo);
         fire.SetActive(false);
         var gs = fire.AddComponent<gunScript>();
-        gs.ps = FighterPs("muzzle", fire);
+        gs.ps = Ps("muzzle", fire);
         gs.newpos = Obj("newpos", mp.gunGo, new Vector3(1, 0, 0)).transform;
         gs.ball = mp.bullet = FighterBullet("ball", mp.gunGo);
         gs.ball2 = FighterBullet("ball2", mp.gunGo);
@@ -326,9 +326,9 @@ public static partial class Scenes
         var fx = Obj("fx", w);
         fx.SetActive(false);
         var s = w.AddComponent<swordscript>();
-        s.explosion = FighterPs("explosion", fx).gameObject;
-        s.shards = FighterPs("shards", fx).gameObject;
-        s.psepex = s.twoswordsps = s.stuntps = s.shock = FighterPs("spark", fx).gameObject;
+        s.explosion = Ps("explosion", fx).gameObject;
+        s.shards = Ps("shards", fx).gameObject;
+        s.psepex = s.twoswordsps = s.stuntps = s.shock = Ps("spark", fx).gameObject;
         s.swordFxcol = w.AddComponent<AudioSource>();
         s.swordFxflesh = w.AddComponent<AudioSource>();
         s.ssped = 300;
@@ -343,7 +343,7 @@ public static partial class Scenes
         s.swordte.AddComponent<BoxCollider2D>().isTrigger = true;
         var test = s.swordte.AddComponent<swordtestingcolliders>();
         test.sound = w.AddComponent<AudioSource>();
-        test.ps = FighterPs("clash", fx);
+        test.ps = Ps("clash", fx);
         if (kind == 1)
         {
             s.trigger = Obj("trigger", w);
@@ -376,11 +376,11 @@ public static partial class Scenes
         s.bulletspeed = 300;                     // serialized speed a shield sends it back at (gunScript fires at 300)
         var fx = Obj("fx", b);
         fx.SetActive(false);
-        s.explosion2 = FighterPs("hit", fx).gameObject;
-        s.shards = FighterPs("shards", fx).gameObject;
+        s.explosion2 = Ps("hit", fx).gameObject;
+        s.shards = Ps("shards", fx).gameObject;
         var tip = Obj("tip", b);
         tip.AddComponent<BoxCollider2D>().isTrigger = true;
-        tip.AddComponent<destroyparentontrigger>().ps = FighterPs("spark", fx).gameObject;
+        tip.AddComponent<destroyparentontrigger>().ps = Ps("spark", fx).gameObject;
         return b;
     }
 
@@ -393,5 +393,4 @@ public static partial class Scenes
         return r;
     }
 
-    static ParticleSystem FighterPs(string name, GameObject parent) => Add<ParticleSystem>(name, parent);
 }

@@ -30,4 +30,7 @@ public static partial class Scenes
     /// <summary>A new object with component <typeparamref name="T"/>.</summary>
     public static T Add<T>(string name, GameObject parent = null, Vector3 position = default) where T : Component =>
         Obj(name, parent, position).AddComponent<T>();
+
+    /// <summary>A particle effect under <paramref name="parent"/>.</summary>
+    static ParticleSystem Ps(string name, GameObject parent) => Add<ParticleSystem>(name, parent);
 }

@@ -439,5 +439,4 @@ public static partial class Scenes
         var summary = Obj("game finished");
         summary.AddComponent<timegamefinished>().txt = summary.AddComponent<Text>();
     }
-
 }

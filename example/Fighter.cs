@@ -392,5 +392,4 @@ public static partial class Scenes
         r.colliderstodisable2 = new CircleCollider2D[0];
         return r;
     }
-
 }

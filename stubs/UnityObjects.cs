@@ -228,6 +228,24 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>Copies what Unity saves of a script: its public fields of saved types, and enabled.</summary>
+        static void CopySaved(Component from, Component to)
+        {
+            ((Behaviour)to).enabled = ((Behaviour)from).enabled;
+            for (var t = from.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (!f.IsNotSerialized && f.IsPublic && Saved(f.FieldType))
+                        f.SetValue(to, f.GetValue(from));
+        }
+
+        static bool Saved(Type t)
+        {
+            if (t.IsArray) return t.GetArrayRank() == 1 && Saved(t.GetElementType());
+            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Saved(t.GetGenericArguments()[0]);
+            return t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t)
+                || t.Assembly == typeof(Object).Assembly && t.IsValueType || t.IsDefined(typeof(SerializableAttribute), false);
+        }
+
         /// <summary>Copies a tree of objects with their components, recording what became what.</summary>
         internal static GameObject CopyTree(GameObject source, Transform parent, Dictionary<Object, Object> map)
         {
@@ -243,9 +261,19 @@ namespace UnityEngine
             foreach (var c in source.components)
             {
                 if (c is Transform || c.destroyed) continue;
-                var cc = (Component)c.ShallowCopy();
-                cc.ResetRuntimeState();
-                cc.OnCopied();
+                Component cc;
+                if (c is MonoBehaviour && c.GetType().Assembly != typeof(Object).Assembly)
+                {
+                    // A script: a new instance (field initializers run) given the saved fields, as Unity does.
+                    cc = (Component)Activator.CreateInstance(c.GetType(), true);
+                    CopySaved(c, cc);
+                }
+                else
+                {
+                    cc = (Component)c.ShallowCopy();
+                    cc.ResetRuntimeState();
+                    cc.OnCopied();
+                }
                 copy.Attach(cc);
                 map[c] = cc;
             }

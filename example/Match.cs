@@ -123,6 +123,7 @@ public static partial class Scenes
             c.winround = Obj("round icon", icons);
             c.windom = Obj("domination icon", icons);
             c.winflag = Obj("flag icon", icons);
+            c.ray = new GameObject[7];   // the row of seven kill and death icons
             counters[n] = c.gameObject;
         }
         gc.healthbarplayer1 = hb[0]; gc.healthbarplayer2 = hb[1]; gc.healthbarplayer3 = hb[2]; gc.healthbarplayer4 = hb[3];

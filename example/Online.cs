@@ -24,7 +24,7 @@ public static partial class Scenes
     /// Starts the match in a full room, as the lobby does: one client per player (the first is the
     /// master client), each a NetworkManager with its HUD and a PhotonView of the shared id 1, kept
     /// across the load of scene 3 it makes. Photon calls the lobby back inside a frame, so each client
-    /// is switched on in the next frame, while PhotonNetwork.player is its player.
+    /// is switched on in the next frame.
     /// </summary>
     public static NetworkManager[] JoinOnline(params PhotonPlayer[] players)
     {
@@ -33,15 +33,14 @@ public static partial class Scenes
         for (int p = 0; p < players.Length; p++)
         {
             Frame.Build(() => clients[p] = OnlineClient(players[p]));
-            clients[p].StartCoroutine(Join(clients[p], players[p]));
+            clients[p].StartCoroutine(Join(clients[p]));
         }
         return clients;
     }
 
-    static IEnumerator Join(NetworkManager client, PhotonPlayer player)
+    static IEnumerator Join(NetworkManager client)
     {
         yield return null;
-        PhotonNetwork.player = player;
         client.enabled = true;
     }
 

@@ -32,6 +32,8 @@ namespace UnityEngine
         internal static readonly Dictionary<string, Object> resources = new Dictionary<string, Object>();
 
         internal static bool BuildingAsset => assetDepth > 0;
+        /// <summary>The script whose message or coroutine is running now (Photon's stand-in answers each client by it).</summary>
+        internal static Component running;
 
         /// <summary>Registers the builder of build index <paramref name="index"/>, as a scene in Unity's build settings.</summary>
         public static void Scene(int index, string name, Action build) { scenes[index] = build; sceneNames[name] = index; }
@@ -151,9 +153,12 @@ namespace UnityEngine
             if (m == null) return null;
             var ps = m.GetParameters();
             object[] a = ps.Length == 0 ? null : count > 1 ? (object[])arg : new[] { hasArg || arg != null ? arg : (ps[0].ParameterType.IsValueType ? Activator.CreateInstance(ps[0].ParameterType) : null) };
+            var was = running;
+            running = target;
             try { return m.Invoke(target, a); }
             catch (TargetInvocationException e) { Log(e.InnerException ?? e); }
             catch (ArgumentException e) { Log(e); }
+            finally { running = was; }
             return null;
         }
 
@@ -395,8 +400,11 @@ namespace UnityEngine
             {
                 var top = co.stack.Peek();
                 bool more;
+                var was = running;
+                running = co.owner;
                 try { more = top.MoveNext(); }
                 catch (Exception e) { Log(e); Finish(co); return; }
+                finally { running = was; }
                 if (!co.owner || co.done) { Finish(co); return; }
                 if (!more) { co.stack.Pop(); continue; }
                 var y = top.Current;

@@ -29,10 +29,14 @@ public class PhotonStream
 
 public static class PhotonNetwork
 {
-    /// <summary>This client's player.</summary>
-    public static PhotonPlayer player { get; set; } = new PhotonPlayer(0, "Player 1");
+    /// <summary>
+    /// This client's player. The room's clients share this process, each the object holding its
+    /// PhotonView, so it is the owner of the view on the object whose script is running (the room's
+    /// first player outside any client).
+    /// </summary>
+    public static PhotonPlayer player => Frame.running?.GetComponent<PhotonView>()?.owner ?? playerList.FirstOrDefault();
     /// <summary>The room's players, set by the host.</summary>
-    public static PhotonPlayer[] playerList { get; set; } = { player };
+    public static PhotonPlayer[] playerList { get; set; } = { new PhotonPlayer(0, "Player 1") };
     public static bool isMasterClient => player == playerList.FirstOrDefault();
     public static void LoadLevel(int level) => Application.LoadLevel(level);
     public static GameObject Instantiate(string prefabName, Vector3 position, Quaternion rotation, int group)
@@ -44,19 +48,16 @@ public static class PhotonNetwork
     public static void Destroy(GameObject go) => Object.Destroy(go);
 }
 
-/// <summary>Sends its object's state every sendInterval seconds to the views with the same id.</summary>
+/// <summary>Sends its object's state each frame to the views with the same id.</summary>
 public class PhotonView : MonoBehaviour
 {
     public int viewID;
     public PhotonPlayer owner;
-    public float sendInterval = 0.1f;
-    float next;
 
     void LateUpdate()
     {
         // PhotonNetwork.LoadLevel pauses the message queue until the level is loaded.
-        if (Application.isLoadingLevel || Time.unscaledTime < next) return;
-        next = Time.unscaledTime + sendInterval;
+        if (Application.isLoadingLevel) return;
         var stream = new PhotonStream(true, new List<object>());
         var info = new PhotonMessageInfo();
         Frame.Send(gameObject, "OnPhotonSerializeView", new object[] { stream, info });

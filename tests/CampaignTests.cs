@@ -203,7 +203,7 @@ public class CampaignTests : Host
         PlayerPrefs.SetInt("level1done", 1);
         PlayerPrefs.SetFloat("m1time", 125);
         PlayerPrefs.SetInt("m1death", 3);
-        PlayerPrefs.SetInt("player1controllerCampaign", 1);
+        PlayerPrefs.SetInt("campaignController", 1);
         PlayerPrefs.SetInt("cellsnb", 9);
         master.gametype = "campaign";                                                    // as the menu's campaign entry sets it
         Transform menu = null;
@@ -216,7 +216,7 @@ public class CampaignTests : Host
         Assert.True(!mission(3).GetComponent<Button>().enabled && mission(3).locked.activeSelf);
         Assert.Equal("12.5s", menu.transform.Find("missions/records/m1 time").GetComponent<Text>().text);
         Assert.Equal("3", menu.transform.Find("missions/records/m1 deaths").GetComponent<Text>().text);
-        Assert.True(menu.transform.Find("gamepad hint").gameObject.activeSelf && !menu.transform.Find("keyboard hint").gameObject.activeSelf);
+        Assert.True(menu.transform.Find("keyboard hint").gameObject.activeSelf && !menu.transform.Find("gamepad hint").gameObject.activeSelf);
         master.countcells.SetActive(true);
         Assert.Equal("9", master.countcells.GetComponent<Text>().text);
 

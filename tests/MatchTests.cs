@@ -76,7 +76,12 @@ public class MatchTests : Host
     [Fact]
     public void J8_SetUpReadsTheMenuSettingsAndSpawnsFromThePools()
     {
-        var gc = Scenes.StartVersus("deathmatch", "m2", ais: 1, humans: 1, settings: () => PlayerPrefs.SetInt("numberoflivesperrounddeathmatch", 4));
+        var gc = Scenes.StartVersus("deathmatch", "m2", ais: 1, humans: 1, settings: () =>
+        {
+            PlayerPrefs.SetInt("numberoflivesperrounddeathmatch", 4);
+            PlayerPrefs.SetInt("startwithshieldsdeathmatch", 0);
+            PlayerPrefs.SetInt("healthdeathmatch", 6);
+        });
         Assert.Equal(4, gc.deathcount);
         var world = GameObject.Find("world deathmatch level").GetComponent<mlevels>();
         Assert.Same(world.m2, gc.choicedlevels);
@@ -91,6 +96,14 @@ public class MatchTests : Host
         Assert.Same(gc.player3, gc.healthbarplayer3.GetComponent<healthbar>().player);
         Assert.True(gc.healthbarplayer3.activeInHierarchy && !gc.healthbarplayer4.activeInHierarchy);
         Assert.True(gc.player2imagefull.activeSelf && gc.player3image.activeSelf && !gc.player1imagefull.activeSelf);
+        Assert.All(new[] { gc.player1, gc.player2, gc.player3 }, f => Assert.False(f.GetComponent<movingplayer>().shieldg.activeSelf));
+
+        var bar = gc.healthbarplayer1.GetComponent<healthbar>();
+        Frame.RunUntil(() => Ready(gc.player1) && Ready(gc.player2), 5f);
+        Frame.Step();
+        Blows(gc.player2, gc.player1, 5);                                                   // one part from death
+        Assert.True(Frame.RunUntil(() => bar.frectangle.activeSelf, 2f));                  // the last-hit warning
+        Assert.Equal((6 - 3) * 1.22f, bar.filrect.GetComponent<Slider>().maxValue);
         Assert.Empty(Frame.errors);
     }
 

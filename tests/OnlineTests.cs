@@ -40,15 +40,17 @@ public class OnlineTests : Host
         Assert.Empty(Frame.errors);
     }
 
-    [Fact]
-    public void TwoPlayerRoundEndsWhenOneIsOut()
+    [Theory]
+    [InlineData(2)]
+    [InlineData(3)]
+    public void RoundEndsWhenOnlyTheLastPlayerIsLeft(int n)
     {
-        var clients = Scenes.JoinOnline(Room(2));
-        Assert.True(Frame.RunUntil(() => Avatars().Length == 2, 10));
-        Eliminate(0);
+        var clients = Scenes.JoinOnline(Room(n));
+        Assert.True(Frame.RunUntil(() => Avatars().Length == n, 10));
+        for (int p = 0; p < n - 1; p++) Eliminate(p);
         Frame.Run(0.2f);
-        Assert.All(clients, c => Assert.Equal("P2 won the round !", c.nameRound.text));
-        Assert.All(clients, c => Assert.Equal("1", c.realtimeRoundWon[1].text));
+        Assert.All(clients, c => Assert.Equal("P" + n + " won the round !", c.nameRound.text));
+        Assert.All(clients, c => Assert.Equal("1", c.realtimeRoundWon[n - 1].text));
         Assert.Empty(Frame.errors);
     }
 }

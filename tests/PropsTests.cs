@@ -95,6 +95,8 @@ public class PropsTests : Host
         rebuild.SetActive(true);
         Assert.True(!rebuild.activeSelf && light.rebuildCount == 2);
         Assert.InRange(stone.IntoStone, 0.0001f, 0.6f);
+        float last = stone.IntoStone; // it rises to the first target; it falls once a later target lies below
+        Assert.True(Frame.RunUntil(() => { bool back = stone.IntoStone < last; last = stone.IntoStone; return back; }, 60));
         float turn = 25 * Time.time * Mathf.Deg2Rad;
         Assert.True(Vector3.Distance(new Vector3(10 * Mathf.Cos(turn), 0, -10 * Mathf.Sin(turn)), orbit.transform.position) < 0.01f);
 

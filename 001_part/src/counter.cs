@@ -78,8 +78,6 @@ public class counter : MonoBehaviour
 		// The round-icon array is sized from the round count saved for the game type (again at
 		// each reload, for a new match), so w must stay below that count.
 		rayw = new GameObject[PlayerPrefs.GetInt("numberofrounds" + master.gametype)];
-		// The kill and death row holds seven icons (indices 0 to 6) before it wraps.
-		ray = new GameObject[7];
 		initialposition = position.transform.localPosition;
 		check();
 	}

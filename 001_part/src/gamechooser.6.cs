@@ -201,11 +201,11 @@ public partial class gamechooser : UnityEngine.MonoBehaviour
 					}
 					return FinishSetup();
 				}
-				acz.StartCoroutine_Auto(acz.restorereserve());
 				// Campaign skips the versus setup. stopversus is set before the campaign coroutine
 				// starts.
 				if (acz.gametype == "campaign")
 				{
+					acz.StartCoroutine_Auto(acz.restorereserve());
 					acz.stopversus = true;
 					acz.StartCoroutine_Auto(acz.campaign());
 					acz.check();
@@ -355,6 +355,9 @@ public partial class gamechooser : UnityEngine.MonoBehaviour
 						}
 					}
 				}
+				// The pools are filled once the mode's shield setting is on the fighter prefabs, so
+				// every copy starts with it.
+				acz.StartCoroutine_Auto(acz.restorereserve());
 				if (UnityEngine.PlayerPrefs.GetInt("player4Human") == 0 && UnityEngine.PlayerPrefs.GetInt("player4AI") == 0)
 				{
 					acz.player4image.SetActive(false);

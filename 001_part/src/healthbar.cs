@@ -25,7 +25,8 @@ public class healthbar : MonoBehaviour
 	public GameObject slowobj;
 
 	/// <summary>
-	/// frectangle is hidden before the first check; deathmax is read after check has run.
+	/// frectangle is hidden before the first check. The fighter reads its health in its Start, after
+	/// this, so check takes deathmax again at each poll.
 	/// </summary>
 	public virtual void OnEnable()
 	{
@@ -47,6 +48,8 @@ public class healthbar : MonoBehaviour
 			{
 				((Component) this).gameObject.SetActive(true);
 				c = ((movingplayer) player.GetComponent(typeof(movingplayer))).deathcount;
+				deathmax = ((movingplayer) player.GetComponent(typeof(movingplayer))).deathcountmax;
+				((Slider) filrect.GetComponent(typeof(Slider))).maxValue = (float)(deathmax - 3) * 1.22f;
 				if (c > 0)
 				{
 					// Damage is flagged on the master when the death count passes 3.

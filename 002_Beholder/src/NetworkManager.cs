@@ -233,7 +233,7 @@ public class NetworkManager : MonoBehaviour {
 			spawns[i] = GameObject.Find("spawnpointplayer" + (i + 1)).transform.position;
 		}
 		
-		dynamicPlayer = PhotonNetwork.Instantiate("player", spawns[id], Quaternion.identity,1);
+		dynamicPlayer = PhotonNetwork.Instantiate("player", spawns[PhotonNetwork.player.ID], Quaternion.identity,1);
 		began = true;
 	}
 
@@ -254,7 +254,7 @@ public class NetworkManager : MonoBehaviour {
 			}
 			else
 			{
-				playerisdead[id] = true;
+				playerisdead[PhotonNetwork.player.ID] = true;
 			}
 
 			int amountofDeathPlayers = 0;
@@ -363,7 +363,7 @@ public class NetworkManager : MonoBehaviour {
 			spawns[i] = GameObject.Find("spawnpointplayer" + (i + 1)).transform.position;
 		}
 		Debug.Log("hasFoundSpawns");
-		dynamicPlayer = PhotonNetwork.Instantiate("player", spawns[id], Quaternion.identity, 1);
+		dynamicPlayer = PhotonNetwork.Instantiate("player", spawns[PhotonNetwork.player.ID], Quaternion.identity, 1);
 		Debug.Log("Spawning");
 		began = true;
 		Debug.Log("StartUpdate");

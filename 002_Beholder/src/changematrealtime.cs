@@ -6,9 +6,9 @@ public class changematrealtime : MonoBehaviour {
     void Update()
     {
         float cdist = mat.IntoStone;
-        // A new random target in 0 to 0.6 is picked only when IntoStone equals the current one
-        // exactly.
-        if (cdist == dist)
+        // A new random target in 0 to 0.6 is picked once IntoStone is within 0.01 of the current
+        // one (Lerp only nears it).
+        if (Mathf.Abs(cdist - dist) < 0.01f)
         {
             changedist();
         }

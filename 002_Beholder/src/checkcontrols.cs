@@ -11,15 +11,15 @@ public class checkcontrols : MonoBehaviour {
 
 	IEnumerator control()
 	{
-		// After 0.1 s, shows the gamepad (1) or keyboard (0) hint for the campaign's first player.
-		// Any value other than 0 or 1 changes nothing.
+		// After 0.1 s, shows the gamepad or keyboard hint from campaignController. Any value other
+		// than 0 or 1 changes nothing.
 		yield return new WaitForSeconds(0.1f);
-		if (PlayerPrefs.GetInt("player1controllerCampaign") == 1)
+		if (PlayerPrefs.GetInt("campaignController") == 0)
 		{
 			gamepad.SetActive(true);
 			keyboard.SetActive(false);
 		}
-		if (PlayerPrefs.GetInt("player1controllerCampaign") == 0)
+		if (PlayerPrefs.GetInt("campaignController") == 1)
 		{
 			gamepad.SetActive(false);
 			keyboard.SetActive(true);

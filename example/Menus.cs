@@ -71,7 +71,7 @@ public static partial class Scenes
         if (master != null)
         {
             var music = master.GetComponent<changeMusic>() ?? master.AddComponent<changeMusic>();
-            music.externmusic = new[] { Track("menu music", musics), Track("versus music", musics), Track("training music", musics) };
+            music.externmusic = new[] { Track("menu music", musics, true), Track("versus music", musics), Track("training music", musics) };
             Func<string, GameObject[]> set = n => new[] { Track(n + " 1", musics), Track(n + " 2", musics) };
             music.VersusRdm = set("random");
             music.VersusMenuM1 = set("m1");
@@ -423,11 +423,13 @@ public static partial class Scenes
         return s;
     }
 
-    static GameObject Track(string name, GameObject parent)
+    /// <summary>A music track; only the menu's starts by itself (playOnAwake), changeMusic plays the others.</summary>
+    static GameObject Track(string name, GameObject parent, bool playOnAwake = false)
     {
         var s = Add<AudioSource>(name, parent);
         s.clip = new AudioClip { name = name, length = 90 };
         s.loop = true;
+        s.playOnAwake = playOnAwake;
         return s.gameObject;
     }
 

@@ -20,6 +20,7 @@ public static class Program
         Frame.Run(0.1f);
         var gc = GameObject.Find("mastergame").GetComponent<gamechooser>();
         Say("main menu, selected: " + EventSystem.current.currentSelectedGameObject.name);
+        Say("music: " + Music(gc));
 
         EventSystem.current.Submit();
         Frame.Run(0.3f);
@@ -36,6 +37,7 @@ public static class Program
         Frame.Run(0.6f);
         Tap(KeyCode.Return);
         Say("world chosen: " + gc.chosenworld);
+        Say("music: " + Music(gc));
         Frame.RunUntil(() => gc.player1 && gc.player1.activeInHierarchy && gc.player2 && gc.player2.activeInHierarchy, 5f);
         Say("scene " + Application.loadedLevel + ": fighters spawned: player 1 at " + gc.player1.transform.position
             + ", player 2 (AI) at " + gc.player2.transform.position + ", lives " + gc.deathcount);
@@ -67,6 +69,10 @@ public static class Program
         foreach (var part in defender.GetComponent<movingplayer>().allrigds.Take(8))
             if (part && defender) Frame.Contact(blade, "OnTriggerEnter2D", part.GetComponent<Collider2D>());
     }
+
+    /// <summary>The music tracks playing.</summary>
+    static string Music(gamechooser gc) =>
+        string.Join(", ", gc.musics.GetComponentsInChildren<AudioSource>().Where(s => s.isPlaying).Select(s => s.name));
 
     static void Tap(KeyCode key)
     {

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's player loop (UnityEngine): the host that runs the game's scripts.
 // Frame is the one public driver the example and the tests use: it builds scenes, runs frames
-// (Awake/OnEnable, Start, FixedUpdate, Update, LateUpdate, coroutines, Invoke, Destroy, scene loads)
+// (Awake/OnEnable, Start, FixedUpdate, Update, LateUpdate, OnGUI, coroutines, Invoke, Destroy, scene loads)
 // and sends the messages that Unity's physics and input would send.
 using System;
 using System.Collections;
@@ -249,6 +249,7 @@ namespace UnityEngine
             RunInvokes();
             Resume(Wait.Frame);
             Broadcast("LateUpdate");
+            Broadcast("OnGUI");
             Resume(Wait.EndOfFrame);
             RunDestroys();
             if (pendingLoad.HasValue) { int n = pendingLoad.Value; pendingLoad = null; LoadNow(n); }

@@ -356,12 +356,17 @@ namespace UnityEngine
         }
         public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 
-        public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
+        /// <summary>Up the hierarchy one level at a time, as Unity does: each level's scale, then its rotation, then its position.</summary>
+        public Vector3 TransformPoint(Vector3 p)
+        {
+            for (var t = this; t != null; t = t.parentTr) p = t.localPosition + t.localRotation * Vector3.Scale(t.localScale, p);
+            return p;
+        }
         public Vector3 InverseTransformPoint(Vector3 p)
         {
-            var d = Quaternion.Inverse(rotation) * (p - position);
-            var s = lossyScale;
-            return new Vector3(Div(d.x, s.x), Div(d.y, s.y), Div(d.z, s.z));
+            if (parentTr != null) p = parentTr.InverseTransformPoint(p);
+            var d = Quaternion.Inverse(localRotation) * (p - localPosition);
+            return new Vector3(Div(d.x, localScale.x), Div(d.y, localScale.y), Div(d.z, localScale.z));
         }
         public void RotateAround(Vector3 point, Vector3 axis, float angle)
         {

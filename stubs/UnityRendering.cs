@@ -86,6 +86,8 @@ namespace UnityEngine
         public Audio.AudioMixerGroup outputAudioMixerGroup { get; set; }
         public void Play() { playing = true; end = Time.time + (clip?.length ?? 1f); playCount++; }
         public void Stop() => playing = false;
+        // As in Unity, playOnAwake starts the clip each time the source becomes active and enabled (without a clip there is nothing to play).
+        void OnEnable() { if (playOnAwake && clip != null) Play(); }
     }
 
     public class Renderer : Component

@@ -92,10 +92,10 @@ namespace UnityEngine
             if (pressed && held.Add(key)) down.Add(key);
             if (!pressed && held.Remove(key)) up.Add(key);
         }
-        internal static void EndFrame() { down.Clear(); up.Clear(); }
+        internal static void EndFrame() { down.Clear(); up.Clear(); GUI.clicked = null; }
         /// <summary>Moves an axis (e.g. "Mouse X"), as the mouse would.</summary>
         public static void SetAxis(string name, float value) => axes[name] = value;
-        internal static void Reset() { held.Clear(); down.Clear(); up.Clear(); axes.Clear(); }
+        internal static void Reset() { held.Clear(); down.Clear(); up.Clear(); axes.Clear(); GUI.clicked = null; }
         internal static IEnumerable<KeyCode> Held => held;
 
         public static bool GetKey(KeyCode key) => held.Contains(key);
@@ -135,7 +135,11 @@ namespace UnityEngine
 
     public static class GUI
     {
-        public static int SelectionGrid(Rect position, int selected, string[] texts, int xCount) => selected;
+        internal static int? clicked;
+        /// <summary>Clicks button <paramref name="index"/> of the selection grid: the grid drawn during the next frame returns it.</summary>
+        public static void Click(int index) => clicked = index;
+        public static int SelectionGrid(Rect position, int selected, string[] texts, int xCount) =>
+            clicked is int i && i < texts.Length ? i : selected;
     }
 }
 

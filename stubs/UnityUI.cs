@@ -140,7 +140,8 @@ namespace UnityEngine.EventSystems
             if (s == null) return;
             var n = s.navigation;
             var next = dy > 0 ? n.selectOnUp : dy < 0 ? n.selectOnDown : dx > 0 ? n.selectOnRight : n.selectOnLeft;
-            if (next != null && next.gameObject.activeInHierarchy) SetSelectedGameObject(next.gameObject);
+            // As in Unity, only onto an active and enabled selectable.
+            if (next != null && next.enabled && next.gameObject.activeInHierarchy) SetSelectedGameObject(next.gameObject);
         }
     }
 

@@ -220,8 +220,11 @@ public class CampaignTests : Host
         master.countcells.SetActive(true);
         Assert.Equal("9", master.countcells.GetComponent<Text>().text);
 
-        EventSystem.current.SetSelectedGameObject(mission(2).gameObject);
+        Assert.Equal("m1", EventSystem.current.currentSelectedGameObject.name);
+        EventSystem.current.Move(1, 0);
+        EventSystem.current.Move(1, 0);                                                  // m3 is locked: the arrow stays on m2
         Frame.Step();
+        Assert.Equal("m2", EventSystem.current.currentSelectedGameObject.name);
         Assert.True(slider.localPosition.x < 0);                                           // slides toward mission 2
         Press(KeyCode.Return);
         Assert.True(Frame.RunUntil(() => Application.loadedLevel == 1, 2));

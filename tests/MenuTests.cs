@@ -195,9 +195,12 @@ public class MenuTests : Host
         Assert.Equal((4f, 5f), (PlayerPrefs.GetFloat("audiofxvolume"), PlayerPrefs.GetFloat("musicvolume")));
         Assert.Equal(0.4f, GameObject.Find("select sound").GetComponent<AudioSource>().volume, 3);
         var music = gc.GetComponent<changeMusic>();
+        System.Func<string[]> playing = () => gc.musics.GetComponentsInChildren<AudioSource>().Where(s => s.isPlaying).Select(s => s.name).ToArray();
+        Assert.Equal(new[] { "menu music" }, playing());
         Assert.Equal(0.5f, music.currentsoundtrack.volume, 3);
         Application.LoadLevel(2);
         Frame.Run(2f);
+        Assert.Equal(new[] { "versus music" }, playing());
         Assert.Equal("versus music", music.currentsoundtrack.name);
         Assert.Equal(0.5f, music.currentsoundtrack.volume, 3);
         Assert.Empty(Frame.errors);

@@ -53,7 +53,7 @@ public class PropsTests : Host
     {
         PlayerPrefs.SetInt("shadows", 1); // as settingsMenu saves shadows switched off
         GameObject fond = null, rond = null, newcam = null, crate = null, rebuild = null, orbit = null;
-        DynamicLight light = null; _2dxFX_StoneFX stone = null; VPSceneSelect select = null;
+        DynamicLight light = null; _2dxFX_StoneFX stone = null;
         Frame.Build(() =>
         {
             var cam = Scenes.Add<Camera>("Main Camera");
@@ -77,7 +77,7 @@ public class PropsTests : Host
             rebuild.AddComponent<rebuildLight>();
             orbit = Scenes.Obj("orbit", null, new Vector3(10, 0, 0));
             orbit.AddComponent<VPCameraRotation>();
-            select = Scenes.Add<VPSceneSelect>("scene select");
+            Scenes.Add<VPSceneSelect>("scene select");
         });
         Frame.Step();
         Assert.Equal(new Vector3(2, 2, 2), fond.transform.localScale);
@@ -99,8 +99,7 @@ public class PropsTests : Host
         Assert.True(Vector3.Distance(new Vector3(10 * Mathf.Cos(turn), 0, -10 * Mathf.Sin(turn)), orbit.transform.position) < 0.01f);
 
         Frame.Scene(5, "Scene3", () => Scenes.Obj("scene 3"));
-        select.VPselGridInt = 2; // the third button clicked
-        Frame.Send(select.gameObject, "OnGUI");
+        GUI.Click(2); // the third button
         Frame.Step();
         Assert.Equal("Scene3", Application.loadedLevelName);
         Assert.Empty(Frame.errors);

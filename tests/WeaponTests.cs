@@ -114,6 +114,20 @@ public class WeaponTests : Host
     }
 
     [Fact]
+    public void J16_FacingLeftAndAimingUpTheGunShootsUp()
+    {
+        PlayerPrefs.SetInt("player1Spritechooserweapon", 3);
+        var (p1, _) = Two(20);
+        Press(KeyCode.A);                                        // turns left
+        Input.SetKey(KeyCode.W, true);                           // aims up
+        Frame.Run(0.5f);
+        var shot = Fire(p1);
+        Assert.Equal(-1, p1.animobject.transform.localScale.x);
+        Assert.InRange(Velocity(shot).y, 5.9f, 6f);              // 300 toward newpos, above the arm
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
     public void J16_GunShotsWoundOrComeBackOffAGuardingShield_GunBashAndBombWoundToo()
     {
         PlayerPrefs.SetInt("player1Spritechooserweapon", 3);

@@ -13,7 +13,7 @@ namespace UnityEngine
     public static class Frame
     {
         /// <summary>Seconds of unscaled time per frame.</summary>
-        public static float step = 0.02f;
+        const float step = 0.02f;
         /// <summary>Exceptions thrown by the game's scripts: logged and passed over, as Unity does.</summary>
         public static readonly List<Exception> errors = new List<Exception>();
         /// <summary>Set to false to keep the script errors out of the console.</summary>
@@ -63,7 +63,6 @@ namespace UnityEngine
             Input.Reset();
             Rewired.ReInput.players.all.Clear();
             XInputDotNetPure.GamePad.vibration.Clear();
-            Application.openedUrls.Clear();
             Cursor.visible = true;
             Cursor.lockState = CursorLockMode.None;
             Application.loadedLevel = 0;

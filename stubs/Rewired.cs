@@ -18,14 +18,10 @@ namespace Rewired
     {
         public static PlayerHelper players { get; } = new PlayerHelper();
         public static ControllerHelper controllers { get; } = new ControllerHelper();
-        /// <summary>The configuration file; INPUT_CONFIG points elsewhere.</summary>
-        public static string ConfigPath => Environment.GetEnvironmentVariable("INPUT_CONFIG") is string p && p.Length > 0
-            ? p : Path.Combine(AppContext.BaseDirectory, "input.tsv");
-
         internal static void Load()
         {
             players.all.Clear();
-            foreach (var raw in File.ReadAllLines(ConfigPath))
+            foreach (var raw in File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "input.tsv")))
             {
                 var line = raw.Trim();
                 if (line.Length == 0 || line.StartsWith("#")) continue;

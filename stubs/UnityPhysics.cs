@@ -6,7 +6,6 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum ForceMode2D { Force }
     [Flags] public enum RigidbodyConstraints2D { None = 0, FreezePositionX = 1, FreezePositionY = 2, FreezeRotation = 4 }
     public enum RigidbodyInterpolation2D { None, Interpolate }
     public enum RigidbodySleepMode2D { NeverSleep }
@@ -14,24 +13,20 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         public Vector2 velocity { get; set; }
-        public float angularVelocity { get; set; }
         public float mass { get; set; } = 1f;
         public float drag { get; set; }
         public float gravityScale { get; set; } = 1f;
         public bool isKinematic { get; set; }
         public bool simulated { get; set; } = true;
-        public bool fixedAngle { get; set; }
-        public bool freezeRotation { get; set; }
         public RigidbodyConstraints2D constraints { get; set; }
         public RigidbodyInterpolation2D interpolation { get; set; }
         public RigidbodySleepMode2D sleepMode { get; set; }
         public Vector2 position { get { return transform.position; } set { transform.position = new Vector3(value.x, value.y, transform.position.z); } }
 
-        public void AddForce(Vector2 force) => AddForce(force, ForceMode2D.Force);
-        public void AddForce(Vector2 force, ForceMode2D mode)
+        public void AddForce(Vector2 force)
         {
             if (isKinematic) return;
-            velocity += force / (mass <= 0 ? 1 : mass) * (mode == ForceMode2D.Force ? Time.fixedDeltaTime : 1f);
+            velocity += force / (mass <= 0 ? 1 : mass) * Time.fixedDeltaTime;
         }
         public void WakeUp() { }
 
@@ -44,8 +39,6 @@ namespace UnityEngine
             if ((constraints & RigidbodyConstraints2D.FreezePositionX) != 0) v.x = 0;
             if ((constraints & RigidbodyConstraints2D.FreezePositionY) != 0) v.y = 0;
             transform.position += (Vector3)(v * dt);
-            if (!fixedAngle && !freezeRotation && (constraints & RigidbodyConstraints2D.FreezeRotation) == 0 && angularVelocity != 0)
-                transform.rotation = Quaternion.AngleAxis(angularVelocity * dt, Vector3.forward) * transform.rotation;
         }
     }
 
@@ -124,25 +117,18 @@ namespace UnityEngine
     public struct ContactPoint2D
     {
         public Vector2 point { get; set; }
-        public Collider2D collider { get; set; }
-        public Collider2D otherCollider { get; set; }
     }
 
     /// <summary>What the engine passes to OnCollisionEnter2D and friends: <c>collider</c> is the other one.</summary>
     public class Collision2D
     {
-        public Collision2D(Collider2D collider, Collider2D otherCollider = null, Vector2 relativeVelocity = default, params ContactPoint2D[] contacts)
+        public Collision2D(Collider2D collider)
         {
             this.collider = collider;
-            this.otherCollider = otherCollider;
-            this.relativeVelocity = relativeVelocity;
-            this.contacts = contacts.Length > 0 ? contacts
-                : new[] { new ContactPoint2D { point = collider.transform.position, collider = collider, otherCollider = otherCollider } };
+            contacts = new[] { new ContactPoint2D { point = collider.transform.position } };
         }
         public Collider2D collider { get; }
-        public Collider2D otherCollider { get; }
         public GameObject gameObject => collider.gameObject;
-        public Vector2 relativeVelocity { get; }
         public ContactPoint2D[] contacts { get; }
     }
 
@@ -155,7 +141,7 @@ namespace UnityEngine
 
     public static class Physics2D
     {
-        public static Vector2 gravity { get; set; } = new Vector2(0, -9.81f);
+        public static Vector2 gravity { get; } = new Vector2(0, -9.81f);
 
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask)
         {

@@ -26,9 +26,8 @@ namespace UnityEngine
                 return p;
             }
         }
-        /// <summary>Links opened, in order (there is no browser here).</summary>
-        public static readonly List<string> openedUrls = new List<string>();
-        public static void OpenURL(string url) => openedUrls.Add(url);
+        /// <summary>There is no browser here.</summary>
+        public static void OpenURL(string url) { }
         public static void LoadLevel(int index) => Frame.pendingLoad = index;
         public static void LoadLevel(string name) => LoadLevel(Index(name));
         public static AsyncOperation LoadLevelAsync(int index) { LoadLevel(index); return new AsyncOperation { scene = index }; }
@@ -83,7 +82,6 @@ namespace UnityEngine
     public static class Input
     {
         static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
-        static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
         public static Vector3 mousePosition { get; set; }
 
         /// <summary>Presses or releases a key; GetKeyDown/GetKeyUp see it during the next frame.</summary>
@@ -93,15 +91,14 @@ namespace UnityEngine
             if (!pressed && held.Remove(key)) up.Add(key);
         }
         internal static void EndFrame() { down.Clear(); up.Clear(); GUI.clicked = null; }
-        /// <summary>Moves an axis (e.g. "Mouse X"), as the mouse would.</summary>
-        public static void SetAxis(string name, float value) => axes[name] = value;
-        internal static void Reset() { held.Clear(); down.Clear(); up.Clear(); axes.Clear(); GUI.clicked = null; }
+        internal static void Reset() { held.Clear(); down.Clear(); up.Clear(); GUI.clicked = null; }
         internal static IEnumerable<KeyCode> Held => held;
 
         public static bool GetKey(KeyCode key) => held.Contains(key);
         public static bool GetKeyDown(KeyCode key) => down.Contains(key);
         public static bool GetKeyUp(KeyCode key) => up.Contains(key);
-        public static float GetAxis(string name) => axes.TryGetValue(name, out var v) ? v : 0f;
+        /// <summary>The mouse does not move here.</summary>
+        public static float GetAxis(string name) => 0f;
     }
 
     public enum KeyCode

@@ -102,26 +102,17 @@ namespace UnityEngine.EventSystems
         public static EventSystem current => GameObject.live.Where(g => g.activeInHierarchy)
             .Select(g => g.GetComponent<EventSystem>()).FirstOrDefault(e => e != null && e.enabled);
         public GameObject currentSelectedGameObject { get; private set; }
-        public GameObject firstSelectedGameObject { get; set; }
-        public bool alreadySelecting { get; private set; }
 
         public void SetSelectedGameObject(GameObject selected) => SetSelectedGameObject(selected, new BaseEventData());
         public void SetSelectedGameObject(GameObject selected, BaseEventData data)
         {
-            if (alreadySelecting || selected == currentSelectedGameObject) return;
-            alreadySelecting = true;
-            try
-            {
-                if (currentSelectedGameObject)
-                    foreach (var h in currentSelectedGameObject.GetComponents<IDeselectHandler>()) h.OnDeselect(data);
-                currentSelectedGameObject = selected;
-                if (selected)
-                    foreach (var h in selected.GetComponents<ISelectHandler>()) h.OnSelect(data);
-            }
-            finally { alreadySelecting = false; }
+            if (selected == currentSelectedGameObject) return;
+            if (currentSelectedGameObject)
+                foreach (var h in currentSelectedGameObject.GetComponents<IDeselectHandler>()) h.OnDeselect(data);
+            currentSelectedGameObject = selected;
+            if (selected)
+                foreach (var h in selected.GetComponents<ISelectHandler>()) h.OnSelect(data);
         }
-
-        void Start() { if (firstSelectedGameObject && !currentSelectedGameObject) SetSelectedGameObject(firstSelectedGameObject); }
 
         /// <summary>Clicks the selected button, as the input module does on the submit key.</summary>
         public void Submit()

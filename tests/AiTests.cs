@@ -36,7 +36,7 @@ public class AiTests : Host
         foreach (var f in fighters)
         {
             f.GetComponent<Rigidbody2D>().constraints |= RigidbodyConstraints2D.FreezePositionY;
-            Frame.Send(f.gameObject, "OnCollisionStay2D", new Collision2D(ground, f.Boxcollider));
+            Frame.Send(f.gameObject, "OnCollisionStay2D", new Collision2D(ground));
         }
     }
 
@@ -104,7 +104,7 @@ public class AiTests : Host
 
         Assert.True(Frame.RunUntil(() => ai.transform.position.x < -9.5f, 3));
         Assert.Equal(flag.transform, ai.movingtarget);
-        Frame.Send(flag, "OnCollisionEnter2D", new Collision2D(ai.Boxcollider, flag.GetComponent<Collider2D>()));
+        Frame.Send(flag, "OnCollisionEnter2D", new Collision2D(ai.Boxcollider));
         Frame.Step();
         Assert.True(ai.caryflag && ai.flag.activeSelf);
         Assert.True(Frame.RunUntil(() => ai.transform.position.x < -19.5f, 3));

@@ -64,7 +64,7 @@ public class FighterTests : Host
         var body = p.GetComponent<Rigidbody2D>();
         var ground = Level("Ground");
         Frame.Step();
-        Frame.Send(p.gameObject, "OnCollisionStay2D", new Collision2D(ground, p.Boxcollider));
+        Frame.Send(p.gameObject, "OnCollisionStay2D", new Collision2D(ground));
         Frame.Run(0.4f);
 
         Input.SetKey(KeyCode.D, true);
@@ -79,13 +79,13 @@ public class FighterTests : Host
         Press(KeyCode.Space);
         Assert.Equal(vy + 24 - 4, body.velocity.y, 3);  // 12000 jump, two steps of gravity
         Assert.Contains("jump", p.a.triggered);
-        Frame.Send(p.gameObject, "OnCollisionExit2D", new Collision2D(ground, p.Boxcollider));
+        Frame.Send(p.gameObject, "OnCollisionExit2D", new Collision2D(ground));
         Frame.Run(0.3f);
         vy = body.velocity.y;
         Press(KeyCode.Space);
         Assert.Equal(vy + 18 - 4, body.velocity.y, 3);  // second jump at 75 %
 
-        Frame.Send(p.gameObject, "OnCollisionStay2D", new Collision2D(Level("Wall"), p.Boxcollider));
+        Frame.Send(p.gameObject, "OnCollisionStay2D", new Collision2D(Level("Wall")));
         body.velocity = Vector2.zero;
         Input.SetKey(KeyCode.A, true);
         Input.SetKey(KeyCode.Space, true);
@@ -94,7 +94,7 @@ public class FighterTests : Host
         Assert.Equal(p.movespeedjump, p.movespeed);
         Input.SetKey(KeyCode.A, false);
         Input.SetKey(KeyCode.Space, false);
-        Frame.Send(p.gameObject, "OnCollisionExit2D", new Collision2D(Level("Wall"), p.Boxcollider));
+        Frame.Send(p.gameObject, "OnCollisionExit2D", new Collision2D(Level("Wall")));
         Frame.Run(1f);
 
         body.velocity = Vector2.zero;

@@ -37,7 +37,7 @@ public class MatchTests : Host
     }
 
     static void Take(GameObject flag, GameObject carrier) =>
-        Frame.Send(flag, "OnCollisionEnter2D", new Collision2D(carrier.GetComponent<movingplayer>().Boxcollider, flag.GetComponent<Collider2D>()));
+        Frame.Send(flag, "OnCollisionEnter2D", new Collision2D(carrier.GetComponent<movingplayer>().Boxcollider));
 
     /// <summary>Player 1 stands on the point (the physics reports the stay every step) until the target.</summary>
     static void Dominate(gamechooser gc)

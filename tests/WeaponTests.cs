@@ -103,7 +103,7 @@ public class WeaponTests : Host
         Assert.True(thrown.GetComponent<swordramasse>().enabled);
         Frame.Run(0.6f);
         var body = thrown.GetComponent<Rigidbody2D>();
-        Frame.Send(thrown.gameObject, "OnCollisionEnter2D", new Collision2D(FighterTests.Level("Ground"), Col(thrown)));
+        Frame.Send(thrown.gameObject, "OnCollisionEnter2D", new Collision2D(FighterTests.Level("Ground")));
         body.velocity = Vector2.zero;                            // resting on the ground (support is not simulated)
         body.gravityScale = 0;
         Frame.Run(0.3f);

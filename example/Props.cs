@@ -5,10 +5,10 @@ using UnityEngine;
 ///
 /// API
 ///   Scenes.Hazards(level)  adds under <c>level</c>:
-///     "lava"        lavapropScript: flames (ParticleSystem) and fireSfx on the root, the damaging trigger
+///     "lava"        lavapropScript: flames (ParticleSystem) and fireSfx (looping) on the root, the damaging trigger
 ///                   "col" switched on during each burst
 ///     "mine"        minescript: 2 s idle, 1 s warning, 1 s explosion; particles "idle", "warning",
-///                   "explosion" (pss 0..2) and three sounds (sfx 0..2)
+///                   "explosion" (pss 0..2) and three sounds (sfx 0..2, the warning looping)
 ///     "bounce pad"  bump: a trigger that launches a fighter straight up at 40, with its sound
 ///     "wind"        WindZone (windMain 2) pulsed by windpulse: 3 s calm, 1 s gust
 ///     "thunder"     thundersound: a strike (ank) 1 s in and every 4 s, the electric sound on for 0.5 s
@@ -21,6 +21,7 @@ public static partial class Scenes
         lava.AddComponent<ParticleSystem>();
         var fire = lava.AddComponent<lavapropScript>();
         fire.fireSfx = lava.AddComponent<AudioSource>();
+        fire.fireSfx.loop = true;
         fire.col = Obj("col", lava);
         fire.col.AddComponent<BoxCollider2D>().isTrigger = true;
         fire.col.SetActive(false);
@@ -32,6 +33,7 @@ public static partial class Scenes
         m.dureeExplosion = 1;
         m.pss = new[] { Add<ParticleSystem>("idle", mine), Add<ParticleSystem>("warning", mine), Add<ParticleSystem>("explosion", mine) };
         m.sfx = new[] { mine.AddComponent<AudioSource>(), mine.AddComponent<AudioSource>(), mine.AddComponent<AudioSource>() };
+        m.sfx[1].loop = true;
 
         var pad = Obj("bounce pad", level, new Vector3(-4, 0, 0));
         pad.AddComponent<BoxCollider2D>().isTrigger = true;

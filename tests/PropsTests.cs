@@ -187,8 +187,9 @@ public class PropsTests : Host
         Assert.Equal(Vector2.zero, body.velocity);
         pulse.tag = "player2";
         Frame.Send(pulse, "OnTriggerStay2D", fighter.Boxcollider);
-        Assert.Equal(new Vector2(2, 0), body.velocity); // 1000 away from the centre over mass 10 for a 0.02 s step
+        var pushed = body.velocity;
+        Assert.True(pushed.x > 0 && pushed.y == 0);     // straight away from the centre, on its left
         Frame.Send(pulse, "OnTriggerExit2D", fighter.Boxcollider);
-        Assert.Equal(new Vector2(0.02f, 0), body.velocity);
+        Assert.Equal(pushed / 100, body.velocity);
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's player loop (UnityEngine): the host that runs the game's scripts.
 // Frame is the one public driver the example and the tests use: it builds scenes, runs frames
-// (Awake/OnEnable, Start, FixedUpdate, Update, LateUpdate, coroutines, Invoke, Destroy, scene loads)
+// (Awake/OnEnable, Start, FixedUpdate, Update, LateUpdate, OnGUI, coroutines, Invoke, Destroy, scene loads)
 // and sends the messages that Unity's physics and input would send.
 using System;
 using System.Collections;
@@ -13,7 +13,7 @@ namespace UnityEngine
     public static class Frame
     {
         /// <summary>Seconds of unscaled time per frame.</summary>
-        public static float step = 0.02f;
+        const float step = 0.02f;
         /// <summary>Exceptions thrown by the game's scripts: logged and passed over, as Unity does.</summary>
         public static readonly List<Exception> errors = new List<Exception>();
         /// <summary>Set to false to keep the script errors out of the console.</summary>
@@ -65,7 +65,6 @@ namespace UnityEngine
             Input.Reset();
             Rewired.ReInput.players.all.Clear();
             XInputDotNetPure.GamePad.vibration.Clear();
-            Application.openedUrls.Clear();
             Cursor.visible = true;
             Cursor.lockState = CursorLockMode.None;
             Application.loadedLevel = 0;
@@ -254,6 +253,7 @@ namespace UnityEngine
             RunInvokes();
             Resume(Wait.Frame);
             Broadcast("LateUpdate");
+            Broadcast("OnGUI");
             Resume(Wait.EndOfFrame);
             RunDestroys();
             if (pendingLoad.HasValue) { int n = pendingLoad.Value; pendingLoad = null; LoadNow(n); }

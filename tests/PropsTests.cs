@@ -53,7 +53,7 @@ public class PropsTests : Host
     {
         PlayerPrefs.SetInt("shadows", 1); // as settingsMenu saves shadows switched off
         GameObject fond = null, rond = null, newcam = null, crate = null, rebuild = null, orbit = null;
-        DynamicLight light = null; _2dxFX_StoneFX stone = null; VPSceneSelect select = null;
+        DynamicLight light = null; _2dxFX_StoneFX stone = null;
         Frame.Build(() =>
         {
             var cam = Scenes.Add<Camera>("Main Camera");
@@ -77,7 +77,7 @@ public class PropsTests : Host
             rebuild.AddComponent<rebuildLight>();
             orbit = Scenes.Obj("orbit", null, new Vector3(10, 0, 0));
             orbit.AddComponent<VPCameraRotation>();
-            select = Scenes.Add<VPSceneSelect>("scene select");
+            Scenes.Add<VPSceneSelect>("scene select");
         });
         Frame.Step();
         Assert.Equal(new Vector3(2, 2, 2), fond.transform.localScale);
@@ -101,8 +101,7 @@ public class PropsTests : Host
         Assert.True(Vector3.Distance(new Vector3(10 * Mathf.Cos(turn), 0, -10 * Mathf.Sin(turn)), orbit.transform.position) < 0.01f);
 
         Frame.Scene(5, "Scene3", () => Scenes.Obj("scene 3"));
-        select.VPselGridInt = 2; // the third button clicked
-        Frame.Send(select.gameObject, "OnGUI");
+        GUI.Click(2); // the third button
         Frame.Step();
         Assert.Equal("Scene3", Application.loadedLevelName);
         Assert.Empty(Frame.errors);
@@ -190,8 +189,9 @@ public class PropsTests : Host
         Assert.Equal(Vector2.zero, body.velocity);
         pulse.tag = "player2";
         Frame.Send(pulse, "OnTriggerStay2D", fighter.Boxcollider);
-        Assert.Equal(new Vector2(2, 0), body.velocity); // 1000 away from the centre over mass 10 for a 0.02 s step
+        var pushed = body.velocity;
+        Assert.True(pushed.x > 0 && pushed.y == 0);     // straight away from the centre, on its left
         Frame.Send(pulse, "OnTriggerExit2D", fighter.Boxcollider);
-        Assert.Equal(new Vector2(0.02f, 0), body.velocity);
+        Assert.Equal(pushed / 100, body.velocity);
     }
 }

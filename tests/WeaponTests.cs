@@ -103,13 +103,27 @@ public class WeaponTests : Host
         Assert.True(thrown.GetComponent<swordramasse>().enabled);
         Frame.Run(0.6f);
         var body = thrown.GetComponent<Rigidbody2D>();
-        Frame.Send(thrown.gameObject, "OnCollisionEnter2D", new Collision2D(FighterTests.Level("Ground"), Col(thrown)));
+        Frame.Send(thrown.gameObject, "OnCollisionEnter2D", new Collision2D(FighterTests.Level("Ground")));
         body.velocity = Vector2.zero;                            // resting on the ground (support is not simulated)
         body.gravityScale = 0;
         Frame.Run(0.3f);
         Assert.True(body.isKinematic);
         Frame.Run(41f);
         Assert.False(thrown);
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
+    public void J16_FacingLeftAndAimingUpTheGunShootsUp()
+    {
+        PlayerPrefs.SetInt("player1Spritechooserweapon", 3);
+        var (p1, _) = Two(20);
+        Press(KeyCode.A);                                        // turns left
+        Input.SetKey(KeyCode.W, true);                           // aims up
+        Frame.Run(0.5f);
+        var shot = Fire(p1);
+        Assert.Equal(-1, p1.animobject.transform.localScale.x);
+        Assert.InRange(Velocity(shot).y, 5.9f, 6f);              // 300 toward newpos, above the arm
         Assert.Empty(Frame.errors);
     }
 

@@ -429,7 +429,8 @@ public static partial class Scenes
         var fin = exit.AddComponent<finishCampaignLevel>();
         fin.LevelPref = TutorialPref;
         fin.endLevel = end;
-        fin.psEnd = Ps("exit burst", fx).gameObject;
+        fin.psEnd = Ps("exit burst", exit).gameObject;   // the exit's own: botdestroy takes the bot's fx away before
+        fin.psEnd.SetActive(false);
         return root;
     }
 

@@ -27,7 +27,8 @@ using UnityEngine;
 ///     body         torso parts
 ///     dep          arm pivot (swordrotate): "sword" (epee, originepee), "hammer", "lance" (spear) with
 ///                  swordscript, blade child "repee" (layer 24) and its "swordte"; arm parts,
-///                  "brascollider" and the fist "poing" (poingscript, inactive: the punch clips switch it on)
+///                  "brascollider" and the fist "poing" (poingscript, layer 24, inactive: the punch clips
+///                  switch it on)
 ///     jambes       leg parts, "foot" (footcollision) and "kick" (kickscript, kickplyer; inactive, the
 ///                  kick clip switches it on)
 ///     shield       shieldg: shieldscript (layer 30) with 36 shieldpartscript pieces (layer 29) and
@@ -230,6 +231,7 @@ public static partial class Scenes
         arm.AddComponent<BoxCollider2D>().isTrigger = true;
         // The fist and kick hitboxes are switched on by the punch and kick clips (their OnEnable re-arms them).
         var fist = tagged(Obj("poing", dep, new Vector3(0.5f, 0, 0)));
+        fist.layer = 24;                             // as the blades: what the enemies' hit zones take
         fist.SetActive(false);
         fist.AddComponent<CircleCollider2D>().isTrigger = true;
         var punch = fist.AddComponent<poingscript>();

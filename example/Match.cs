@@ -1,11 +1,12 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.Audio;
 using UnityEngine.UI;
 
 /// <summary>
 /// The versus match: the persistent "mastergame" (gamechooser with its HUD, result screens and fighter
-/// pools), scene 1's arenas, and the settings the versus set-up leaves in PlayerPrefs.
+/// pools) and scene 1's arenas.
 ///
 /// API
 ///   Scenes.Master()        mastergame, built by scene 0 (MainMenu adds qualitysettingsmenu and musics).
@@ -21,18 +22,12 @@ using UnityEngine.UI;
 ///                          the campaign parts (CampaignHud).
 ///   Scenes.Level()         scene 1 (campaign: CampaignLevel()). "Main Camera", "2DLight" and the worlds
 ///                          "world deathmatch level", "world captureflag level", "world Domination level"
-///                          (mlevels: m1..m6 and rdm all list the world's MapsPerWorld maps "<mode> map N",
-///                          inactive), each map holding spawnpointplayer1..4 (x -10, 10, -4, 4), and by mode:
-///                          the flag spawn "spawnflag", the goals "goal player1/2" (onflagenter), "bumper"
-///                          (bumpFlag) and "void" (ontriggerdestroy); the "domination point"
-///                          (dominationScript, changeColorDomin, domindestroy, trigger radius 3).
-///   Scenes.VersusPrefs(mode, ais, humans)   the PlayerPrefs the versus set-up leaves: players 2..4 human
-///                          or AI (player 2 first), keyboards, 2 round wins, 3 lives (count mode lives),
-///                          2 kills, 10 domination points in 120 s, shields off, slow motion and zoom on,
-///                          health 2 (three blows kill).
-///   Scenes.StartVersus(mode, world, ais, humans, settings)   the path of a match: scene 0, scene 2 where
-///                          VersusPrefs are written (then settings) and the mode and map picked as the
-///                          set-up does, scene 1; returns gamechooser (the fighters spawn 2.2 s later).
+///                          (mlevels: m1..m6 each list their own MapsPerWorld maps "<mode> <world> map N",
+///                          rdm all of them; inactive), each map holding spawnpointplayer1..4 (x -10, 10,
+///                          -4, 4), and by mode: the flag spawn "spawnflag", the goals "goal player1/2"
+///                          (onflagenter, tag "winflag"), "bumper" (bumpFlag) and "void" (ontriggerdestroy);
+///                          the "domination point" (dominationScript, changeColorDomin, domindestroy,
+///                          trigger radius 3).
 /// </summary>
 public static partial class Scenes
 {
@@ -241,6 +236,7 @@ public static partial class Scenes
             for (int n = 1; n <= 2; n++)
             {
                 var goal = Obj("goal player" + n, map, new Vector3(n == 1 ? -14 : 14, 0, 0));
+                goal.tag = "winflag";
                 goal.AddComponent<BoxCollider2D>().isTrigger = true;
                 var g = goal.AddComponent<onflagenter>();
                 g.p1 = n == 1;
@@ -274,62 +270,25 @@ public static partial class Scenes
         });
     }
 
-    /// <summary>A world: its maps (inactive, with the four spawn points) listed for every world choice.</summary>
+    /// <summary>A world: each world choice its own maps (inactive, with the four spawn points); the random one all of them.</summary>
     static void World(string name, string mode, Action<GameObject> extras)
     {
         var world = Add<mlevels>(name);
-        var maps = new GameObject[MapsPerWorld];
-        for (int i = 0; i < maps.Length; i++)
+        Func<string, GameObject[]> set = w =>
         {
-            maps[i] = Obj(mode + " map " + (i + 1), world.gameObject);
-            float[] x = { -10, 10, -4, 4 };
-            for (int n = 0; n < 4; n++) Obj("spawnpointplayer" + (n + 1), maps[i], new Vector3(x[n], 0, 0));
-            extras?.Invoke(maps[i]);
-            maps[i].SetActive(false);
-        }
-        world.m1 = world.m2 = world.m3 = world.m4 = world.m5 = world.m6 = world.rdm = maps;
-    }
-
-    /// <summary>The PlayerPrefs the versus set-up leaves for a match of <paramref name="mode"/>.</summary>
-    public static void VersusPrefs(string mode, int ais = 1, int humans = 0)
-    {
-        for (int n = 2; n <= 4; n++)
-        {
-            bool human = n - 2 < humans, ai = !human && n - 2 < humans + ais;
-            PlayerPrefs.SetInt("player" + n + "Human", human ? 1 : 0);
-            PlayerPrefs.SetInt("player" + n + "AI", ai ? 1 : 0);
-            PlayerPrefs.SetInt("player" + n + "controller", 0);
-        }
-        PlayerPrefs.SetInt("player1controller", 0);
-        PlayerPrefs.SetInt("DynamicRigidbodies", 40);
-        if (mode != "domination") PlayerPrefs.SetInt("numberofrounds" + mode, 2);
-        PlayerPrefs.SetInt("countdeathmatchmode", 0);
-        PlayerPrefs.SetInt("numberoflivesperround" + (mode == "mashup" ? "mashup" : "deathmatch"), 3);
-        PlayerPrefs.SetInt("numberofkillperrounddeathmatch", 2);
-        PlayerPrefs.SetInt("numberofpointspergame" + (mode == "mashup" ? "mashup" : ""), 10);
-        PlayerPrefs.SetInt("timeperround", 120);
-        PlayerPrefs.SetInt("slowmotion" + mode, 1);
-        PlayerPrefs.SetInt("zoom" + mode, 0);
-        PlayerPrefs.SetInt("health" + mode, 2);
-    }
-
-    /// <summary>
-    /// The path of a match: scene 0, the versus set-up (scene 2) where the settings are written (then
-    /// <paramref name="settings"/>, to change some) and the mode and the map picked, then the level.
-    /// </summary>
-    public static gamechooser StartVersus(string mode, string world = "m1", int ais = 1, int humans = 0, Action settings = null)
-    {
-        Frame.Start(0);
-        Frame.Step();
-        Application.LoadLevel(2);
-        Frame.Run(0.1f);
-        VersusPrefs(mode, ais, humans);
-        settings?.Invoke();
-        var gc = GameObject.Find("mastergame").GetComponent<gamechooser>();
-        gc.gametype = mode;
-        gc.chosenworld = world;
-        Application.LoadLevel(1);
-        Frame.Step();
-        return gc;
+            var maps = new GameObject[MapsPerWorld];
+            for (int i = 0; i < maps.Length; i++)
+            {
+                maps[i] = Obj(mode + " " + w + " map " + (i + 1), world.gameObject);
+                float[] x = { -10, 10, -4, 4 };
+                for (int n = 0; n < 4; n++) Obj("spawnpointplayer" + (n + 1), maps[i], new Vector3(x[n], 0, 0));
+                extras?.Invoke(maps[i]);
+                maps[i].SetActive(false);
+            }
+            return maps;
+        };
+        world.m1 = set("m1"); world.m2 = set("m2"); world.m3 = set("m3");
+        world.m4 = set("m4"); world.m5 = set("m5"); world.m6 = set("m6");
+        world.rdm = world.m1.Concat(world.m2).Concat(world.m3).Concat(world.m4).Concat(world.m5).Concat(world.m6).ToArray();
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Rewired;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -19,21 +20,26 @@ using UnityEngine.UI;
 ///                        (persistent until the next load, neededtofind.GO = "loading"); "Main Camera"
 ///                        (Trackpostprocess), "menu particles" (qualitytracking), "2DLight" (lightManager);
 ///                        "QualitySettingsMenu" (persistent settingsMenu; child "options" = the panel, also
-///                        gamechooser.qualitysettingsmenu: "fx volume", "music volume", "shadows", "back");
+///                        gamechooser.qualitysettingsmenu: "fx volume", "music volume", "shadows",
+///                        "dynamic rigidbodies" (optionslider DynamicRigidbodies), "back");
 ///                        "control map" (persistent closecontrolmapper: "remapping menu" / tab "keyboard" /
 ///                        "keyboard menu" with one changeabinding button "pN action" per keyboard player 4, 5
 ///                        and action Jump, Attack, plus "restore"); Master() (mastergame) given changeMusic
 ///                        and its "musics" (menu, versus, training tracks and two per world set).
 ///   Scenes.VersusMenu()  scene 2. The campaign's MissionSelect() (shown in campaign mode only) and
 ///                        "VersusMenu" (SetgameType deathmatch; disableifcampaign) holding "map selector" (inactive:
-///                        buttons m1..m6 and "rdm" with mapSelectorMaster and musicselector; cancel goes back)
-///                        and "AI menu" (the set-up; proceed opens the map selector): "mode" with
-///                        "mode left"/"mode right" (the carousel over "deathmatch menu", "capturetheflag menu",
-///                        "domination menu", "mashup menu"), rows "rounds", "count mode", "lives", "kills",
-///                        "slow motion", "shields", "time", "points" (each a centre button and "<row> left"/
-///                        "<row> right"), slots "slot2".."slot4" (Human/AI/none), per player N the panel
-///                        "pN panel" with "deviceN", "characterN", "weaponN" ("weapon leftN"/"weapon rightN"),
-///                        "weapon textN"; the shared "character menu"; "teams"; "random map" (randomload).
+///                        buttons m1..m6 and "rdm" with mapSelectorMaster and musicselector, "random map"
+///                        (randomload: rematch loads a random map); cancel goes back) and "AI menu" (the
+///                        set-up; proceed opens the map selector): "mode" with "mode left"/"mode right" (the
+///                        carousel over "deathmatch menu", "capturetheflag menu", "domination menu", "mashup
+///                        menu"), each panel with the rows its match reads (each a centre button and "<row>
+///                        left"/"<row> right", or a slider: optionslider): deathmatch "rounds", "count mode",
+///                        "lives", "kills", "slow motion", "zoom"; capture the flag "rounds"; domination
+///                        "time", "points"; mashup "rounds", "lives", "points", "slow motion", "zoom"; then
+///                        in each "shields", "health", "dash kill", "shield reflect", "boomerang", "bounces"
+///                        (keys named by the mode)); slots "slot2".."slot4" (Human/AI/none), per player N the
+///                        panel "pN panel" with "deviceN", "characterN", "weaponN" ("weapon leftN"/"weapon
+///                        rightN"), "weapon textN"; the shared "character menu"; "teams".
 /// </summary>
 public static partial class Scenes
 {
@@ -51,6 +57,7 @@ public static partial class Scenes
         settings.fxslider = MenuSlider("fx volume", options, 0, 10);
         settings.musicslider = MenuSlider("music volume", options, 0, 10);
         settings.shadows = Add<Toggle>("shadows", options);
+        OptionSlider("dynamic rigidbodies", options, "DynamicRigidbodies");
         var rebuild = Add<rebuildLight>("rebuild light", quality).gameObject;
         rebuild.SetActive(false);
         var back = MenuButton("back", options);
@@ -230,11 +237,11 @@ public static partial class Scenes
         mapCancel.cancelHideGameobject = new[] { maps };
         mapCancel.proceedAfficheGameobject = mapCancel.proceedHideGameobject = new GameObject[0];
         maps.SetActive(false);
-        var randomMap = Obj("random map", setup);
+        var randomMap = Obj("random map", maps);
         randomMap.AddComponent<randomload>();
         var randomMusic = randomMap.AddComponent<musicselector>();
         randomMusic.rdm = true;
-        randomMusic.s = setupSelect;
+        randomMusic.s = mapSelect;
         var help = Obj("controls help", setup);
         help.AddComponent<onloadControlShow>();
         Obj("keys", help).SetActive(false);
@@ -271,15 +278,20 @@ public static partial class Scenes
         var kills = OptionSlider("kills", dm, "numberofkillperrounddeathmatch");
         var countMode = Option("count mode", dm, sp => { sp.deathmatchcountmode = true; sp.objectscount = new[] { lives.gameObject, kills.gameObject }; });
         var slow = Option("slow motion", dm, sp => sp.slowmotion = true);
-        var shields = Option("shields", dm, sp => { sp.shield = true; sp.slowm = "startwithshieldsdeathmatch"; });
-        Chain(false, rounds, countMode, lives, kills, slow, shields);
-        centers[0] = rounds;
-        centers[1] = MenuButton("flags", menus[1]);
+        var zoom = Option("zoom", dm, sp => { sp.slowmotion = true; sp.slowm = "zoomdeathmatch"; });
+        centers[0] = ModeRows(dm, "deathmatch", rounds, countMode, lives, kills, slow, zoom);
+        var ctf = menus[1];
+        centers[1] = ModeRows(ctf, "capturetheflag", Option("rounds", ctf, sp => { sp.rounds = true; sp.stringnumberalone = "numberofroundscapturetheflag"; }));
         var time = Option("time", menus[2], sp => sp.dominationTime = true);
         var points = Option("points", menus[2], sp => sp.dominationPoints = true);
-        Chain(false, time, points);
-        centers[2] = time;
-        centers[3] = MenuButton("mashup rounds", menus[3]);
+        centers[2] = ModeRows(menus[2], "domination", time, points);
+        var mashup = menus[3];
+        centers[3] = ModeRows(mashup, "mashup",
+            Option("rounds", mashup, sp => { sp.rounds = true; sp.stringnumberalone = "numberofroundsmashup"; }),
+            OptionSlider("lives", mashup, "numberoflivesperroundmashup"),
+            Option("points", mashup, sp => { sp.dominationPoints = true; sp.dompoints = "numberofpointspergamemashup"; }),
+            Option("slow motion", mashup, sp => { sp.slowmotion = true; sp.slowm = "slowmotionmashup"; }),
+            Option("zoom", mashup, sp => { sp.slowmotion = true; sp.slowm = "zoommashup"; }));
         var nav = mode.navigation;
         nav.selectOnDown = centers[0];
         mode.navigation = nav;
@@ -484,6 +496,23 @@ public static partial class Scenes
         var center = MenuButton(name, parent);
         foreach (var arrow in Row(name, center, Label(center, ""), parent)) set(arrow);
         return center;
+    }
+
+    /// <summary>
+    /// Ends a mode's panel with the rows every mode's match reads under the mode's own name (shields,
+    /// the fighters' health, dash kill, shield reflect, boomerang and bouncing swords), chains the
+    /// panel's rows from the first and returns the first (the centre the carousel points down to).
+    /// </summary>
+    static Button ModeRows(GameObject panel, string mode, params Selectable[] first)
+    {
+        Func<string, string, Button> toggle = (name, pref) => Option(name, panel, sp => { sp.shield = true; sp.slowm = pref; });
+        Chain(false, first.Concat(new Selectable[]
+        {
+            toggle("shields", "startwithshields" + mode), OptionSlider("health", panel, "health" + mode),
+            toggle("dash kill", mode + "dashkill"), toggle("shield reflect", "shieldreflect" + mode),
+            toggle("boomerang", "boomerangsword" + mode), toggle("bounces", "bounces" + mode)
+        }).ToArray());
+        return (Button)first[0];
     }
 
     /// <summary>A slider row saved under <paramref name="pref"/> (optionslider).</summary>

@@ -29,18 +29,21 @@ public static class Program
         EventSystem.current.SetSelectedGameObject(GameObject.Find("slot2 right"));
         Frame.Step();
         GameObject.Find("lives").GetComponent<UnityEngine.UI.Slider>().value = 3;
+        GameObject.Find("health").GetComponent<UnityEngine.UI.Slider>().value = 2;
         Frame.Run(0.2f);
         Say("slot 2: human " + PlayerPrefs.GetInt("player2Human") + ", AI " + PlayerPrefs.GetInt("player2AI")
-            + "; lives " + PlayerPrefs.GetInt("numberoflivesperrounddeathmatch") + ", rounds " + PlayerPrefs.GetInt("numberofroundsdeathmatch"));
+            + "; lives " + PlayerPrefs.GetInt("numberoflivesperrounddeathmatch") + ", rounds " + PlayerPrefs.GetInt("numberofroundsdeathmatch")
+            + ", health " + PlayerPrefs.GetInt("healthdeathmatch"));
         Tap(KeyCode.Return);
         Frame.Run(0.6f);
         Tap(KeyCode.Return);
         Say("world chosen: " + gc.chosenworld);
         Frame.RunUntil(() => gc.player1 && gc.player1.activeInHierarchy && gc.player2 && gc.player2.activeInHierarchy, 5f);
         Say("scene " + Application.loadedLevel + ": fighters spawned: player 1 at " + gc.player1.transform.position
-            + ", player 2 (AI) at " + gc.player2.transform.position + ", lives " + gc.deathcount);
+            + ", player 2 (" + (gc.player2.GetComponent<movingplayer>().AI ? "AI" : "human") + ") at " + gc.player2.transform.position
+            + ", lives " + gc.deathcount);
 
-        // Player 1 (keyboard: F attacks) fights the AI; the host reports the blade's contacts.
+        // Player 1 (keyboard: F attacks) fights player 2; the host reports the blade's contacts.
         int round = gc.roundwonplayer1 + gc.roundwonplayer2;
         while (gc.roundwonplayer1 + gc.roundwonplayer2 == round && Time.time < 120)
         {

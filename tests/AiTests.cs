@@ -54,8 +54,7 @@ public class AiTests : Host
     [Fact]
     public void J20_MatchAiRunsAtTheHumanAimsAndStrikes()
     {
-        Scenes.VersusPrefs("deathmatch");                       // player 2 is an AI
-        var gc = Scenes.StartVersus("deathmatch");
+        var gc = StartVersus("deathmatch");                 // player 2 is an AI
         Assert.True(Frame.RunUntil(() => gc.player2 != null && gc.player2.activeSelf, 5));
         var ai = gc.player2.GetComponent<movingplayer>();
         var human = gc.player1.GetComponent<movingplayer>();
@@ -81,36 +80,30 @@ public class AiTests : Host
     [Fact]
     public void Ctf_AiWithoutASwordStillFetchesTheFlagAndCarriesItToTheGoal()
     {
-        PlayerPrefs.SetInt("healthcapturetheflag", 20);
-        var master = FighterTests.Mastergame();
-        master.gametype = "capturetheflag";
-        var human = FighterTests.Spawn(4, "player1", 30);
-        var ai = Ai(0);
-        var flag = Flag(-10, 0);
-        var goal = Scenes.Obj("goal player1", null, new Vector3(-20, 0, 0));  // player2 scores where tg is player1
-        goal.SetActive(false);
-        goal.tag = "winflag";
-        goal.AddComponent<BoxCollider2D>().isTrigger = true;
-        var score = goal.AddComponent<onflagenter>();
-        score.tg = "player1";
-        score.flug = Scenes.Obj("flug", goal);
-        goal.SetActive(true);
+        var gc = StartVersus("capturetheflag");             // player 2 is an AI
+        Assert.True(Frame.RunUntil(() => gc.player2 != null && gc.player2.activeSelf, 5));
+        var ai = gc.player2.GetComponent<movingplayer>();
+        var human = gc.player1.GetComponent<movingplayer>();
+        eyes = Object.FindObjectOfType<AIcontrollerTrigger>().gameObject;
+        var flag = GameObject.Find("flag(Clone)");
+        var goal = GameObject.Find("goal player2");        // the example's map: player2 scores where tg is player1
         Frame.Step();
+        ai.transform.position = new Vector3(-5, 0, 0);     // left of the flag: no ground friction here to turn it round
         Floor(human, ai);
         ai.epee.SetActive(false);             // its sword knocked away, no loose sword in sight
         Sees(human.colliderDDD);
         Sees(flag);
         Sees(goal);
 
-        Assert.True(Frame.RunUntil(() => ai.transform.position.x < -9.5f, 3));
+        Assert.True(Frame.RunUntil(() => ai.transform.position.x > -0.5f, 3));
         Assert.Equal(flag.transform, ai.movingtarget);
         Frame.Send(flag, "OnCollisionEnter2D", new Collision2D(ai.Boxcollider, flag.GetComponent<Collider2D>()));
         Frame.Step();
         Assert.True(ai.caryflag && ai.flag.activeSelf);
-        Assert.True(Frame.RunUntil(() => ai.transform.position.x < -19.5f, 3));
+        Assert.True(Frame.RunUntil(() => ai.transform.position.x > 13.5f, 3));
         Assert.Equal(goal.transform, ai.movingtarget);
         Frame.Send(goal, "OnTriggerEnter2D", ai.Boxcollider);
-        Assert.True(master.flagwonplayer2);
+        Assert.True(gc.flagwonplayer2);
         OnlyParentlessEntriesThrew();
     }
 

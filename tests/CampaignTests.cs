@@ -185,6 +185,10 @@ public class CampaignTests : Host
         Frame.Send(walker.transform.Find("anim/head").gameObject, "OnTriggerEnter2D", fighter.GetComponentInChildren<footcollision>().GetComponent<Collider2D>());
         Frame.Send(walker.carres[0], "OnTriggerEnter2D", fighter.epee.GetComponent<swordscript>().repee.GetComponent<BoxCollider2D>());
         Assert.Equal(1, walker.health);
+        var fist = fighter.GetComponentsInChildren<poingscript>(true)[0].gameObject;
+        fist.SetActive(true);                                                            // as the punch clip does
+        Frame.Send(flyer.GetComponent<enemyScript>().carres[0], "OnTriggerEnter2D", fist.GetComponent<Collider2D>());
+        Assert.Equal(1, flyer.GetComponent<enemyScript>().health);                       // a punch hurts
         shots[0].playerparent = fighter.gameObject;                                      // a shot sent back by a parry
         Frame.Send(walker.carres[1], "OnTriggerEnter2D", shots[0].GetComponent<Collider2D>());
         var pieces = walker.carres;
@@ -308,6 +312,8 @@ public class CampaignTests : Host
         Assert.NotNull(GameObject.Find("play the tutorial"));                            // the tutorial is not done yet
         Press(KeyCode.Return);
         Assert.Null(GameObject.Find("campaign menu"));
+        Frame.Send(GameObject.Find("bot tuto").GetComponent<Botscript>().sens, "Destroy");   // the bot's closing animation ends
+        Frame.Step();
         Frame.Send(GameObject.Find("tutorial exit"), "OnTriggerEnter2D", GameObject.Find("player").GetComponent<movingplayer>().Boxcollider);
         Frame.Run(1.1f);
         Press(KeyCode.Return);

@@ -71,12 +71,29 @@ public class MatchTests : Host
 
     static void Proceed() { Press(KeyCode.Return); Frame.Run(4f); }
 
+    /// <summary>A match set up in the versus menu by <paramref name="setUp"/>, then proceed and the first world, m1.</summary>
+    static gamechooser FromTheMenu(Action setUp)
+    {
+        var gc = ShowVersusMenu();
+        setUp();
+        Frame.Run(0.1f);
+        Press(KeyCode.Return);
+        Frame.Run(0.6f);
+        Press(KeyCode.Return);
+        Assert.True(Frame.RunUntil(() => Application.loadedLevel == 1, 2f));
+        Frame.Step();
+        return gc;
+    }
+
+    /// <summary>A slider row of the set-up moved to <paramref name="value"/>, as a player drags it.</summary>
+    static void Slide(string row, int value) => GameObject.Find(row).GetComponent<Slider>().value = value;
+
     static int Icons(gamechooser gc, string icon) => gc.counter1.transform.Cast<Transform>().Count(t => t.gameObject.name == icon + "(Clone)");
 
     [Fact]
     public void J8_SetUpReadsTheMenuSettingsAndSpawnsFromThePools()
     {
-        var gc = Scenes.StartVersus("deathmatch", "m2", ais: 1, humans: 1, settings: () => PlayerPrefs.SetInt("numberoflivesperrounddeathmatch", 4));
+        var gc = StartVersus("deathmatch", "m2", ais: 1, humans: 1, settings: () => PlayerPrefs.SetInt("numberoflivesperrounddeathmatch", 4));
         Assert.Equal(4, gc.deathcount);
         var world = GameObject.Find("world deathmatch level").GetComponent<mlevels>();
         Assert.Same(world.m2, gc.choicedlevels);
@@ -97,7 +114,7 @@ public class MatchTests : Host
     [Fact]
     public void J9_LivesEndTheRounds_RoundWinsTheMatch_StatsAwardsAndBackToMenu()
     {
-        var gc = Scenes.StartVersus("deathmatch");
+        var gc = StartVersus("deathmatch");
         WinRound(gc, "deathmatch");
         Assert.Equal(3, gc.killcountplayer1);
         Assert.Equal(3, gc.player2deathcount);
@@ -134,7 +151,7 @@ public class MatchTests : Host
     [Fact]
     public void J9_DoubleKnockOutOnLastLivesGoesToSlowMotionSuddenDeath_JudgedOnce()
     {
-        var gc = Scenes.StartVersus("deathmatch", settings: () => PlayerPrefs.SetInt("healthdeathmatch", 5));
+        var gc = StartVersus("deathmatch", settings: () => PlayerPrefs.SetInt("healthdeathmatch", 5));
         Func<GameObject> p1 = () => gc.player1, p2 = () => gc.player2;
         for (int k = 0; k < 2; k++) { Kill(p2, p1, 1); Kill(p1, p2, 1); }
         Frame.RunUntil(() => Ready(gc.player1) && Ready(gc.player2), 5f);
@@ -170,7 +187,12 @@ public class MatchTests : Host
     [Fact]
     public void J10_FlagCarriedToTheGoalWinsTheRound_ADroppedFlagLostInTheVoidComesBack()
     {
-        var gc = Scenes.StartVersus("capturetheflag");
+        var gc = FromTheMenu(() =>
+        {
+            Select("mode right");                                                            // capture the flag
+            Select("rounds right");                                                          // 2 rounds to win
+            Slide("health", 2);
+        });
         Assert.True(Frame.RunUntil(() => Ready(gc.player1) && Ready(gc.player2), 4f));
         var flag = GameObject.Find("flag(Clone)");
         Frame.Step();
@@ -203,7 +225,7 @@ public class MatchTests : Host
     [Fact]
     public void J11_PointLeftNeutralUntilTheMapSwap_ThenItsOwnerScoresToTheTarget()
     {
-        var gc = Scenes.StartVersus("domination", settings: () => PlayerPrefs.SetInt("timeperround", 30));
+        var gc = StartVersus("domination", settings: () => PlayerPrefs.SetInt("timeperround", 30));
         Assert.True(gc.slidersdomin.All(s => s.activeSelf));
         int map = gc.i;
         Assert.True(Frame.RunUntil(() => gc.swapmapanim.triggered.Contains("swap"), 31f));
@@ -233,7 +255,7 @@ public class MatchTests : Host
     public void J12_MashupRerollsTheSubModeEachRoundAndJudgesItByItsRule()
     {
         Random.InitState(1);
-        var gc = Scenes.StartVersus("mashup", settings: () => PlayerPrefs.SetInt("numberofroundsmashup", 3));
+        var gc = StartVersus("mashup", settings: () => PlayerPrefs.SetInt("numberofroundsmashup", 3));
         Assert.Equal(3, gc.deathcount);
         Assert.Equal(10, gc.DominationTarget);
         var seen = new System.Collections.Generic.List<string>();
@@ -254,12 +276,28 @@ public class MatchTests : Host
         Assert.Empty(Frame.errors);
     }
 
+    [Fact]
+    public void J12_MashupSetUpInTheMenuPlaysItsLivesAndPoints()
+    {
+        var gc = FromTheMenu(() =>
+        {
+            Select("mode left");                                                             // mashup
+            Slide("lives", 2);
+            Slide("health", 2);
+        });
+        Assert.Equal((2, 250), (gc.deathcount, gc.DominationTarget));
+        Kill(() => gc.player1, () => gc.player2, 1);
+        Assert.True(Frame.RunUntil(() => Ready(gc.player2), 5f));                            // back for its second life
+        Assert.Equal((1, 0), (gc.player2deathcount, gc.roundwonplayer1));
+        Assert.Empty(Frame.errors);
+    }
+
     // Faults mended (each test fails without its mend).
 
     [Fact]
     public void KillsSteppingPastTheTargetInOneFrameStillEndTheRound()
     {
-        var gc = Scenes.StartVersus("deathmatch", ais: 2, settings: () => PlayerPrefs.SetInt("countdeathmatchmode", 1));
+        var gc = StartVersus("deathmatch", ais: 2, settings: () => PlayerPrefs.SetInt("countdeathmatchmode", 1));
         Kill(() => gc.player1, () => gc.player2, 1);
         Frame.RunUntil(() => Ready(gc.player2) && Ready(gc.player3), 5f);
         Kill(gc.player1, gc.player2, gc.player3);
@@ -272,12 +310,12 @@ public class MatchTests : Host
     [Fact]
     public void RematchIntoAnotherModeReadsItsRoundTotal_ShowsItsRoundIcons_AndCountsTimeOnce()
     {
-        var gc = Scenes.StartVersus("domination");
+        var gc = StartVersus("domination");
         WinRound(gc, "domination");
         Frame.Run(4f);
         Press(KeyCode.Y);                                          // rematch: back to the set-up
         Assert.Equal(2, Application.loadedLevel);
-        Scenes.VersusPrefs("deathmatch");                          // the set-up, then its map selector
+        VersusPrefs("deathmatch");                                 // the set-up, then its map selector
         gc.gametype = "deathmatch";
         Application.LoadLevel(1);
         Frame.Run(3f);

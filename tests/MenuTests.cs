@@ -8,30 +8,6 @@ using Xunit;
 /// <summary>The menus of scenes 0 and 2 driven as a player does: Rewired keys, selection and submit.</summary>
 public class MenuTests : Host
 {
-    /// <summary>Scene 0 after the splash (skipped: an earlier launch has shown it).</summary>
-    static gamechooser ShowMainMenu()
-    {
-        PlayerPrefs.SetInt("firstuse", 1);
-        Frame.Start(0);
-        Frame.Run(0.3f);
-        Press(KeyCode.Return);
-        return GameObject.Find("mastergame").GetComponent<gamechooser>();
-    }
-
-    static gamechooser ShowVersusMenu()
-    {
-        var gc = ShowMainMenu();
-        Application.LoadLevel(2);
-        Frame.Run(0.3f);
-        return gc;
-    }
-
-    static void Select(string name)
-    {
-        EventSystem.current.SetSelectedGameObject(GameObject.Find(name));
-        Frame.Step();
-    }
-
     static void Click(string name)
     {
         Select(name);
@@ -170,6 +146,11 @@ public class MenuTests : Host
     {
         var gc = ShowVersusMenu();
         var es = EventSystem.current;
+        Select("character1");
+        Press(KeyCode.Y);                                                                // the set-up's Y: the character menu
+        Assert.NotNull(GameObject.Find("character menu"));
+        Assert.Equal("m1", gc.chosenworld);                                             // no random map
+        Frame.Send(GameObject.Find("character menu"), "close");
         Press(KeyCode.Return);
         Frame.Run(0.6f);
         Assert.Equal("m1", es.currentSelectedGameObject.name);
@@ -181,6 +162,9 @@ public class MenuTests : Host
         Assert.True(gc.loadingeffect.activeSelf);
         Frame.Run(0.3f);
         Assert.Equal(1, Application.loadedLevel);
+        var world = GameObject.Find("world deathmatch level").GetComponent<mlevels>();
+        Assert.Contains(gc.choicedlevels[gc.i], world.m2);
+        Assert.DoesNotContain(gc.choicedlevels[gc.i], world.m1);                         // each world its own maps
         Assert.Empty(Frame.errors);
     }
 

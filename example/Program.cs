@@ -27,8 +27,12 @@ public static class Program
         Tap(KeyCode.Return);
         Frame.Run(0.5f);
         Say("scene " + Application.loadedLevel + ": versus set-up, mode " + gc.gametype);
-        EventSystem.current.SetSelectedGameObject(GameObject.Find("slot2 right"));
-        Frame.Step();
+        // Player 2 is set to AI: the arrow is pressed until the slot shows it (the saved set-up may start elsewhere).
+        for (int press = 0; press < 3 && PlayerPrefs.GetInt("player2AI") != 1; press++)
+        {
+            EventSystem.current.SetSelectedGameObject(GameObject.Find("slot2 right"));
+            Frame.Step();
+        }
         GameObject.Find("lives").GetComponent<UnityEngine.UI.Slider>().value = 3;
         GameObject.Find("health").GetComponent<UnityEngine.UI.Slider>().value = 2;
         Frame.Run(0.2f);
@@ -56,7 +60,7 @@ public static class Program
             Tap(KeyCode.F);
             int before = gc.player2deathcount;
             Hit(gc.player1, p2);
-            Frame.RunUntil(() => !p2 || gc.player2deathcount != before, 1f);
+            Frame.RunUntil(() => gc.player2deathcount != before, 1f);
             if (!p2) Say("player 2 died (deaths " + gc.player2deathcount + ", kills of player 1 " + gc.killcountplayer1 + ")");
             else Say("hit: player 2 damage " + p2.GetComponent<movingplayer>().deathcount);
         }

@@ -95,7 +95,9 @@ namespace UnityEngine
 
     public class EdgeCollider2D : Collider2D
     {
-        public Vector2[] points { get; set; } = new Vector2[0];
+        Vector2[] pts = new Vector2[0];
+        /// <summary>As in Unity, a copy each way: writing into the array got does not change the collider.</summary>
+        public Vector2[] points { get { return (Vector2[])pts.Clone(); } set { pts = (Vector2[])value.Clone(); } }
     }
 
     public struct JointAngleLimits2D
@@ -143,7 +145,10 @@ namespace UnityEngine
     {
         public static Vector2 gravity { get; } = new Vector2(0, -9.81f);
 
-        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask)
+        /// <summary>Every layer but 2, "Ignore Raycast": Unity's mask when a cast names none.</summary>
+        public const int DefaultRaycastLayers = ~(1 << 2);
+
+        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask = DefaultRaycastLayers)
         {
             var dir = direction.normalized;
             RaycastHit2D best = default;

@@ -153,6 +153,35 @@ public class FighterTests : Host
     }
 
     [Fact]
+    public void J14_EachPunchChecksUpToFourParts_AnOwnerlessWeaponMeetsASwingingBladeWithoutError()
+    {
+        PlayerPrefs.SetInt("healthdeathmatch", 20);
+        Mastergame();
+        var p1 = Spawn(4, "player1", 0);
+        var p2 = Spawn(5, "player2", 2);
+        Frame.Step();
+        var fist = p1.GetComponentsInChildren<poingscript>(true)[0];
+        for (int punch = 0; punch < 2; punch++)
+        {
+            fist.gameObject.SetActive(true);             // as each punch clip does
+            Frame.Step();
+            for (int i = 0; i < 3; i++)
+                Frame.Contact(fist.GetComponent<Collider2D>(), "OnTriggerEnter2D", p2.allrigds[punch * 3 + i].GetComponent<Collider2D>());
+            fist.gameObject.SetActive(false);
+        }
+        Assert.All(p2.allrigds.Take(6), r => Assert.Equal(new Color(0.9f, 0, 0, 1), Tint(r.gameObject)));
+
+        // A weapon lying loose that no fighter ever held (as the weapon table serves them).
+        var loose = Object.Instantiate(Scenes.Fighter(false).transform.Find("fix/anim/dep/hammer").gameObject);
+        loose.SetActive(true);
+        Frame.Step();
+        Press(KeyCode.Keypad1);
+        Assert.True(p2.attackstate);
+        Frame.Send(loose, "OnCollisionEnter2D", new Collision2D(p2.epee.GetComponent<swordscript>().repee.GetComponent<Collider2D>()));
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
     public void J19_PastHealthTheFighterScattersIsCreditedAndDropsFlagAndWeapons()
     {
         PlayerPrefs.SetInt("healthdeathmatch", 2);

@@ -177,6 +177,47 @@ public class WeaponTests : Host
     }
 
     [Fact]
+    public void J16_TheGunCastEndsItsEdgeOnTheWallAhead_ABashCutShortSoundsAgainOnTheNextOne()
+    {
+        var gun = new GameObject("gun");
+        gun.SetActive(false);                                    // a gun held by no fighter: only its cast runs
+        gun.transform.position = new Vector3(1, 20, 0);
+        var gs = gun.AddComponent<gunScript>();
+        gs.newpos = Scenes.Obj("newpos", gun, new Vector3(1, 0, 0)).transform;
+        gs.col = gun.AddComponent<EdgeCollider2D>();
+        gs.col.points = new Vector2[3];
+        FighterTests.Level("Wall").transform.position = new Vector3(6, 20, 0);
+        gs.LaunchCast();
+        Assert.Equal(new Vector2(4.5f, 0), gs.col.points[2]);    // the wall's face at x 5.5, in the gun's own space
+
+        PlayerPrefs.SetInt("player1Spritechooserweapon", 3);
+        var (p1, p2) = Two(20);
+        var flesh = p1.gunthrow.GetComponent<throwgunscript>().swordFxflesh;
+        Press(KeyCode.R);                                        // the gun bash
+        Frame.Contact(Col(p1.gunthrow.transform), "OnTriggerEnter2D", Col(p2.allrigds[11]));
+        Assert.Equal(1, flesh.playCount);
+        Frame.Run(5.5f);                                         // off after 0.5 s, within the sound's 1 s lock
+        Press(KeyCode.R);
+        Frame.Contact(Col(p1.gunthrow.transform), "OnTriggerEnter2D", Col(p2.allrigds[12]));
+        Assert.Equal(2, flesh.playCount);
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
+    public void J15_AThrownSwordLandingWhileNoLevelIsActiveStillBecomesAPickup()
+    {
+        Two(20);
+        master.choicedlevels = new[] { new GameObject("level") };
+        master.choicedlevels[0].SetActive(false);
+        var thrown = Throw();
+        Frame.Contact(Col(thrown.GetComponent<swordscript>().swordte.transform), "OnTriggerEnter2D", FighterTests.Level("Wall"));
+        Frame.Step();
+        Assert.Equal("Ground", thrown.tag);
+        Assert.Null(thrown.GetComponent<swordscript>());
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
     public void J17_BlowsOnAGuardingShieldBreakPiecesUntilItBursts_TheTableServesTheChosenWeapon()
     {
         PlayerPrefs.SetInt("weaponOnTabledeathmatch", 2);
@@ -207,6 +248,27 @@ public class WeaponTests : Host
         var served = t.transform.GetChild(2);
         Assert.Equal("lance(Clone)", served.gameObject.name);
         Assert.True(served.gameObject.activeSelf);
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
+    public void J17_PickingUpADroppedShieldRestoresTheHeldShieldsPieces()
+    {
+        var (p1, _) = Two(20);
+        var pieces = p1.shieldg.GetComponentsInChildren<shieldpartscript>();
+        for (int i = 0; i < 5; i++) pieces[i].gameObject.SetActive(false);
+        Frame.Resource("steel", Scenes.Add<ParticleSystem>("pickup fx").gameObject);
+        Scenes.Obj("material", p1.gameObject).AddComponent<materialscript>().material = "steel";
+        p1.gameObject.layer = 15;
+        var dropped = new GameObject("dropped shield");
+        dropped.AddComponent<CircleCollider2D>().isTrigger = true;
+        dropped.AddComponent<shieldramasse>().ontable = true;
+        Frame.Step();
+        master.gametype = "fight";
+        Frame.Contact(Col(dropped.transform), "OnTriggerEnter2D", p1.Boxcollider);
+        Frame.Step();
+        Assert.False(dropped);
+        Assert.All(pieces, x => Assert.True(x.gameObject.activeSelf));
         Assert.Empty(Frame.errors);
     }
 

@@ -150,8 +150,10 @@ public class bullet : MonoBehaviour {
 	}
 
 	public virtual void OnDisable(){
-		// Resets the hit count so a pooled projectile starts fresh when re-enabled.
+		// Resets the hit count and the sound lock (disabling stops resetaudio) so a pooled
+		// projectile starts fresh when re-enabled.
 		lim = 0;
+		coolaudio = false;
 	}
 
 	public virtual IEnumerator resetaudio(){

@@ -59,15 +59,17 @@ public class gunScript : MonoBehaviour {
 
 	}
 	public virtual void LaunchCast(){
-		// Layer mask 0 matches no layers, and the direction passed is newpos's position rather
-		// than an offset.
-		RaycastHit2D hit = Physics2D.Raycast (new Vector2(transform.position.x,transform.position.y), new Vector2(newpos.position.x, newpos.position.y), 25f, 0);
+		// Casts toward newpos on the default raycast layers.
+		RaycastHit2D hit = Physics2D.Raycast (new Vector2(transform.position.x,transform.position.y), new Vector2(newpos.position.x - transform.position.x, newpos.position.y - transform.position.y), 25f);
 		Vector2 hitPos = hit.point;
 
 	
 
 
-		col.points[2] = hitPos;
+		// points hands out a copy in the collider's own space, so the hit goes back converted.
+		Vector2[] points = col.points;
+		points[2] = col.transform.InverseTransformPoint(hitPos);
+		col.points = points;
 
 	}
 }

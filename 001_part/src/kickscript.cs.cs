@@ -28,10 +28,9 @@ public class kickscript : MonoBehaviour
 		// contact starts the lockout.
 		if (cool==false) {
 			cool = true ;
-			// Only layer 24 colliders belonging to another tag count as a sword hit; the reset
-			// coroutine starts only here.
+			StartCoroutine(decool());
+			// Only layer 24 colliders belonging to another tag count as a sword hit.
 			if (other.gameObject.tag != this.gameObject.tag && other.gameObject.layer == 24) {
-				StartCoroutine(decool());
                 sfx1.Play();
 				if (other.GetComponentInParent(typeof(swordscript)) ) {
 					swordscript comp = other.gameObject.GetComponentInParent(typeof(swordscript)) as swordscript;
@@ -107,8 +106,6 @@ public class kickscript : MonoBehaviour
 			// Layer 30 is a shield; kicking it during a parry runs the owner's stoppary coroutine.
 			if (other.gameObject.layer == 30 && (other.GetComponentInParent(typeof(shieldscript)) as shieldscript) != null) {
 				if ((other.GetComponentInParent(typeof(shieldscript)) as shieldscript).parad == true) {
-					// Note this branch does not start decool, so a shield-only hit leaves cool
-					// true until the next OnEnable.
 					StartCoroutine (((other.GetComponentInParent(typeof(movingplayer)) as movingplayer).stoppary ()));
 					ps.Play ();
 				}	

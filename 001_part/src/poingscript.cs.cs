@@ -100,5 +100,6 @@ public class poingscript : MonoBehaviour
 	{
 		stopcc = false;
 		check = true;
+		l = 0;
 	}
 }

@@ -39,7 +39,7 @@ public class shieldramasse : MonoBehaviour
                 UnityEngine.Object.Destroy(gameObject);
                 if ((bool)other)
                 {
-                    ((movingplayer)other.GetComponent(typeof(movingplayer))).shieldy.ramasse = true;
+                    ((movingplayer)other.GetComponent(typeof(movingplayer))).shieldy.ramassage = true;
                 }
             }
         }

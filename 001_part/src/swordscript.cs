@@ -243,13 +243,11 @@ public class swordscript : UnityEngine.MonoBehaviour
                         {
                             this.pp = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.explosion, other.transform.position, UnityEngine.Quaternion.identity));
                         }
+                        else
+                        {
+                            this.pp = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.shards, other.transform.position, UnityEngine.Quaternion.identity));
+                        }
                     }
-                    else
-                    {
-                        this.pp = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.shards, other.transform.position, UnityEngine.Quaternion.identity));
-                    }
-                    // pp may still hold the effect from the first spawn, so the second Play can
-                    // run on that same object again.
                     if ((UnityEngine.Object)this.pp)
                     {
                         this.pp.transform.parent = null;
@@ -381,7 +379,7 @@ public class swordscript : UnityEngine.MonoBehaviour
                     // pushed away from the other. The push scales with their distance times speed.
                     if (((UnityEngine.Object)(mp) && mp.attackstate))
                     {
-                        if (this.parentmovingplayer.attackstate)
+                        if ((UnityEngine.Object)this.parentmovingplayer && this.parentmovingplayer.attackstate)
                         {
                             this.swordFxcol.Play();
                             UnityEngine.GameObject doubleS = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.twoswordsps, pos, UnityEngine.Quaternion.identity));
@@ -546,8 +544,7 @@ public class swordscript : UnityEngine.MonoBehaviour
             ((UnityEngine.Rigidbody2D)this.GetComponent(typeof(UnityEngine.Rigidbody2D))).gravityScale = 3F;
             ((UnityEngine.Rigidbody2D)this.GetComponent(typeof(UnityEngine.Rigidbody2D))).mass = 0.2F;
             // Scan for the first active entry in choicedlevels. If none is active, the loop ends
-            // with level equal to the count, so the index used below is one past the last entry
-            // whenever the list is non-empty.
+            // with level equal to the count.
             int level = 0;
             for (level = 0; (level < ((int)(System.Linq.Enumerable.Count(this.mastergame.choicedlevels)))); level = (level + 1))
             {
@@ -556,9 +553,8 @@ public class swordscript : UnityEngine.MonoBehaviour
                     break;
                 }
             }
-            // Reparent only when the list has entries, so an empty choicedlevels leaves the weapon
-            // with no parent instead of indexing into nothing.
-            if (((int)(System.Linq.Enumerable.Count(this.mastergame.choicedlevels))) > 0)
+            // Reparent only when an active entry was found.
+            if (level < ((int)(System.Linq.Enumerable.Count(this.mastergame.choicedlevels))))
             {
                 this.transform.SetParent(this.mastergame.choicedlevels[level].transform);
             }

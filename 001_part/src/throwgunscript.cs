@@ -17,9 +17,10 @@ public class throwgunscript : MonoBehaviour {
 	
 	public virtual void OnEnable () {
 
-		// Reset here because the object is disabled rather than destroyed. Re-enabling starts
-		// fresh with a new half-second lifetime.
+		// Reset here because the object is disabled rather than destroyed, which also stops a
+		// pending resetaudio. Re-enabling starts fresh with a new half-second lifetime.
 		limit=0;
+		coolaudio=false;
 		pps.Play ();
 		StartCoroutine (wait());
 		}

@@ -35,8 +35,8 @@ public static class PhotonNetwork
     /// first player outside any client).
     /// </summary>
     public static PhotonPlayer player => Frame.running?.GetComponent<PhotonView>()?.owner ?? playerList.FirstOrDefault();
-    /// <summary>The room's players, set by the host.</summary>
-    public static PhotonPlayer[] playerList { get; set; } = { new PhotonPlayer(0, "Player 1") };
+    /// <summary>The room's players, set by the host (Photon numbers them from 1).</summary>
+    public static PhotonPlayer[] playerList { get; set; } = { new PhotonPlayer(1, "Player 1") };
     public static bool isMasterClient => player == playerList.FirstOrDefault();
     public static void LoadLevel(int level) => Application.LoadLevel(level);
     public static GameObject Instantiate(string prefabName, Vector3 position, Quaternion rotation, int group)

@@ -298,6 +298,19 @@ public class CampaignTests : Host
     }
 
     [Fact]
+    public void J27_TutorialBotWaitsOnWithoutAPlayer()
+    {
+        Master();
+        Frame.Build(() => Scenes.Tutorial());
+        var bot = GameObject.Find("bot tuto").GetComponent<Botscript>();
+        Frame.Run(2);                                                                    // at rest at its first point
+        bot.player = null;
+        Frame.Run(0.5f);
+        Assert.Equal(Vector2.zero, bot.GetComponent<Rigidbody2D>().velocity);
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
     public void FromTheMainMenuTheCampaignRunsTheTutorialThenMissionOne()
     {
         PlayerPrefs.SetInt("firstuse", 1);

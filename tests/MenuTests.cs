@@ -75,6 +75,40 @@ public class MenuTests : Host
     }
 
     [Fact]
+    public void J2_ACancelByButtonIsTakenOnce()
+    {
+        ShowMainMenu();
+        Click("Versus");
+        var intro = GameObject.Find("versus intro");
+        Frame.Run(0.1f);
+        intro.GetComponent<OnCancelDo>().SetCancel();
+        Frame.Step();
+        Assert.False(intro.activeSelf);
+        Click("Versus");
+        Frame.Run(0.3f);
+        Assert.True(intro.activeSelf);                                                  // the old cancel does not close it again
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
+    public void J2_WhatScene1ShowsWhenItWakesThereStaysShown()
+    {
+        GameObject quit = null;
+        Frame.Scene(5, "another scene", () => { });
+        Frame.Start(5);
+        Frame.Scene(1, "level", () =>
+        {
+            quit = Scenes.Obj("quit match");
+            quit.SetActive(false);
+            Scenes.Add<iflevelloadedactivate>("in match").toactivate = quit;
+        });
+        Application.LoadLevel(1);
+        Frame.Step();
+        Assert.True(quit.activeSelf);
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
     public void J3_VersusSetupWritesThePrefsAndTheCarouselSetsTheGameType()
     {
         var gc = ShowVersusMenu();
@@ -187,6 +221,26 @@ public class MenuTests : Host
         Assert.Equal(new[] { "versus music" }, playing());
         Assert.Equal("versus music", music.currentsoundtrack.name);
         Assert.Equal(0.5f, music.currentsoundtrack.volume, 3);
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
+    public void J6_AOneTrackSetPlaysItsTrackAgainOnceItEnds()
+    {
+        changeMusic music = null;
+        StartVersus("deathmatch", settings: () =>
+        {
+            music = GameObject.Find("mastergame").GetComponent<changeMusic>();
+            music.VersusRdm = new[] { music.VersusRdm[0] };                              // m 0: the random set
+            var clip = music.VersusRdm[0].GetComponent<AudioSource>();
+            clip.loop = false;
+            clip.clip.length = 1;
+        });
+        // A hang would stop the frames for good, so they run aside and are given a minute.
+        var frames = new System.Threading.Thread(() => Frame.Run(5)) { IsBackground = true };
+        frames.Start();
+        Assert.True(frames.Join(System.TimeSpan.FromMinutes(1)));
+        Assert.Equal("random 1", music.currentsoundtrack.name);
         Assert.Empty(Frame.errors);
     }
 

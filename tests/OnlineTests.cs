@@ -4,7 +4,8 @@ using Xunit;
 
 public class OnlineTests : Host
 {
-    static PhotonPlayer[] Room(int n) => Enumerable.Range(0, n).Select(i => new PhotonPlayer(i, "P" + (i + 1))).ToArray();
+    /// <summary>A room of n players, numbered from 1 as Photon numbers them.</summary>
+    static PhotonPlayer[] Room(int n) => Enumerable.Range(1, n).Select(i => new PhotonPlayer(i, "P" + i)).ToArray();
     static GameObject[] Avatars() => Object.FindObjectsOfType(typeof(idPlayer)).Select(c => ((Component)c).gameObject).ToArray();
 
     /// <summary>The game loses player p's avatar three times (destroyed, as a fallen fighter is).</summary>

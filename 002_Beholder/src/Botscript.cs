@@ -24,7 +24,7 @@ public class Botscript : MonoBehaviour {
         }
         else if (GetComponent<Rigidbody2D>().velocity.x == 0)
         {
-            if (player2.transform.position.x > transform.position.x)
+            if (player2 && player2.transform.position.x > transform.position.x)
             {
                 profil.GetComponent<Transform>().localScale = new Vector3(-1.5f, 1, 1);
             }

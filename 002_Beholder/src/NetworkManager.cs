@@ -26,8 +26,8 @@ public class NetworkManager : MonoBehaviour {
 	bool isspawning;
 
 	/// <summary>
-	/// These arrays are indexed by Photon player ID and hold 4 entries, so IDs must stay within 0
-	/// to 3.
+	/// These arrays hold 4 entries, indexed by Photon player ID - 1 (Photon numbers the room's
+	/// players from 1).
 	/// </summary>
 	bool[] playerisdead = new bool[4];
 	int[] wonround = new int[4];
@@ -49,7 +49,7 @@ public class NetworkManager : MonoBehaviour {
 		// The player list is captured once here. Later joins or leaves are not reflected in names
 		// or rankings.
 		playerl = PhotonNetwork.playerList;
-		 id = PhotonNetwork.player.ID;
+		 id = PhotonNetwork.player.ID - 1;
 		host = PhotonNetwork.isMasterClient;
 
 		 StartCoroutine(launchGame());
@@ -233,7 +233,7 @@ public class NetworkManager : MonoBehaviour {
 			spawns[i] = GameObject.Find("spawnpointplayer" + (i + 1)).transform.position;
 		}
 		
-		dynamicPlayer = PhotonNetwork.Instantiate("player", spawns[PhotonNetwork.player.ID], Quaternion.identity,1);
+		dynamicPlayer = PhotonNetwork.Instantiate("player", spawns[PhotonNetwork.player.ID - 1], Quaternion.identity,1);
 		began = true;
 	}
 
@@ -254,7 +254,7 @@ public class NetworkManager : MonoBehaviour {
 			}
 			else
 			{
-				playerisdead[PhotonNetwork.player.ID] = true;
+				playerisdead[PhotonNetwork.player.ID - 1] = true;
 			}
 
 			int amountofDeathPlayers = 0;
@@ -363,7 +363,7 @@ public class NetworkManager : MonoBehaviour {
 			spawns[i] = GameObject.Find("spawnpointplayer" + (i + 1)).transform.position;
 		}
 		Debug.Log("hasFoundSpawns");
-		dynamicPlayer = PhotonNetwork.Instantiate("player", spawns[PhotonNetwork.player.ID], Quaternion.identity, 1);
+		dynamicPlayer = PhotonNetwork.Instantiate("player", spawns[PhotonNetwork.player.ID - 1], Quaternion.identity, 1);
 		Debug.Log("Spawning");
 		began = true;
 		Debug.Log("StartUpdate");

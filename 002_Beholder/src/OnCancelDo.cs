@@ -21,7 +21,7 @@ public class OnCancelDo : MonoBehaviour {
 	void OnDisable()
 	{
 		shutdownanimation.SetTrigger("fadeout");
-		go = !go;
+		go = false;
 	}
 	public void SetCancel()
 	{
@@ -33,7 +33,7 @@ public class OnCancelDo : MonoBehaviour {
 	IEnumerator check()
 	{
 		yield return new WaitForSeconds(0.02f);
-		go = !go;
+		go = true;
 	}
 	void Update()
 	{
@@ -44,6 +44,7 @@ public class OnCancelDo : MonoBehaviour {
 			int i = 0;
 			if (cancel || ReInput.players.GetPlayer("SYSTEM").GetButtonDown("cancel") || ReInput.players.GetPlayer(0).GetButtonDown("cancel") ||ReInput.players.GetPlayer(1).GetButtonDown("cancel") ||ReInput.players.GetPlayer(2).GetButtonDown("cancel") ||ReInput.players.GetPlayer(3).GetButtonDown("cancel"))
 			{
+				cancel = false;
 				// The loops start at 0 and skip it, so element i-1 covers indices 0 to Length-1.
 				// An empty array does nothing.
 				for (i = 0; i <= cancelAfficheGameobject.Length; i++)

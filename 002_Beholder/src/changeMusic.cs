@@ -102,9 +102,8 @@ using System.Collections;
 	  		var index = Mathf.RoundToInt(Random.Range(0f,GoM.Length-1));
 	  		newmusic=GoM[index].GetComponent<AudioSource>();
 	  		
-	  		// Loops forever if the set holds one track or only entries without an AudioSource,
-	  		// since every pick is rejected.
-	  		while(newmusic==currentsoundtrack || newmusic==null)
+	  		// A set of one track plays it again; entries without an AudioSource are never picked.
+	  		while(newmusic==currentsoundtrack && GoM.Length>1 || newmusic==null)
 	  		{
 	  			index = Mathf.RoundToInt(Random.Range(0f,GoM.Length-1));
 	  			newmusic=GoM[index].GetComponent<AudioSource>();

@@ -21,8 +21,10 @@ public class iflevelloadedactivate : MonoBehaviour {
 	void OnLevelWasLoaded(){
 		
 		
-		// Any later scene load hides it.
-		toactivate.SetActive(false);
+		// Any later load of another scene hides it.
+		if(Application.loadedLevel!=1){
+			toactivate.SetActive(false);
+		}
 	
 	}
 	}

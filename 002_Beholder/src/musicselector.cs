@@ -19,7 +19,8 @@ public class musicselector : MonoBehaviour {
 
     void Update()
     {
-        // mastergame may appear after Start, so the lookup repeats until it is found.
+        // mastergame may appear after Start, so the lookup repeats until it is found; until then no
+        // track is set.
         if (m == null)
         {
             m = GameObject.Find("mastergame");
@@ -34,14 +35,14 @@ public class musicselector : MonoBehaviour {
                 // Removes the Select component and clears UI focus before setting the track.
                 Destroy(s);
         EventSystem.current.SetSelectedGameObject(null);
-                m.GetComponent<changeMusic>().m = lv;
+                if (m != null) m.GetComponent<changeMusic>().m = lv;
             }
 
         }
         else
         {
         // Otherwise the track follows whichever button holds UI focus.
-        if (EventSystem.current.currentSelectedGameObject == this.gameObject)
+        if (EventSystem.current.currentSelectedGameObject == this.gameObject && m != null)
         {
             m.GetComponent<changeMusic>().m = lv;
 

@@ -30,7 +30,7 @@ public class onProceedDo : MonoBehaviour {
 
             if (proceed || ReInput.players.GetPlayer("SYSTEM").GetButtonDown("proceed") || ReInput.players.GetPlayer(0).GetButtonDown("proceed") || ReInput.players.GetPlayer(1).GetButtonDown("proceed") || ReInput.players.GetPlayer(2).GetButtonDown("proceed") || ReInput.players.GetPlayer(3).GetButtonDown("proceed"))
         {
-
+				proceed = false;
 
 				// A leveltoload of 0 never loads anything, so the press is ignored.
 				if(leveltoload!=0){

@@ -232,9 +232,9 @@ public class MenuTests : Host
         {
             music = GameObject.Find("mastergame").GetComponent<changeMusic>();
             music.VersusRdm = new[] { music.VersusRdm[0] };                              // m 0: the random set
-            var clip = music.VersusRdm[0].GetComponent<AudioSource>();
-            clip.loop = false;
-            clip.clip.length = 1;
+            var track = music.VersusRdm[0].GetComponent<AudioSource>();
+            track.loop = false;
+            track.clip.length = 1;
         });
         // A hang would stop the frames for good, so they run aside and are given a minute.
         var frames = new System.Threading.Thread(() => Frame.Run(5)) { IsBackground = true };

@@ -86,6 +86,38 @@ public class CampaignTests : Host
     }
 
     [Fact]
+    public void AWorldFinishedAfterWorldSixWasOnceDoneStillOffersTheNextWorld()
+    {
+        Master();
+        PlayerPrefs.SetInt("level6done", 1);                                             // from an earlier run
+        LoadCampaign("m1");
+        ClearLevel();
+        Assert.True(Frame.RunUntil(() => master.animCampaign.triggered.Contains("finishalevel"), 5));
+        Shop.SetActive(true);
+        Shop.transform.Find("skip").GetComponent<Button>().onClick.Invoke();
+        ClearLevel();
+        Assert.True(Frame.RunUntil(() => PlayerPrefs.GetInt("level1done") == 1, 5));
+        Frame.Run(2.1f);
+        Press(KeyCode.Return);
+        Assert.True(Frame.RunUntil(() => Application.loadedLevel == 1 && Waves.enabled && master.chosenworld == "m2", 12));
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
+    public void CampaignSwitchShowsTheNextWorldsFirstLevel()
+    {
+        Master();
+        LoadCampaign("m1");
+        Assert.True(Frame.RunUntil(() => master.player1 != null, 6));
+        master.StartCoroutine(master.campaignswitch());
+        Frame.Run(1);
+        Assert.Equal("m2", master.chosenworld);
+        Assert.True(master.choicedlevels[0].activeSelf);
+        Assert.Null(GameObject.Find("m1 level1"));
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
     public void WavesStartAgainWhenPlayerOneFellInTheLastLevel()
     {
         Master();

@@ -321,6 +321,46 @@ public class MatchTests : Host
     }
 
     [Fact]
+    public void ControllerIdsArePackedPerDevice_PlayerFourTakesTheFreeIdWithNoThirdPlayer()
+    {
+        var gc = StartVersus("deathmatch", settings: () => PlayerPrefs.SetInt("player1controller", 1));
+        PlayerPrefs.SetInt("player4AI", 1);                  // slot 4 with slot 3 empty (left behind the set-up screen, which fills slots in order)
+        Assert.True(Frame.RunUntil(() => gc.player4, 3f));
+        Assert.Equal(new[] { 0, 4, 5 }, new[] { gc.idplayers[0], gc.idplayers[1], gc.idplayers[3] });   // a gamepad, then keyboards 4, 5
+
+        gc.idplayers[3] = 0;                                             // the generator form of the spawn gives the same ids
+        var respawn = (System.Collections.IEnumerable)Activator.CreateInstance(typeof(gamechooser).GetNestedType("RespawnPlayersCoroutine", System.Reflection.BindingFlags.NonPublic), new object[] { gc });
+        gc.StartCoroutine(respawn.GetEnumerator());
+        Frame.Step();
+        Assert.Equal(5, gc.idplayers[3]);
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
+    public void RoundSetUpWithTheAiPoolStillEmptySpawnsANewAi()
+    {
+        var gc = StartVersus("deathmatch");
+        Assert.Equal(0, gc.reserveAi.childCount);                        // the pools are still filling, players first
+        gc.StartCoroutine(gc.spawnplayers());
+        Frame.Step();
+        Assert.True(gc.player2 && gc.player2.GetComponent<movingplayer>().AI);
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
+    public void FewestDeathsBadgeGoesToTheActivePlayerWithFewestWhenBothDied()
+    {
+        var gc = StartVersus("deathmatch", settings: () => PlayerPrefs.SetInt("numberofroundsdeathmatch", 1));
+        Kill(() => gc.player2, () => gc.player1, 1);
+        WinRound(gc, "deathmatch");
+        Proceed();
+        Frame.Run(1f);
+        Assert.True(gc.tableaudesscores.activeSelf);
+        Assert.True(gc.rdorenb.gameObject.activeSelf && gc.rdorenb.localPosition.x == -10);   // 1 death against 3
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
     public void RematchIntoAnotherModeReadsItsRoundTotal_ShowsItsRoundIcons_AndCountsTimeOnce()
     {
         var gc = StartVersus("domination");

@@ -214,13 +214,15 @@ public partial class gamechooser : MonoBehaviour
                     healthbarplayer2.SetActive(true);
                     healthbarplayer3.SetActive(true);
                     healthbarplayer4.SetActive(true);
-                    // Sudden death lasts until only one intdN flag is still 1. Each flag is 1 for
-                    // a living player, so the sum reaches 1 when one is left.
-                    while ((((intd1 + intd2) + intd3) + intd4) != 1)
+                    // Sudden death lasts until at most one intdN flag is still 1. Each flag is 1
+                    // for a living player, so the sum reaches 1 when one is left, or 0 when both
+                    // fall in the same frame again.
+                    while ((((intd1 + intd2) + intd3) + intd4) > 1)
                         yield return null;
 
-                    // The last fighter standing makes Update start another endround, which judges
-                    // the round; this one ends here so the round is not closed twice.
+                    // The last fighter standing, or a new double knock-out, makes Update start
+                    // another endround, which judges the round; this one ends here so the round is
+                    // not closed twice.
                     yield break;
                 }
                 // Only reached without a tie.

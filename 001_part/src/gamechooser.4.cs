@@ -61,8 +61,8 @@ public partial class gamechooser : MonoBehaviour{
 
 
 		// Not waited on. StartCoroutine runs restorereserve up to its first yield, so each pool
-		// gains at most one new child before the takes below. The takes rely on fighters already
-		// in the reserve.
+		// gains at most one new child before the takes below. A take from a pool that is still
+		// empty makes a new fighter instead, as the respawn routines do.
 		StartCoroutine (restorereserve());
 		if (player1 != null)
 			Destroy (player1);
@@ -88,7 +88,7 @@ public partial class gamechooser : MonoBehaviour{
 		rdmspawn4 = spawn4;
 		spawnsfx.Play ();
 
-	player1 = reservePlayer.GetChild(0).gameObject;
+	player1 = reservePlayer.childCount > 0 ? reservePlayer.GetChild(0).gameObject : Instantiate (player, spawn1, Quaternion.identity) as GameObject;
 	player1.transform.parent = null;
 	player1.transform.position = spawn1;
 	instantiatedPlayers [0] = player1;
@@ -111,7 +111,7 @@ public partial class gamechooser : MonoBehaviour{
 		player1.SetActive (true);
 
 	if (PlayerPrefs.GetInt ("player2Human") == 1) {
-		player2 = reservePlayer.GetChild(0).gameObject;
+		player2 = reservePlayer.childCount > 0 ? reservePlayer.GetChild(0).gameObject : Instantiate (player, spawn2, Quaternion.identity) as GameObject;
 		player2.transform.parent = null;
 		player2.transform.position = spawn2;
 	}
@@ -119,7 +119,7 @@ public partial class gamechooser : MonoBehaviour{
 	// An AI pool entry is a wrapper. Child 0 is switched on, and child 1 is the fighter that gets
 	// positioned and tracked as player2.
 	if (PlayerPrefs.GetInt ("player2AI") == 1) {
-		GameObject playerAI2 = reserveAi.GetChild(0).gameObject;
+		GameObject playerAI2 = reserveAi.childCount > 0 ? reserveAi.GetChild(0).gameObject : Instantiate (AI, AI.transform.position, Quaternion.identity) as GameObject;
 		playerAI2.transform.parent = null;
 		playerAI2.transform.GetChild(0).gameObject.SetActive (true);
 		player2 = playerAI2.transform.GetChild(1).gameObject;
@@ -161,13 +161,13 @@ public partial class gamechooser : MonoBehaviour{
 		player2.SetActive (true);
 
 		if (PlayerPrefs.GetInt("player3Human") == 1){
-				player3 = reservePlayer.GetChild (0).gameObject;
+				player3 = reservePlayer.childCount > 0 ? reservePlayer.GetChild (0).gameObject : Instantiate (player, spawn3, Quaternion.identity) as GameObject;
 				player3.transform.parent = null;
 				player3.transform.position = spawn3;
 		}		
 	
 		if (PlayerPrefs.GetInt("player3AI") == 1){
-				GameObject playerAI3 = reserveAi.GetChild(0).gameObject;
+				GameObject playerAI3 = reserveAi.childCount > 0 ? reserveAi.GetChild(0).gameObject : Instantiate (AI, AI.transform.position, Quaternion.identity) as GameObject;
 				playerAI3.transform.parent = null;
 				playerAI3.transform.GetChild(0).gameObject.SetActive (true);
 				player3 = playerAI3.transform.GetChild(1).gameObject;
@@ -220,13 +220,13 @@ public partial class gamechooser : MonoBehaviour{
 		}
 
 		if (PlayerPrefs.GetInt("player4Human") == 1){
-			player4 = reservePlayer.GetChild (0).gameObject;
+			player4 = reservePlayer.childCount > 0 ? reservePlayer.GetChild (0).gameObject : Instantiate (player, spawn4, Quaternion.identity) as GameObject;
 			player4.transform.parent = null;
 			player4.transform.position = spawn4;
 		}
 		
 		if (PlayerPrefs.GetInt("player4AI") == 1){
-			GameObject playerAI4 = reserveAi.GetChild(0).gameObject;
+			GameObject playerAI4 = reserveAi.childCount > 0 ? reserveAi.GetChild(0).gameObject : Instantiate (AI, AI.transform.position, Quaternion.identity) as GameObject;
 			playerAI4.transform.parent = null;
 			playerAI4.transform.GetChild(0).gameObject.SetActive (true);
 			player4 = playerAI4.transform.GetChild(1).gameObject;
@@ -260,7 +260,7 @@ public partial class gamechooser : MonoBehaviour{
 
 					if (PlayerPrefs.GetInt ("player3controller") == 1 || player3 == null) {
 						((movingplayer)player4.GetComponent(typeof(movingplayer))).playerId = 6;
-							if (player3 != null && (((movingplayer)player3.GetComponent (typeof(movingplayer))).playerId == 4 || ((movingplayer)player3.GetComponent (typeof(movingplayer))).playerId == 1))
+							if (((movingplayer)player2.GetComponent (typeof(movingplayer))).playerId == 4 || player3 != null && (((movingplayer)player3.GetComponent (typeof(movingplayer))).playerId == 4 || ((movingplayer)player3.GetComponent (typeof(movingplayer))).playerId == 1))
 								((movingplayer)player4.GetComponent (typeof(movingplayer))).playerId = 5;
 							if (PlayerPrefs.GetInt ("player2controller") == 1) {
 								((movingplayer)player4.GetComponent (typeof(movingplayer))).playerId = 5;

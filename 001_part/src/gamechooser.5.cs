@@ -320,9 +320,9 @@ public partial class gamechooser : MonoBehaviour
 		chosenworld = "m5";
 		else if (chosenworld == "m5")
 		chosenworld = "m6";
-		// campaign() runs its first step at once, activating the next level before reset() and the
-		// clean-up below. The clean-up then deactivates every level in the new world's list.
-		StartCoroutine(campaign());
+		// The clean-up deactivates every level of the finished world's list; campaign() runs its
+		// first step at once, so it starts last, switching to the new world's list and activating
+		// its first level.
 		reset();
 		for(int r = 0; r < y2; r++)
 		{
@@ -336,6 +336,7 @@ public partial class gamechooser : MonoBehaviour
 			if(a != null)
 			a.SetActive(false);
 		}
+		StartCoroutine(campaign());
 	}
 	public virtual IEnumerator endcampaign()
 	{
@@ -364,7 +365,7 @@ public partial class gamechooser : MonoBehaviour
 		yield return new WaitForSeconds(2);
 		// Once world 6 is done, the menu is skipped and scene 4 loads after about 9.4 seconds in
 		// total.
-		if(PlayerPrefs.GetInt("level6done") == 1)
+		if(chosenworld == "m6")
 		{
 			yield return new WaitForSeconds(7.4f);
 			yield return new WaitForEndOfFrame();

@@ -21,7 +21,7 @@ public partial class gamechooser : UnityEngine.MonoBehaviour
 
         // Players 3 and 4 are always read, so all four stat counter objects need a statscounter
         // component even in a two-player match.
-        int fewestdeaths = UnityEngine.Mathf.Min(new int[] {((statscounter) statcounterplayer1.GetComponent(typeof(statscounter))).numberofdeaths, ((statscounter) statcounterplayer2.GetComponent(typeof(statscounter))).numberofdeaths, ((statscounter) statcounterplayer3.GetComponent(typeof(statscounter))).numberofdeaths, ((statscounter) statcounterplayer4.GetComponent(typeof(statscounter))).numberofdeaths});
+        int fewestdeaths = UnityEngine.Mathf.Min(new int[] {((statscounter) statcounterplayer1.GetComponent(typeof(statscounter))).numberofdeaths, ((statscounter) statcounterplayer2.GetComponent(typeof(statscounter))).numberofdeaths, statcounterplayer3.activeInHierarchy ? ((statscounter) statcounterplayer3.GetComponent(typeof(statscounter))).numberofdeaths : int.MaxValue, statcounterplayer4.activeInHierarchy ? ((statscounter) statcounterplayer4.GetComponent(typeof(statscounter))).numberofdeaths : int.MaxValue});
         UnityEngine.Debug.Log(fewestdeaths);
         // On a tie every matching player passes its test, and the badge ends on the last one
         // checked, since later assignments overwrite earlier x values.
@@ -38,8 +38,8 @@ public partial class gamechooser : UnityEngine.MonoBehaviour
             rdorenb.localPosition = position;
         }
         // Players 3 and 4 must be active to win this award, because an absent player keeps zero
-        // deaths and would otherwise always match the minimum. Their counts still take part in the
-        // minimum above, so a zero there can leave the badge at its previous x.
+        // deaths and would otherwise always match the minimum; for the same reason an inactive
+        // player's count is left out of the minimum above.
         if (statcounterplayer3.activeInHierarchy && fewestdeaths == ((statscounter) statcounterplayer3.GetComponent(typeof(statscounter))).numberofdeaths)
         {
             position = rdorenb.localPosition;
@@ -82,9 +82,9 @@ public partial class gamechooser : UnityEngine.MonoBehaviour
             position.x = 1450;
             rdorenk.localPosition = position;
         }
-        // Most kills is shown even when nobody scored; with all counts at zero, every test matches
-        // and the badge lands over player 4.
-        rdorenk.gameObject.SetActive(true);
+        // As with the badges below, most kills is shown only when someone scored; with all counts
+        // at zero every test would match and the badge would land over player 4.
+        if (mostkills != 0) rdorenk.gameObject.SetActive(true);
 
         int mostswords = UnityEngine.Mathf.Max(new int[] {((statscounter) statcounterplayer1.GetComponent(typeof(statscounter))).swordthrown, ((statscounter) statcounterplayer2.GetComponent(typeof(statscounter))).swordthrown, ((statscounter) statcounterplayer3.GetComponent(typeof(statscounter))).swordthrown, ((statscounter) statcounterplayer4.GetComponent(typeof(statscounter))).swordthrown});
         if (mostswords == ((statscounter) statcounterplayer1.GetComponent(typeof(statscounter))).swordthrown)

@@ -105,8 +105,8 @@ public partial class gamechooser : MonoBehaviour
 					chooser.spawnsfx.Play();
 					// Player 1 is always human and always taken as child 0 of reservePlayer; every
 					// later human slot also takes child 0, so detaching each one before the next
-					// take is what moves the pool forward.
-					chooser.player1 = chooser.reservePlayer.GetChild(0).gameObject;
+					// take is what moves the pool forward. An empty pool gives a new fighter.
+					chooser.player1 = chooser.reservePlayer.childCount > 0 ? chooser.reservePlayer.GetChild(0).gameObject : (GameObject)Instantiate(chooser.player, chooser.spawn1, Quaternion.identity);
 					chooser.player1.transform.parent = null;
 					chooser.player1.transform.position = chooser.spawn1;
 					chooser.instantiatedPlayers[0] = chooser.player1;
@@ -142,13 +142,13 @@ public partial class gamechooser : MonoBehaviour
 					// must always be filled.
 					if (PlayerPrefs.GetInt("player2Human") == 1)
 					{
-						chooser.player2 = chooser.reservePlayer.GetChild(0).gameObject;
+						chooser.player2 = chooser.reservePlayer.childCount > 0 ? chooser.reservePlayer.GetChild(0).gameObject : (GameObject)Instantiate(chooser.player, chooser.spawn2, Quaternion.identity);
 						chooser.player2.transform.parent = null;
 						chooser.player2.transform.position = chooser.spawn2;
 					}
 					if (PlayerPrefs.GetInt("player2AI") == 1)
 					{
-						aiPlayer2 = chooser.reserveAi.GetChild(0).gameObject;
+						aiPlayer2 = chooser.reserveAi.childCount > 0 ? chooser.reserveAi.GetChild(0).gameObject : (GameObject)Instantiate(chooser.AI, chooser.AI.transform.position, Quaternion.identity);
 						aiPlayer2.transform.parent = null;
 						// For an AI root, child 0 is switched on here and child 1 is used as the
 						// player body; the root itself stays active and unparented.
@@ -198,13 +198,13 @@ public partial class gamechooser : MonoBehaviour
 					chooser.player2.SetActive(true);
 					if (PlayerPrefs.GetInt("player3Human") == 1)
 					{
-						chooser.player3 = chooser.reservePlayer.GetChild(0).gameObject;
+						chooser.player3 = chooser.reservePlayer.childCount > 0 ? chooser.reservePlayer.GetChild(0).gameObject : (GameObject)Instantiate(chooser.player, chooser.spawn3, Quaternion.identity);
 						chooser.player3.transform.parent = null;
 						chooser.player3.transform.position = chooser.spawn3;
 					}
 					if (PlayerPrefs.GetInt("player3AI") == 1)
 					{
-						aiPlayer3 = chooser.reserveAi.GetChild(0).gameObject;
+						aiPlayer3 = chooser.reserveAi.childCount > 0 ? chooser.reserveAi.GetChild(0).gameObject : (GameObject)Instantiate(chooser.AI, chooser.AI.transform.position, Quaternion.identity);
 						aiPlayer3.transform.parent = null;
 						aiPlayer3.transform.GetChild(0).gameObject.SetActive(true);
 						chooser.player3 = aiPlayer3.transform.GetChild(1).gameObject;
@@ -274,13 +274,13 @@ public partial class gamechooser : MonoBehaviour
 					}
 					if (PlayerPrefs.GetInt("player4Human") == 1)
 					{
-						chooser.player4 = chooser.reservePlayer.GetChild(0).gameObject;
+						chooser.player4 = chooser.reservePlayer.childCount > 0 ? chooser.reservePlayer.GetChild(0).gameObject : (GameObject)Instantiate(chooser.player, chooser.spawn4, Quaternion.identity);
 						chooser.player4.transform.parent = null;
 						chooser.player4.transform.position = chooser.spawn4;
 					}
 					if (PlayerPrefs.GetInt("player4AI") == 1)
 					{
-						aiPlayer4 = chooser.reserveAi.GetChild(0).gameObject;
+						aiPlayer4 = chooser.reserveAi.childCount > 0 ? chooser.reserveAi.GetChild(0).gameObject : (GameObject)Instantiate(chooser.AI, chooser.AI.transform.position, Quaternion.identity);
 						aiPlayer4.transform.parent = null;
 						aiPlayer4.transform.GetChild(0).gameObject.SetActive(true);
 						chooser.player4 = aiPlayer4.transform.GetChild(1).gameObject;
@@ -321,7 +321,7 @@ public partial class gamechooser : MonoBehaviour
 							if (PlayerPrefs.GetInt("player3controller") == 1 || chooser.player3 == null)
 							{
 								((movingplayer)chooser.player4.GetComponent(typeof(movingplayer))).playerId = 6;
-								if (chooser.player3 != null && (((movingplayer)chooser.player3.GetComponent(typeof(movingplayer))).playerId == 4 || ((movingplayer)chooser.player3.GetComponent(typeof(movingplayer))).playerId == 1))
+								if (((movingplayer)chooser.player2.GetComponent(typeof(movingplayer))).playerId == 4 || chooser.player3 != null && (((movingplayer)chooser.player3.GetComponent(typeof(movingplayer))).playerId == 4 || ((movingplayer)chooser.player3.GetComponent(typeof(movingplayer))).playerId == 1))
 								{
 									((movingplayer)chooser.player4.GetComponent(typeof(movingplayer))).playerId = 5;
 								}

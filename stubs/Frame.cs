@@ -36,7 +36,12 @@ namespace UnityEngine
         internal static Component running;
 
         /// <summary>Registers the builder of build index <paramref name="index"/>, as a scene in Unity's build settings.</summary>
-        public static void Scene(int index, string name, Action build) { scenes[index] = build; sceneNames[name] = index; }
+        public static void Scene(int index, string name, Action build)
+        {
+            // One name a build index: a scene registered again under another name drops the old one.
+            foreach (var old in sceneNames.Where(p => p.Value == index).Select(p => p.Key).ToList()) sceneNames.Remove(old);
+            scenes[index] = build; sceneNames[name] = index;
+        }
         /// <summary>Registers what Resources.Load returns under that name.</summary>
         public static void Resource(string name, Object asset) { resources[name] = asset; }
 

@@ -25,10 +25,6 @@ public class AiTests : Host
     // A collider entering the AI's trigger, as the physics reports it.
     void Sees(GameObject go) => Frame.Send(eyes, "OnTriggerEnter2D", go.GetComponent<Collider2D>());
 
-    /// <summary>No script error but the game's own: its trigger throws for a collider with no parent (logged, as Unity does).</summary>
-    static void OnlyParentlessEntriesThrew() =>
-        Assert.All(Frame.errors, e => Assert.Contains("AIcontrollerTrigger.OnTriggerEnter2D", e.StackTrace));
-
     // Flat ground under the fighters: standing on it, no fall.
     static void Floor(params movingplayer[] fighters)
     {
@@ -74,7 +70,21 @@ public class AiTests : Host
         Assert.Contains(ai.a.triggered, t => t.StartsWith("attack"));   // one of three swings, at random
         FighterTests.Hit(ai, human.cubehead[0]);
         Assert.Equal(1, human.deathcount);
-        OnlyParentlessEntriesThrew();
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
+    public void GroundEnteringTheTriggerIsSkippedAndTheNextEnemyTargeted()
+    {
+        PlayerPrefs.SetInt("healthdeathmatch", 20);
+        FighterTests.Mastergame();
+        var human = FighterTests.Spawn(4, "player1", -10);
+        var ai = Ai(0);
+        Frame.Step();
+        Sees(FighterTests.Level("Ground").gameObject);   // a root collider: no parent
+        Sees(human.colliderDDD);
+        Assert.Equal(human.transform, ai.target);
+        Assert.Empty(Frame.errors);
     }
 
     [Fact]
@@ -104,7 +114,7 @@ public class AiTests : Host
         Assert.Equal(goal.transform, ai.movingtarget);
         Frame.Send(goal, "OnTriggerEnter2D", ai.Boxcollider);
         Assert.True(gc.flagwonplayer2);
-        OnlyParentlessEntriesThrew();
+        Assert.Empty(Frame.errors);
     }
 
     [Fact]
@@ -165,7 +175,7 @@ public class AiTests : Host
         Assert.Equal(new Vector2(-1, 1), ai.moveVector);
         Assert.True(ai.climbanim);
         Assert.True(ai.transform.position.y > 2);
-        OnlyParentlessEntriesThrew();
+        Assert.Empty(Frame.errors);
     }
 
     [Fact]

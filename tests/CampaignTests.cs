@@ -200,6 +200,37 @@ public class CampaignTests : Host
     }
 
     [Fact]
+    public void AShooterWhoseTargetIsClearedMidVolleyShootsAgainOnceItSeesTheFighter()
+    {
+        Master();
+        LoadCampaign("m1");
+        Assert.True(Frame.RunUntil(() => master.player1 != null, 6));
+        var fighter = master.player1.GetComponent<movingplayer>();
+        var seen = fighter.colliderDDD.GetComponent<BoxCollider2D>();
+        var still = RigidbodyConstraints2D.FreezePositionX | RigidbodyConstraints2D.FreezePositionY;   // kept in sight: no ground here
+        fighter.GetComponent<Rigidbody2D>().constraints |= still;
+        foreach (int pattern in new[] { 1, 2, 8, 10, 13 })                               // aimed shots, a spread, charged shots, a charged blast, a burst
+        {
+            GameObject flyer = null;
+            Frame.Build(() => flyer = (GameObject)Object.Instantiate(Waves.enemies[1], fighter.transform.position + new Vector3(-5, 0, 0), Quaternion.identity));
+            var e = flyer.GetComponent<enemyScript>();
+            e.pattern = pattern;
+            flyer.GetComponent<Rigidbody2D>().constraints |= still;
+            Frame.Run(0.25f);                                                            // its sight zone opens
+            Frame.Send(flyer.transform.Find("sight").gameObject, "OnTriggerEnter2D", seen);
+            Frame.Step();
+            e.target = null;                                                             // cleared while the volley waits
+            Frame.Run(3.6f);
+            int shots = e.psshoot.playCount;
+            Frame.Send(flyer.transform.Find("sight").gameObject, "OnTriggerEnter2D", seen);
+            Frame.Run(2.5f);
+            Assert.True(e.psshoot.playCount > shots, "pattern " + pattern);
+            Object.Destroy(flyer);
+        }
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
     public void J23_MissionSelectShowsProgressAndTheSummaryFollowsTheLastWorld()
     {
         Master();

@@ -268,6 +268,10 @@ public class enemyScript : MonoBehaviour
 				bullet.transform.rotation = Quaternion.AngleAxis (angle + 270, Vector3.forward);
 				bullet.GetComponent<Rigidbody2D> ().AddForce (dir * bulletspeed);
 				yield return new WaitForSeconds(.1f);
+				if(target==null){
+					shootcool=false;
+					break;
+				}
 				bullet = (GameObject)Instantiate (bulletshoot, bulletshoot.transform.position, Quaternion.identity);
 				bullet.SetActive (true);
 				shootsound.Play ();
@@ -278,6 +282,10 @@ public class enemyScript : MonoBehaviour
 				bullet.transform.rotation = Quaternion.AngleAxis (angle + 270, Vector3.forward);
 				bullet.GetComponent<Rigidbody2D> ().AddForce (dir * bulletspeed);
 				yield return new WaitForSeconds(.1f);
+				if(target==null){
+					shootcool=false;
+					break;
+				}
 				bullet = (GameObject)Instantiate (bulletshoot, bulletshoot.transform.position, Quaternion.identity);
 				bullet.SetActive (true);
 				psshoot.Play ();
@@ -288,6 +296,10 @@ public class enemyScript : MonoBehaviour
 				bullet.transform.rotation = Quaternion.AngleAxis (angle + 270, Vector3.forward);
 				bullet.GetComponent<Rigidbody2D> ().AddForce (dir * bulletspeed);
 				yield return new WaitForSeconds(.1f);
+				if(target==null){
+					shootcool=false;
+					break;
+				}
 				bullet = (GameObject)Instantiate (bulletshoot, bulletshoot.transform.position, Quaternion.identity);
 				bullet.SetActive (true);
 				psshoot.Play ();
@@ -312,6 +324,10 @@ public class enemyScript : MonoBehaviour
 				bullet.transform.rotation = Quaternion.AngleAxis (angle + 270, Vector3.forward);
 				bullet.GetComponent<Rigidbody2D> ().AddForce (dir * bulletspeed);
 				yield return new WaitForSeconds(.01f);
+				if(target==null){
+					shootcool=false;
+					break;
+				}
 				bullet = (GameObject)Instantiate (bulletshoot, bulletshoot.transform.position, Quaternion.identity);
 				bullet.SetActive (true);
 				psshoot.Play ();
@@ -639,6 +655,8 @@ public class enemyScript : MonoBehaviour
 				chargesound.Stop ();
 				for(int i=0;i<iteration;i++)
 				{
+					if(target==null)
+						break;
 					// Aim is taken before waitaim, so the player can dodge during that pause.
 					dir = (target.position - bulletshoot.transform.position).normalized;
 					angle = Mathf.Atan2 (dir.y, dir.x) * Mathf.Rad2Deg;
@@ -730,6 +748,10 @@ public class enemyScript : MonoBehaviour
 				chargesound.Play ();
 				yield return new WaitForSeconds (timecharge);
 				chargesound.Stop ();
+				if(target==null){
+					shootcool=false;
+					break;
+				}
 				dir = (target.position - bulletshoot.transform.position).normalized;
 				angle = Mathf.Atan2 (dir.y, dir.x) * Mathf.Rad2Deg;
 				psshoot.Play ();
@@ -807,6 +829,8 @@ public class enemyScript : MonoBehaviour
 				an.SetBool("shoot",true);
 				for(int i=0;i<iteration;i++)
 				{
+					if(target==null)
+						break;
 					bullet = (GameObject)Instantiate (bulletshoot, bulletshoot.transform.position, Quaternion.identity);
 					bullet.SetActive (true);
 					psshoot.Play ();
@@ -884,7 +908,7 @@ public class enemyScript : MonoBehaviour
 				}
 			
 				}
-				else if(num1==1)
+				else if(num1==1 && target!=null)
 				{
 					dir = (target.position - bulletshoot.transform.position).normalized;
 					angle = Mathf.Atan2 (dir.y, dir.x) * Mathf.Rad2Deg;
@@ -1068,12 +1092,12 @@ public class enemyScript : MonoBehaviour
 						{
 							permitted=true;
 							yield return new WaitForSeconds(4);
-							// target is read again after the 4 s wait and is not rechecked for
-							// null.
-							if(target.position.x-transform.position.x > 0)
-								objectToScale.localScale = new Vector3 (changesize, objectToScale.localScale.y, objectToScale.localScale.z);
-							else
-								objectToScale.localScale = new Vector3 (-changesize, objectToScale.localScale.y, objectToScale.localScale.z);
+							// target is read again after the 4 s wait, if it is still there.
+							if(target)
+								if(target.position.x-transform.position.x > 0)
+									objectToScale.localScale = new Vector3 (changesize, objectToScale.localScale.y, objectToScale.localScale.z);
+								else
+									objectToScale.localScale = new Vector3 (-changesize, objectToScale.localScale.y, objectToScale.localScale.z);
 							permitted=false;
 						}
 					}

@@ -22,7 +22,8 @@ namespace UnityEngine
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) => new AnimatorStateInfo();
     }
 
-    public struct AnimatorStateInfo { }
+    /// <summary>No state machine runs in the stand-in, so no named state is ever the current one.</summary>
+    public struct AnimatorStateInfo { public bool IsName(string name) => false; }
 
     public class AnimationClip : Object { public float length { get; set; } = 1f; }
 

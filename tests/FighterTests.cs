@@ -111,6 +111,24 @@ public class FighterTests : Host
     }
 
     [Fact]
+    public void J18_KicksSlowTheFighterThenGiveBackItsPerkSpeed()
+    {
+        PlayerPrefs.SetInt("faststeps", 1);
+        Mastergame().gametype = "campaign";
+        var p = Spawn(4, "player1", 0);
+        Frame.Step();
+        p.ApplyPerks();                                  // 40000 * 1.2
+        Press(KeyCode.G);
+        Assert.Equal(1000f, p.movespeed);
+        Frame.Run(0.2f);
+        Press(KeyCode.G);                                // a second kick before the first ends
+        Frame.Run(0.6f);
+        Assert.Equal(48000f, p.movespeeddefault, 1);
+        Assert.Equal(48000f, p.movespeed, 1);
+        Assert.Empty(Frame.errors);
+    }
+
+    [Fact]
     public void J14_SwordAndPunchHitsRedden_ArmourWhitens_RegenGreys()
     {
         PlayerPrefs.SetInt("healthdeathmatch", 20);

@@ -726,15 +726,15 @@ public void GetInput ()
 					targetpos = movingtarget.position;
 					
 					// Stuck detection counts frames. After more than 160 frames below speed 0.2,
-					// the AI heads for the target's position mirrored through the origin: a target
-					// at (10,3) sends it toward (-10,-3). After 120 more frames it drops that
-					// detour.
+					// the AI heads for the chased position mirrored through the origin: a target,
+					// flag or point at (10,3) sends it toward (-10,-3). After 120 more frames it
+					// drops that detour.
 					if (objrigid.velocity.magnitude < 0.2f)
 					{imm++;
 						if (imm > 160)
 						{
 							imm=0;
-							abstractTarget.position = -target.position;
+							abstractTarget.position = -targetpos;
 							movingtarget=abstractTarget;
 						}
 					}
@@ -792,7 +792,7 @@ public void GetInput ()
 					if (moveVector.x>0.2f || moveVector.x<-0.2f)
 						{
 							if (Mathf.Abs(objrigid.velocity.x)< 0.01f&& grimpeT == false
-							&& a.GetCurrentAnimatorStateInfo(0).Equals("walkandrun"))
+							&& a.GetCurrentAnimatorStateInfo(0).IsName("walkandrun"))
 							{
 								
 								objrigid.AddForce(new Vector2(0,100));
@@ -1145,7 +1145,7 @@ public void GetInput ()
 					if (moveVector.x>0.2f || moveVector.x<-0.2f)
 						{
 							if (Mathf.Abs(objrigid.velocity.x)< 0.01f&& grimpeT == false
-							&& a.GetCurrentAnimatorStateInfo(0).Equals("walkandrun"))
+							&& a.GetCurrentAnimatorStateInfo(0).IsName("walkandrun"))
 							{
 								
 								objrigid.AddForce(new Vector2(0,100));
@@ -1452,7 +1452,7 @@ public void GetInput ()
 							if (moveVector.x>0.2f || moveVector.x<-0.2f)
 						{
 							if (Mathf.Abs(objrigid.velocity.x)< 0.01f&& grimpeT == false
-							&& a.GetCurrentAnimatorStateInfo(0).Equals("walkandrun"))
+							&& a.GetCurrentAnimatorStateInfo(0).IsName("walkandrun"))
 							{
 								
 								objrigid.AddForce(new Vector2(0,100));
@@ -2225,8 +2225,9 @@ public void pary()
 		
 		
 				
-				// Gravity and speed come back on the human Pary release.
-				if (player.GetButtonUp("Pary")){
+				// Gravity and speed come back on the human Pary release, or once the AI drops its
+				// guard while still at the guard speed.
+				if (player.GetButtonUp("Pary") || (AI && !protectshield && movespeed == movespeeddefault/1.5f)){
 				
 				gravityY=gravitydefault.y;
 				movespeed=movespeeddefault;
@@ -2537,7 +2538,7 @@ public IEnumerator resetpary()
 			}
 		
 			// A thrown weapon goes into the first empty slot of the 30-slot thrownepee array on
-			// mastergame.
+			// mastergame; with none free it is not recorded.
 			var i=0;
 		for (i=0; i<30;i++)
 		
@@ -2552,7 +2553,8 @@ public IEnumerator resetpary()
 				}
 			
 			}
-			mastergame.thrownepee[i] = throwepee;
+			if (i<30)
+				mastergame.thrownepee[i] = throwepee;
 			
 			
 		((swordscript)throwepee.GetComponent(typeof(swordscript))).throwgrav();
@@ -2852,7 +2854,8 @@ public IEnumerator attackplay(){
 			}
 			
 			
-			mastergame.thrownepee[i] = throwepee;
+			if (i<30)
+				mastergame.thrownepee[i] = throwepee;
 			
 }
 }
@@ -3291,14 +3294,18 @@ grimpeJ=false;
 			
 			objrigid.velocity = new Vector2(0, objrigid.velocity.y);
 			// The kick freezes horizontal movement and limits speed to 1000 for 0.4 s, then
-			// restores the fixed 40000.
+			// restores the default speed it found; a kick begun during another finds 1000 and
+			// leaves that to the first.
+			float speedbefore = movespeeddefault;
 			movespeed = 1000;
 			movespeeddefault= 1000;
 			
 			yield return new WaitForSeconds(0.4f);
 			
-				movespeeddefault = 40000;
+			if (speedbefore != 1000){
+				movespeeddefault = speedbefore;
 				movespeed = movespeeddefault;
+			}
 			
 		}
 

@@ -125,10 +125,13 @@ public class WavesController : MonoBehaviour {
 				// expected to be the cheapest.
 				if(numEnemiesInstant + enemies[i].GetComponent<enemyValue>().value >maxnumberofenemiesOnlevel)
 					i = 0;
-				// Rerolls once per frame until a type with stock is found.
+				// Rerolls once per frame until a type with stock is found; once the recount shows
+				// no stock left, nothing spawns and the loop starts over.
 				while (numberforeach[i] == 0) {
-					if(enemiesLeft == 0)
-						break;
+					if(enemiesLeft == 0){
+						bouclespawn();
+						yield break;
+					}
 					i = Random.Range(0, enemies.Length);
 					if(numEnemiesInstant + enemies[i].GetComponent<enemyValue>().value > maxnumberofenemiesOnlevel){
 						i = 0;

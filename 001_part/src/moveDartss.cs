@@ -36,9 +36,9 @@ public class moveDartss : MonoBehaviour
                 goalpos = new Vector2(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f)).normalized;
                 rigidbody2D.AddForce((Vector2)((sp - transform.position).normalized * speed * (float)4));
             }
-            if (rigidbody2D.velocity.magnitude > (float)14)
-                rigidbody2D.velocity = rigidbody2D.velocity / (float)10;
         }
+        if (rigidbody2D.velocity.magnitude > (float)14)
+            rigidbody2D.velocity = rigidbody2D.velocity / (float)10;
         // The object removes itself once it has no children left.
         if ((int)transform.childCount == 0)
         {

@@ -62,9 +62,9 @@ public class qualitytracking : MonoBehaviour
 		{
 			if (psmanage)
 			{
-				// Emitters with a rate of 10 or more are capped at rate times lifetime below the
-				// top level; slower ones get fixed caps per level.
-				if (((ParticleSystem) ((Component) this).GetComponent(typeof(ParticleSystem))).emissionRate >= 10)
+				// Emitters with a baseline rate of 10 or more are capped at rate times lifetime below
+				// the top level; slower ones get fixed caps per level.
+				if (emissionrating >= 10)
 				{
 					if (QualitySettings.lodBias != 5)
 					{

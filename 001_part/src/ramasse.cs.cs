@@ -57,10 +57,10 @@ public class ramasse : MonoBehaviour
 		
 		Vector3 initialSize = this.transform.localScale;
 		yield return new WaitForSeconds (35);
-		// Shrink subtracts initialSize/i each step: 1, 1/2, 1/3..., so the first step already
-		// reaches zero and later ones go negative.
+		// Shrink subtracts a tenth of initialSize each of the 9 steps, so a tenth is left when the
+		// pickup is destroyed.
 		for (int i  =  1; i < 10; i++) {
-			this.transform.localScale = this.transform.localScale - initialSize / i;
+			this.transform.localScale = this.transform.localScale - initialSize / 10;
 			yield return new WaitForSeconds (0.05f);
 		}
 		GameObject.Destroy (this.gameObject);

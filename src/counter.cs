@@ -92,15 +92,14 @@ public class counter : MonoBehaviour
 		// reload clears the won-round row and count for a new match.
 		if (reload)
 		{
-			float num = fposw;
 			Vector3 localPosition = posround.transform.localPosition;
-			localPosition.x = num;
+			localPosition.x = fposw;
 			posround.transform.localPosition = localPosition;
 			w = 0;
 			wonText.text = RuntimeServices.op_Addition(string.Empty, w);
-			foreach (GameObject gameObject in rayw)
+			foreach (GameObject icon in rayw)
 			{
-				UnityEngine.Object.Destroy(gameObject);
+				UnityEngine.Object.Destroy(icon);
 			}
 			// The new match may be of another mode, with another round count.
 			rayw = new GameObject[PlayerPrefs.GetInt("numberofrounds" + master.gametype)];
@@ -110,9 +109,9 @@ public class counter : MonoBehaviour
 		if (resetround)
 		{
 			position.transform.localPosition = initialposition;
-			foreach (GameObject gameObject2 in ray)
+			foreach (GameObject icon in ray)
 			{
-				UnityEngine.Object.Destroy(gameObject2);
+				UnityEngine.Object.Destroy(icon);
 			}
 			i = -1;
 			k = 0;
@@ -128,23 +127,22 @@ public class counter : MonoBehaviour
 			if (i >= 6)
 			{
 				position.transform.localPosition = initialposition;
-				foreach (GameObject gameObject3 in ray)
+				foreach (GameObject icon in ray)
 				{
-					UnityEngine.Object.Destroy(gameObject3);
+					UnityEngine.Object.Destroy(icon);
 				}
 				i = -1;
 			}
-			GameObject gameObject4 = (GameObject)UnityEngine.Object.Instantiate(sword, position.transform.position, Quaternion.identity);
-			gameObject4.transform.SetParent(((Component) this).transform);
-			gameObject4.transform.localScale = new Vector3(1, 1, 1);
-			gameObject4.SetActive(true);
+			GameObject killIcon = (GameObject)UnityEngine.Object.Instantiate(sword, position.transform.position, Quaternion.identity);
+			killIcon.transform.SetParent(transform);
+			killIcon.transform.localScale = new Vector3(1, 1, 1);
+			killIcon.SetActive(true);
 			i++;
-			ray[i] = gameObject4;
+			ray[i] = killIcon;
 			// Each icon moves the next spawn point 30 local units to the right.
-			float num3 = position.transform.localPosition.x + 30;
-			Vector3 localPosition2 = position.transform.localPosition;
-			localPosition2.x = num3;
-			position.transform.localPosition = localPosition2;
+			Vector3 localPosition = position.transform.localPosition;
+			localPosition.x = position.transform.localPosition.x + 30;
+			position.transform.localPosition = localPosition;
 			// A death raised alongside a kill is cleared here, so only the kill icon is drawn.
 			death = false;
 			k++;
@@ -153,31 +151,30 @@ public class counter : MonoBehaviour
 		}
 		if (wonround)
 		{
-			GameObject gameObject5 = null;
-			// The icon depends on the mode; if no mode matches, gameObject5 stays null.
+			GameObject winIcon = null;
+			// The icon depends on the mode; if no mode matches, winIcon stays null.
 			if (master.gametype == "deathmatch" || master.sousgametype == "deathmatch")
 			{
-				gameObject5 = (GameObject)UnityEngine.Object.Instantiate(winround, posround.transform.position, Quaternion.identity);
+				winIcon = (GameObject)UnityEngine.Object.Instantiate(winround, posround.transform.position, Quaternion.identity);
 			}
 			if (master.sousgametype == "domination")
 			{
-				gameObject5 = (GameObject)UnityEngine.Object.Instantiate(windom, posround.transform.position, Quaternion.identity);
+				winIcon = (GameObject)UnityEngine.Object.Instantiate(windom, posround.transform.position, Quaternion.identity);
 			}
 			if (master.gametype == "capturetheflag" || master.sousgametype == "capturetheflag")
 			{
-				gameObject5 = (GameObject)UnityEngine.Object.Instantiate(winflag, posround.transform.position, Quaternion.identity);
+				winIcon = (GameObject)UnityEngine.Object.Instantiate(winflag, posround.transform.position, Quaternion.identity);
 			}
-			gameObject5.transform.SetParent(((Component) this).transform);
-			gameObject5.transform.localScale = new Vector3(1, 1, 1);
-			gameObject5.SetActive(true);
+			winIcon.transform.SetParent(transform);
+			winIcon.transform.localScale = new Vector3(1, 1, 1);
+			winIcon.SetActive(true);
 			// The icon is stored before w is incremented, so rayw[0] holds the first round win.
-			rayw[w] = gameObject5;
+			rayw[w] = winIcon;
 			w++;
 			wonText.text = RuntimeServices.op_Addition(string.Empty, w);
-			float num5 = posround.transform.localPosition.x + 30;
-			Vector3 localPosition3 = posround.transform.localPosition;
-			localPosition3.x = num5;
-			posround.transform.localPosition = localPosition3;
+			Vector3 localPosition = posround.transform.localPosition;
+			localPosition.x = posround.transform.localPosition.x + 30;
+			posround.transform.localPosition = localPosition;
 			wonround = false;
 		}
 		// Uses the same row and wrap rule as kills, so kill and death icons are interleaved.
@@ -186,22 +183,21 @@ public class counter : MonoBehaviour
 			if (i >= 6)
 			{
 				position.transform.localPosition = initialposition;
-				foreach (GameObject gameObject6 in ray)
+				foreach (GameObject icon in ray)
 				{
-					UnityEngine.Object.Destroy(gameObject6);
+					UnityEngine.Object.Destroy(icon);
 				}
 				i = -1;
 			}
-			GameObject gameObject7 = (GameObject)UnityEngine.Object.Instantiate(tetedemort, position.transform.position, Quaternion.identity);
-			gameObject7.transform.SetParent(((Component) this).transform);
-			gameObject7.transform.localScale = new Vector3(1, 1, 1);
-			gameObject7.SetActive(true);
+			GameObject deathIcon = (GameObject)UnityEngine.Object.Instantiate(tetedemort, position.transform.position, Quaternion.identity);
+			deathIcon.transform.SetParent(transform);
+			deathIcon.transform.localScale = new Vector3(1, 1, 1);
+			deathIcon.SetActive(true);
 			i++;
-			ray[i] = gameObject7;
-			float num7 = position.transform.localPosition.x + 30;
-			Vector3 localPosition4 = position.transform.localPosition;
-			localPosition4.x = num7;
-			position.transform.localPosition = localPosition4;
+			ray[i] = deathIcon;
+			Vector3 localPosition = position.transform.localPosition;
+			localPosition.x = position.transform.localPosition.x + 30;
+			position.transform.localPosition = localPosition;
 			d++;
 			deathText.text = RuntimeServices.op_Addition(string.Empty, d);
 			death = false;

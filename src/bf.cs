@@ -56,15 +56,15 @@ public class bf : MonoBehaviour {
 			(explosion.GetComponent(typeof(ParticleSystem)) as ParticleSystem).Play();
 			// A sword parry knocks the sword from the fighter's hand: the held sword is hidden and
 			// a loose physics copy is thrown.
-			movingplayer gm = other.gameObject.GetComponentInParent(typeof(movingplayer)) as movingplayer;
+			movingplayer swordOwner = other.gameObject.GetComponentInParent(typeof(movingplayer)) as movingplayer;
 			
-			// The Animator is tested on gm but the trigger goes to animobject's Animator.
-			if(gm.GetComponent(typeof(Animator)) as Animator)
-				(gm.animobject.GetComponent(typeof(Animator)) as Animator).SetTrigger( "throwing");
-            gm.epee.SetActive(false);
+			// The Animator is tested on swordOwner but the trigger goes to animobject's Animator.
+			if(swordOwner.GetComponent(typeof(Animator)) as Animator)
+				(swordOwner.animobject.GetComponent(typeof(Animator)) as Animator).SetTrigger( "throwing");
+            swordOwner.epee.SetActive(false);
 			
 					// The copy's sword colliders are turned off and its repee Animator turned on.
-					GameObject g = Instantiate(gm.epee, gm.epee.transform.position, Quaternion.identity) as GameObject;
+					GameObject g = Instantiate(swordOwner.epee, swordOwner.epee.transform.position, Quaternion.identity) as GameObject;
 			(((g.GetComponent(typeof(swordscript)) as swordscript)).repee.GetComponent(typeof(BoxCollider2D)) as BoxCollider2D).enabled=false;
 
 			(((g.GetComponent(typeof(swordscript)) as swordscript)).repee.GetComponent(typeof(CircleCollider2D)) as CircleCollider2D).enabled=false;
@@ -125,16 +125,16 @@ public class bf : MonoBehaviour {
 					
 				GameObject bloodsp = (other.GetComponentInParent(typeof(movingplayer)) as movingplayer).bloodspit;
 
-				GameObject saygo = null;
+				GameObject bloodEffect = null;
 				// One blood emitter per part is made and cached in bx.ps, then reused later.
 				if((other.GetComponent(typeof(bx)) as bx).ps==null )
-					{saygo = Instantiate(bloodsp, other.gameObject.transform.position, Quaternion.identity) as GameObject;
-				(other.GetComponent(typeof(bx)) as bx).ps=saygo;
-				saygo.transform.parent = other.gameObject.transform;
+					{bloodEffect = Instantiate(bloodsp, other.gameObject.transform.position, Quaternion.identity) as GameObject;
+				(other.GetComponent(typeof(bx)) as bx).ps=bloodEffect;
+				bloodEffect.transform.parent = other.gameObject.transform;
 				}	else
-				saygo = (other.GetComponent(typeof(bx)) as bx).ps;
+				bloodEffect = (other.GetComponent(typeof(bx)) as bx).ps;
 
-				(saygo.GetComponent(typeof(ParticleSystem)) as ParticleSystem).Play();
+				(bloodEffect.GetComponent(typeof(ParticleSystem)) as ParticleSystem).Play();
 
 					(other.gameObject.GetComponentInParent(typeof(movingplayer)) as movingplayer).deathcount= (other.gameObject.GetComponentInParent(typeof(movingplayer)) as movingplayer).deathcount+1;
 					(other.GetComponent(typeof(SpriteRenderer)) as  SpriteRenderer).color = new Color(0.9f, 0f, 0f, 1f);

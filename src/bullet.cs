@@ -80,19 +80,19 @@ public class bullet : MonoBehaviour {
 						// has been applied; after a hit it turns red and stops matching.
 						if (other.GetComponent<SpriteRenderer> ().color == new Color (1, 1, 1, 1)) {
 
-							GameObject blo = other.GetComponentInParent<movingplayer> ().bloodspit;
+							GameObject bloodsp = other.GetComponentInParent<movingplayer> ().bloodspit;
 					
-							GameObject bb = null;
+							GameObject bloodEffect = null;
 							// The blood effect is created once per part and cached in bx.ps, then
 							// replayed on later hits.
 							if (other.GetComponent<bx> ().ps == null) {
-								bb = Instantiate (blo, other.gameObject.transform.position, Quaternion.identity);
-								other.GetComponent<bx> ().ps = bb;
-								bb.transform.parent = other.gameObject.transform;
+								bloodEffect = Instantiate (bloodsp, other.gameObject.transform.position, Quaternion.identity);
+								other.GetComponent<bx> ().ps = bloodEffect;
+								bloodEffect.transform.parent = other.gameObject.transform;
 							} else {
-								bb = other.GetComponent<bx> ().ps;
+								bloodEffect = other.GetComponent<bx> ().ps;
 							}
-							bb.GetComponent<ParticleSystem> ().Play ();
+							bloodEffect.GetComponent<ParticleSystem> ().Play ();
 							other.gameObject.GetComponentInParent<movingplayer> ().deathcount = other.gameObject.GetComponentInParent<movingplayer> ().deathcount + 1;
 							other.GetComponent<SpriteRenderer> ().color = new Color (0.9f, 0f, 0f, 1f);
 							if (limited)

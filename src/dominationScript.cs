@@ -44,18 +44,18 @@ public class dominationScript : MonoBehaviour{
 
 	// Slot index follows tagbody: player1 to 0 through player4 to 3, so players needs at least
 	// four entries.
-	movingplayer fk =  other.GetComponentInParent<movingplayer>();
-		if (fk){
-		if (fk.tagbody == "player1") {
+	movingplayer fighter =  other.GetComponentInParent<movingplayer>();
+		if (fighter){
+		if (fighter.tagbody == "player1") {
 			players[0] = other.gameObject;
 		}
-		if (fk.tagbody == "player2") {
+		if (fighter.tagbody == "player2") {
 			players[1] = other.gameObject;
 		}
-		if (fk.tagbody == "player3") {
+		if (fighter.tagbody == "player3") {
 			players[2] = other.gameObject;
 		}
-		if (fk.tagbody == "player4") {
+		if (fighter.tagbody == "player4") {
 			players[3] = other.gameObject;
 		}
 	}
@@ -64,28 +64,28 @@ public class dominationScript : MonoBehaviour{
 	
 		public virtual void  OnTriggerExit2D ( Collider2D other   ){
 
-		movingplayer fk =  other.GetComponentInParent<movingplayer>();
-		if (fk){
-		if (fk.tagbody == "player1") {
+		movingplayer fighter =  other.GetComponentInParent<movingplayer>();
+		if (fighter){
+		if (fighter.tagbody == "player1") {
 			players[0] = null;
 		}
-		if (fk.tagbody == "player2") {
+		if (fighter.tagbody == "player2") {
 			players[1] = null;
 		}
-		if (fk.tagbody == "player3") {
+		if (fighter.tagbody == "player3") {
 			players[2] = null;
 		}
-		if (fk.tagbody == "player4") {
+		if (fighter.tagbody == "player4") {
 			players[3] = null;
 		}
 		}
 	}
 	
 		public virtual void  OnTriggerStay2D ( Collider2D other   ){
-		movingplayer mom =  other.GetComponentInParent<movingplayer>();
+		movingplayer fighter =  other.GetComponentInParent<movingplayer>();
 		// Any non-player collider staying inside cancels a capture in progress.
-		if (mom == null) this.GetComponent<changeColorDomin>().enabled = false;
-		if (mom) playerTaking = mom.tagbody;
+		if (fighter == null) this.GetComponent<changeColorDomin>().enabled = false;
+		if (fighter) playerTaking = fighter.tagbody;
 	}
 
 
@@ -97,11 +97,11 @@ public class dominationScript : MonoBehaviour{
 	   /// </summary>
 	   public virtual void  count (){
 		
-	int b = 0;
-	foreach (GameObject player2 in players){
-			if (player2) b++;
+	int occupied = 0;
+	foreach (GameObject slot in players){
+			if (slot) occupied++;
 	}
-	i = b;
+	i = occupied;
 	StartCoroutine_Auto (countf2());
 }
 	
@@ -159,9 +159,9 @@ public class dominationScript : MonoBehaviour{
 		// count and check each restart themselves, so enabling starts both loops once.
 		count();
 
-	GameObject[] orb = this.GetComponent<changeColorDomin>().pss ;
-	foreach (GameObject obr in orb) {
-			obr.GetComponent<ParticleSystem>().startColor = new Color(1,1,1,1);
+	GameObject[] orbs = this.GetComponent<changeColorDomin>().pss ;
+	foreach (GameObject orb in orbs) {
+			orb.GetComponent<ParticleSystem>().startColor = new Color(1,1,1,1);
 			
 		}
 	playerowned = "none";

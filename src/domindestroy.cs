@@ -12,8 +12,8 @@ public class domindestroy : MonoBehaviour{
 		
 		if (other.GetComponent<movingplayer>() == null && other.GetComponentInParent<movingplayer>() == null) {
 		
-		GameObject y = (GameObject)Instantiate(ps,other.gameObject.transform.position,Quaternion.identity);
-		y.SetActive(true);
+		GameObject effect = (GameObject)Instantiate(ps,other.gameObject.transform.position,Quaternion.identity);
+		effect.SetActive(true);
 		
 		Destroy(other.gameObject);
 		

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class comparewins : MonoBehaviour {
 
 	public Text[] otherText;
-	int i;
+	int beaten;
 	public GameObject couronne;
 	/// <summary>
 	/// Counts how many of the other scores this one strictly beats; texts must parse as integers or
@@ -12,15 +12,15 @@ public class comparewins : MonoBehaviour {
 	/// </summary>
 	void OnEnable () {
 		
-		i = 0;
+		beaten = 0;
 		int me = int.Parse(((GetComponent(typeof(Text)) as Text).text));
 		for(int j=0;j<otherText.Length;j++){
 			if(me>int.Parse(otherText[j].text))
-				i=i+1;
+				beaten=beaten+1;
 		}
 		// Only a strict win over exactly three others shows the crown; ties or a different
 		// otherText length never do.
-		if(i==3)
+		if(beaten==3)
 		{couronne.SetActive(true);}
 	}
 }

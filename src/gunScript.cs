@@ -32,7 +32,7 @@ public class gunScript : MonoBehaviour {
 
 	public virtual void launchball(){
 		bool big = GetComponentInParent<movingplayer> ().big;
-		float powaa = 1;
+		float forceFactor = 1;
 		GameObject bal = null;
 		// A big owner fires ball2 with 70% force, for example 300 becomes 210.
 		if(!big){
@@ -40,22 +40,22 @@ public class gunScript : MonoBehaviour {
 		}
 		else{
 			bal = Instantiate (ball2, ball2.transform.position, Quaternion.identity);
-			powaa = 0.7f;
+			forceFactor = 0.7f;
 		}
 		bal.SetActive (true);
 		ps.Play ();
 
 
 
-		Vector3 targetPos = (newpos.position - bal.transform.position).normalized;
+		Vector3 targetDir = (newpos.position - bal.transform.position).normalized;
 		//target ang
-		float rotz  = Mathf.Atan2(targetPos.y, targetPos.x) * Mathf.Rad2Deg;
+		float rotz  = Mathf.Atan2(targetDir.y, targetDir.x) * Mathf.Rad2Deg;
 
 		// The projectile sprite is turned 90 degrees from the aim angle, so its up axis faces the
 		// target.
 		bal.transform.rotation = Quaternion.AngleAxis (rotz+90, Vector3.forward);
 
-		bal.GetComponent<Rigidbody2D> ().AddForce ((((newpos.position - bal.transform.position).normalized)*300)*powaa);
+		bal.GetComponent<Rigidbody2D> ().AddForce ((((newpos.position - bal.transform.position).normalized)*300)*forceFactor);
 
 	}
 	public virtual void LaunchCast(){

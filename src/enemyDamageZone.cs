@@ -17,7 +17,7 @@ public class enemyDamageZone : MonoBehaviour {
 	public AudioSource Shieldsfx;
 		
 	float damagewait;
-	int cc;
+	int redParts;
 
 	
 	public virtual void Start (){
@@ -71,13 +71,13 @@ public class enemyDamageZone : MonoBehaviour {
 					}
 
 
-					// cc counts body parts turned red since the last back-damage; the repost check
-					// only runs on the third contact, after cc has reached 2, so the count must be
+					// redParts counts body parts turned red since the last back-damage; the repost check
+					// only runs on the third contact, after redParts has reached 2, so the count must be
 					// raised further down, after this check.
-					if(cc==2)
+					if(redParts==2)
 						if(PlayerPrefs.GetInt("repost")==1)
 						{
-							cc=0;
+							redParts=0;
 							(((GameObject)GameObject.Instantiate(((enemyScript)GetComponentInParent(typeof(enemyScript))).damagerepost,((enemyScript)GetComponentInParent(typeof(enemyScript))).damagerepost.transform.position,Quaternion.identity))as GameObject).
 								SetActive(true);
 							((enemyScript)GetComponentInParent(typeof(enemyScript))).health=((enemyScript)GetComponentInParent(typeof(enemyScript))).health-1;
@@ -117,7 +117,7 @@ public class enemyDamageZone : MonoBehaviour {
 						// hit and not also reddened.
 						if(((SpriteRenderer)other.gameObject.GetComponent(typeof(SpriteRenderer))).color==new Color(1,1,1,1))
 						{
-							cc++;
+							redParts++;
 							// Blood is copied from the player's own blood child and parented to
 							// the struck part so it moves with it.
 							GameObject bloodshed = ((blood)((movingplayer)other.GetComponentInParent(typeof(movingplayer))).gameObject.GetComponentInChildren(typeof(blood))).gameObject;
@@ -144,7 +144,7 @@ public class enemyDamageZone : MonoBehaviour {
 							
 							if(PlayerPrefs.GetInt("damagingenemies")==1)
 							{
-								cc=0;
+								redParts=0;
 								(((GameObject)GameObject.Instantiate(((enemyScript)GetComponentInParent(typeof(enemyScript))).damagerepost,((enemyScript)GetComponentInParent(typeof(enemyScript))).damagerepost.transform.position,Quaternion.identity))as GameObject).
 									SetActive(true);
 								((enemyScript)GetComponentInParent(typeof(enemyScript))).health=((enemyScript)GetComponentInParent(typeof(enemyScript))).health-1;
@@ -155,7 +155,7 @@ public class enemyDamageZone : MonoBehaviour {
 						// new blood copy.
 						if(((SpriteRenderer)other.gameObject.GetComponent(typeof(SpriteRenderer))).color==new Color(0.8f,0.8f,0.8f,1))
 						{
-							cc++;
+							redParts++;
 							((movingplayer)other.gameObject.GetComponentInParent(typeof(movingplayer))).deathcount=((movingplayer)other.gameObject.GetComponentInParent(typeof(movingplayer))).deathcount+1;
 							((ParticleSystem)other.gameObject.GetComponentInChildren(typeof(ParticleSystem))).Play();
 							((SpriteRenderer)other.GetComponent(typeof(SpriteRenderer))).color= new Color(0.9f,0,0,1);

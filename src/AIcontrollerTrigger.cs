@@ -41,7 +41,7 @@ public class AIcontrollerTrigger : UnityEngine.MonoBehaviour
 
 	public virtual void OnTriggerEnter2D(UnityEngine.Collider2D other)
 	{
-		bool an = true;
+		bool mustBeEnabled = true;
 		if ((bool)(UnityEngine.Object)player)
 		{
 			// Only win flags whose tg differs from this fighter's body tag become wintarget.
@@ -51,7 +51,7 @@ public class AIcontrollerTrigger : UnityEngine.MonoBehaviour
 				((movingplayer)player.GetComponent(typeof(movingplayer))).targetflag = ((UnityEngine.Component)other).transform;
 			// A sword is picked only while targetswordbool is false and its swordramasse is
 			// enabled.
-			if (!((movingplayer)player.GetComponent(typeof(movingplayer))).targetswordbool && (bool)(UnityEngine.Object)((swordramasse)((UnityEngine.Component)other).gameObject.GetComponentInParent(typeof(swordramasse))) && ((UnityEngine.Behaviour)((swordramasse)((UnityEngine.Component)other).gameObject.GetComponentInParent(typeof(swordramasse)))).enabled == an)
+			if (!((movingplayer)player.GetComponent(typeof(movingplayer))).targetswordbool && (bool)(UnityEngine.Object)((swordramasse)((UnityEngine.Component)other).gameObject.GetComponentInParent(typeof(swordramasse))) && ((UnityEngine.Behaviour)((swordramasse)((UnityEngine.Component)other).gameObject.GetComponentInParent(typeof(swordramasse)))).enabled == mustBeEnabled)
 				((movingplayer)player.GetComponent(typeof(movingplayer))).swordtarget = ((UnityEngine.Component)((swordramasse)((UnityEngine.Component)other).GetComponentInParent(typeof(swordramasse)))).transform;
 			// Only a collider with a parent can name an enemy; parentless ones (the ground, walls,
 			// the match flag) are skipped.

@@ -33,19 +33,16 @@ public class kickscript : MonoBehaviour
 			if (other.gameObject.tag != this.gameObject.tag && other.gameObject.layer == 24) {
                 sfx1.Play();
 				if (other.GetComponentInParent(typeof(swordscript)) ) {
-					swordscript comp = other.gameObject.GetComponentInParent(typeof(swordscript)) as swordscript;
-					
-					movingplayer boby = (other.GetComponentInParent(typeof(swordscript)) as swordscript).parentmovingplayer;
-					movingplayer b = boby;
+					movingplayer swordOwner = (other.GetComponentInParent(typeof(swordscript)) as swordscript).parentmovingplayer;
 					GameObject epee = null;
 					// A parrying sword is thrown away from the kicker, scaled by their offset.
 					if ((other.GetComponentInParent(typeof(swordscript)) as swordscript).parad == true) {
 						ps.Play ();
-						b.animobject.GetComponent<Animator>().SetTrigger("throwing");
+						swordOwner.animobject.GetComponent<Animator>().SetTrigger("throwing");
 						// The held sword is hidden and a detached physics copy is spawned in its
 						// place, so the copy inherits the held pose.
-						b.epee.SetActive (false);
-						epee = Instantiate (b.epee, b.epee.transform.position, Quaternion.identity) as GameObject;
+						swordOwner.epee.SetActive (false);
+						epee = Instantiate (swordOwner.epee, swordOwner.epee.transform.position, Quaternion.identity) as GameObject;
 						(epee.GetComponent(typeof(swordscript)) as swordscript).repee.GetComponent<BoxCollider2D>().enabled = false;
 						(epee.GetComponent(typeof(swordscript)) as swordscript).repee.GetComponent<CircleCollider2D>().enabled = false;
 						// Unparented so the thrown copy no longer follows the player's hierarchy.
@@ -73,14 +70,14 @@ public class kickscript : MonoBehaviour
 						var vecteur = new Vector3 ((epee.transform.position.x - this.transform.position.x), epee.transform.position.y - this.transform.position.y, 0);
 						(epee.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).AddForce (vecteur * 100);
 					}
-                    else if (boby.attackstate == true) {
+                    else if (swordOwner.attackstate == true) {
                         // An attacking, non-parrying sword is popped straight up with a fixed
                         // force instead.
                         sfx2.Play();
 						ps.Play ();
-						b.animobject.GetComponent<Animator>().SetTrigger("throwing");
-						b.epee.SetActive (false);
-						epee = Instantiate (b.epee, b.epee.transform.position, Quaternion.identity) as GameObject;
+						swordOwner.animobject.GetComponent<Animator>().SetTrigger("throwing");
+						swordOwner.epee.SetActive (false);
+						epee = Instantiate (swordOwner.epee, swordOwner.epee.transform.position, Quaternion.identity) as GameObject;
 						(epee.GetComponent(typeof(swordscript)) as swordscript).repee.GetComponent<BoxCollider2D>().enabled = false;
 						(epee.GetComponent(typeof(swordscript)) as swordscript).repee.GetComponent<CircleCollider2D>().enabled = false;
 						epee.transform.parent = null;

@@ -66,15 +66,15 @@ public class lifeEnemy : MonoBehaviour {
 				
 
 				(GetComponentInParent (typeof(enemyScript)) as enemyScript).health= (GetComponentInParent (typeof(enemyScript)) as enemyScript).health-healthdamage;
-				GameObject g = (GetComponentInParent (typeof(enemyScript)) as enemyScript).blood;
+				GameObject bloodPrefab = (GetComponentInParent (typeof(enemyScript)) as enemyScript).blood;
 
 				// Unparented so the blood particles outlive this zone when erase destroys it.
-				GameObject k = Instantiate(g, transform.position, Quaternion.identity) as GameObject;
-				k.transform.parent = null;
+				GameObject bloodEffect = Instantiate(bloodPrefab, transform.position, Quaternion.identity) as GameObject;
+				bloodEffect.transform.parent = null;
 				
 				
-				k.SetActive (true);
-				(k.GetComponent (typeof(ParticleSystem)) as ParticleSystem).Play ();
+				bloodEffect.SetActive (true);
+				(bloodEffect.GetComponent (typeof(ParticleSystem)) as ParticleSystem).Play ();
 
 				if (erase)
 					Destroy (gameObject);
@@ -109,14 +109,14 @@ public class lifeEnemy : MonoBehaviour {
 			}
 			(GetComponentInParent (typeof(enemyScript)) as enemyScript).lasthit = (other.GetComponentInParent (typeof(bullet)) as bullet).playerparent;
 			(GetComponentInParent (typeof(enemyScript)) as enemyScript).health= (GetComponentInParent (typeof(enemyScript)) as enemyScript).health-healthdamage;
-			GameObject g = (GetComponentInParent (typeof(enemyScript)) as enemyScript).blood;
+			GameObject bloodPrefab = (GetComponentInParent (typeof(enemyScript)) as enemyScript).blood;
 		
-			GameObject k = Instantiate(g, transform.position, Quaternion.identity) as GameObject;
-			k.transform.parent = null;
+			GameObject bloodEffect = Instantiate(bloodPrefab, transform.position, Quaternion.identity) as GameObject;
+			bloodEffect.transform.parent = null;
 
 
-			k.SetActive (true);
-			(k.GetComponent (typeof(ParticleSystem)) as ParticleSystem).Play ();
+			bloodEffect.SetActive (true);
+			(bloodEffect.GetComponent (typeof(ParticleSystem)) as ParticleSystem).Play ();
 
 			if (erase)
 				Destroy (gameObject);

@@ -25,11 +25,11 @@ public class Getwinnb : MonoBehaviour
 	/// </summary>
 	public virtual void check()
 	{
-		int num = 0;
-		// Player outside 1 to 4 leaves num at 0 and the crown untouched.
+		int wins = 0;
+		// Player outside 1 to 4 leaves wins at 0 and the crown untouched.
 		if (Player == 1)
 		{
-			num = ((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer1;
+			wins = ((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer1;
 			if (((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer1 > ((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer2 && ((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer1 > ((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer3 && ((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer1 > ((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer4)
 			{
 				couronne.SetActive(true);
@@ -41,7 +41,7 @@ public class Getwinnb : MonoBehaviour
 		}
 		if (Player == 2)
 		{
-			num = ((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer2;
+			wins = ((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer2;
 			if (((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer2 > ((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer1 && ((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer2 > ((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer3 && ((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer2 > ((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer4)
 			{
 				couronne.SetActive(true);
@@ -53,7 +53,7 @@ public class Getwinnb : MonoBehaviour
 		}
 		if (Player == 3)
 		{
-			num = ((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer3;
+			wins = ((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer3;
 			if (((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer3 > ((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer2 && ((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer3 > ((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer1 && ((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer3 > ((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer4)
 			{
 				couronne.SetActive(true);
@@ -65,7 +65,7 @@ public class Getwinnb : MonoBehaviour
 		}
 		if (Player == 4)
 		{
-			num = ((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer4;
+			wins = ((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer4;
 			if (((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer4 > ((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer2 && ((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer4 > ((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer3 && ((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer4 > ((gamechooser) master.GetComponent(typeof(gamechooser))).roundwonplayer1)
 			{
 				couronne.SetActive(true);
@@ -75,7 +75,7 @@ public class Getwinnb : MonoBehaviour
 				couronne.SetActive(false);
 			}
 		}
-		((Text) ((Component) this).GetComponent(typeof(Text))).text = RuntimeServices.op_Addition(string.Empty, num);
+		((Text) GetComponent(typeof(Text))).text = RuntimeServices.op_Addition(string.Empty, wins);
 		// Each check schedules the next one through boucle, so it keeps polling every 0.5 seconds
 		// while the object is active.
 		StartCoroutine_Auto(boucle());

@@ -33,10 +33,10 @@ public class dragonScale : UnityEngine.MonoBehaviour
 			if ((bool)(UnityEngine.Object)((swordscript)((UnityEngine.Component)other).GetComponentInParent(typeof(swordscript))) || (bool)(UnityEngine.Object)((bullet)((UnityEngine.Component)other).GetComponent(typeof(bullet))))
 			{
 				// The hit effect is parented to the scale and placed at local z -3.
-				GameObject gameObject = (GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)ps, ((UnityEngine.Component)this).transform.position, Quaternion.identity);
-				gameObject.SetActive(true);
-				gameObject.transform.parent = ((UnityEngine.Component)this).transform;
-				gameObject.transform.localPosition = gameObject.transform.localPosition = new Vector3(gameObject.transform.localPosition.x, gameObject.transform.localPosition.y, (float)-3);
+				GameObject hitEffect = (GameObject)UnityEngine.Object.Instantiate(ps, transform.position, Quaternion.identity);
+				hitEffect.SetActive(true);
+				hitEffect.transform.parent = transform;
+				hitEffect.transform.localPosition = hitEffect.transform.localPosition = new Vector3(hitEffect.transform.localPosition.x, hitEffect.transform.localPosition.y, -3);
 				// Each scale removes exactly 5 health, once.
 				parentscript.health = parentscript.health - 5;
 				sfx.Play();

@@ -58,10 +58,10 @@ public class bx : MonoBehaviour
     /// </summary>
     public virtual void check()
     {
-        int num = transform.childCount;
-        if (num > 0)
+        int childCount = transform.childCount;
+        if (childCount > 0)
         {
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < childCount; i++)
             {
                 Transform child = transform.GetChild(i);
                 if (child.GetComponent(typeof(blood)) && child.GetComponent(typeof(ParticleSystem)))

@@ -13,7 +13,7 @@ public class checkmissionunlocked : MonoBehaviour
     public virtual void Awake()
     {
         // The GameObject "mastergame" must exist at Awake; go is shown only in campaign mode.
-        if ((string)((gamechooser)GameObject.Find("mastergame").GetComponent(typeof(gamechooser))).gametype == "campaign")
+        if (((gamechooser)GameObject.Find("mastergame").GetComponent(typeof(gamechooser))).gametype == "campaign")
             go.SetActive(true);
     }
 }
@@ -34,14 +34,14 @@ public class skipperk : MonoBehaviour
     /// </summary>
     public virtual void click()
     {
-        GameObject gameObject;
-        int num = 0;
-        GameObject[] array = buttons;
-        int length = (int)array.Length;
-        for (; num < length; num++)
+        GameObject button;
+        int buttonIndex = 0;
+        GameObject[] buttonList = buttons;
+        int buttonCount = buttonList.Length;
+        for (; buttonIndex < buttonCount; buttonIndex++)
         {
-            gameObject = array[num];
-            ((Behaviour)gameObject.GetComponent(typeof(Button))).enabled = false;
+            button = buttonList[buttonIndex];
+            ((Behaviour)button.GetComponent(typeof(Button))).enabled = false;
         }
         StartCoroutine(setfunc());
     }

@@ -81,9 +81,9 @@ public class cercledomin : MonoBehaviour
 	/// </summary>
 	public virtual void OnDisable()
 	{
-		foreach (GameObject gameObject in circles)
+		foreach (GameObject circle in circles)
 		{
-			((Image) gameObject.GetComponent(typeof(Image))).fillAmount = 0f;
+			((Image) circle.GetComponent(typeof(Image))).fillAmount = 0f;
 		}
 	}
 }

@@ -21,10 +21,9 @@ public class kickplyer : MonoBehaviour {
 
 				// Horizontal speed is cut to 1/100 before the push, so the kick direction
 				// dominates; vertical speed is kept.
-				float tempscalez = rig.velocity.x / 100;
-				Vector2 newScalez = rig.velocity;
-				newScalez.x = tempscalez;
-				rig.velocity = newScalez; //stop added velocity on kick so hero is not affected much
+				Vector2 velocity = rig.velocity;
+				velocity.x = rig.velocity.x / 100;
+				rig.velocity = velocity; //stop added velocity on kick so hero is not affected much
 
 
 				// Push direction runs from the kicker to the target, normalised so force alone
@@ -42,10 +41,9 @@ public class kickplyer : MonoBehaviour {
 
 			rig = other.GetComponentInParent<Rigidbody2D> ();			
 			
-			float tempscalez = rig.velocity.x / 100;
-			Vector2 newScalez = rig.velocity;
-			newScalez.x = tempscalez;
-			rig.velocity = newScalez; //stop added velocity on kick so hero is not affected much
+			Vector2 velocity = rig.velocity;
+			velocity.x = rig.velocity.x / 100;
+			rig.velocity = velocity; //stop added velocity on kick so hero is not affected much
 			
 			
 			normidir = new Vector2 (other.transform.position.x - GetComponentInParent<movingplayer>().gameObject.transform.position.x, other.transform.position.y - GetComponentInParent<movingplayer>().gameObject.transform.position.y).normalized;

@@ -31,11 +31,10 @@ public class followrotation : MonoBehaviour {
 
 
 
-		var tempscalez = 0f;
-		var newScalez = transform.rotation;
+		var rotation = transform.rotation;
 		// This writes the quaternion's z component directly, not an angle in degrees.
-		newScalez.z = tempscalez;
-		transform.rotation = newScalez;
+		rotation.z = 0f;
+		transform.rotation = rotation;
 
 	}
 public virtual void reset(){
@@ -52,10 +51,9 @@ public virtual void reset(){
 	
 
 
-		var tempscalez = 0f;
-		var newScalez = transform.rotation;
-		newScalez.z = tempscalez;
-		transform.rotation = newScalez;
+		var rotation = transform.rotation;
+		rotation.z = 0f;
+		transform.rotation = rotation;
 		}
 	}
 	public virtual void Start() {

@@ -88,16 +88,16 @@ public class WavesController : MonoBehaviour {
 							if(spawnpointboss[j] != null)
 								rSpawn = spawnpointboss[j].transform.position;
 							((GameObject)Instantiate(psboss,rSpawn,Quaternion.identity)).SetActive(true);
-							GameObject pref = (GameObject)Instantiate(boss[i],rSpawn,Quaternion.identity);
+							GameObject spawned = (GameObject)Instantiate(boss[i],rSpawn,Quaternion.identity);
 							// The boss stays inactive for 1.5 s so its spawn effect plays first;
 							// the camera shakes during this wait.
 							yield return new WaitForSeconds(1.5f);
-							pref.SetActive(true);
+							spawned.SetActive(true);
 
 							j++;
 							for(int m = 0; m < enemiesonlevel.Length; m++){
 								if(enemiesonlevel[m] == null){
-									enemiesonlevel[m] = pref;
+									enemiesonlevel[m] = spawned;
 									break;
 								}
 								// Set only when the first slot checked is occupied; if slot 0 is
@@ -170,11 +170,11 @@ public class WavesController : MonoBehaviour {
 				}
 				Vector3 randomSpawn2 = spawnpoints[randomSpawnComplex].transform.position;
 				((GameObject)Instantiate(ps,randomSpawn2,Quaternion.identity)).SetActive(true);
-				GameObject pref = (GameObject)Instantiate(enemies[i],randomSpawn2,Quaternion.identity);
-				pref.SetActive(true);
+				GameObject spawned = (GameObject)Instantiate(enemies[i],randomSpawn2,Quaternion.identity);
+				spawned.SetActive(true);
 				for(int m = 0; m < enemiesonlevel.Length; m++){
 					if(enemiesonlevel[m] == null){
-						enemiesonlevel[m] = pref;
+						enemiesonlevel[m] = spawned;
 						break;
 					}
 				}

@@ -19,6 +19,6 @@ public class SetgameType : MonoBehaviour
 	public virtual void Update()
 	{
 		((gamechooser) master.GetComponent(typeof(gamechooser))).gametype = type;
-		((Behaviour) this).enabled = false;
+		enabled = false;
 	}
 }

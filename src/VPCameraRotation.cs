@@ -14,7 +14,7 @@ public class VPCameraRotation : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		((UnityEngine.Component)this).transform.RotateAround(UnityEngine.Vector3.zero, UnityEngine.Vector3.up, 25 * UnityEngine.Time.deltaTime);
+		transform.RotateAround(UnityEngine.Vector3.zero, UnityEngine.Vector3.up, 25 * UnityEngine.Time.deltaTime);
 	}
 
 	public virtual void Main()

@@ -13,7 +13,7 @@ public class destroyanimator : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void DestroyAnimator()
 	{
-		UnityEngine.Object.Destroy((UnityEngine.Object)(Animator)((UnityEngine.Component)this).GetComponent(typeof(Animator)));
+		UnityEngine.Object.Destroy((Animator)GetComponent(typeof(Animator)));
 	}
 
 	public virtual void Main()

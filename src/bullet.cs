@@ -80,13 +80,13 @@ public class bullet : MonoBehaviour {
 						// has been applied; after a hit it turns red and stops matching.
 						if (other.GetComponent<SpriteRenderer> ().color == new Color (1, 1, 1, 1)) {
 
-							GameObject bloodsp = other.GetComponentInParent<movingplayer> ().bloodspit;
+							GameObject bloodPrefab = other.GetComponentInParent<movingplayer> ().bloodspit;
 					
 							GameObject bloodEffect = null;
 							// The blood effect is created once per part and cached in bx.ps, then
 							// replayed on later hits.
 							if (other.GetComponent<bx> ().ps == null) {
-								bloodEffect = Instantiate (bloodsp, other.gameObject.transform.position, Quaternion.identity);
+								bloodEffect = Instantiate (bloodPrefab, other.gameObject.transform.position, Quaternion.identity);
 								other.GetComponent<bx> ().ps = bloodEffect;
 								bloodEffect.transform.parent = other.gameObject.transform;
 							} else {

@@ -784,26 +784,26 @@ public class enemyScript : MonoBehaviour
 
 			case 12:
 				shootcool=true;
-				var la = rayorigin.GetComponentInParent(typeof(look)) as look;
-				la.enabled=false;
-				var a360=la.transform;
-				int moveover=overidespeed;
+				var ringLook = rayorigin.GetComponentInParent(typeof(look)) as look;
+				ringLook.enabled=false;
+				var ringPivot=ringLook.transform;
+				int savedOverride=overidespeed;
 				overidespeed=0;
-				int num=0;
+				int ringShot=0;
 				for(int i=0;i<iteration;i++)
 				{
 					psshoot.Play ();
 					shootsound.Play ();
-					num=0;
+					ringShot=0;
 					// The loop runs num360+1 times, so the first and last bullets share the 0 and
 					// 360 degree heading; with 18, shots are 20 degrees apart.
-					while(num<=num360)
+					while(ringShot<=num360)
 					{
-						float angle360=num*(360/num360);
+						float angle360=ringShot*(360/num360);
 						bullet = (GameObject)Instantiate (bulletshoot, bulletshoot.transform.position, Quaternion.identity);
 						// Rotating the look transform swings rayorigin around the bullet spawn,
 						// and the bullet direction is read from that offset.
-						a360.rotation = Quaternion.AngleAxis(angle360, Vector3.forward);
+						ringPivot.rotation = Quaternion.AngleAxis(angle360, Vector3.forward);
 						dir=(rayorigin.position-bulletshoot.transform.position).normalized;
 						bullet.SetActive (true);
 						bullet.transform.rotation = Quaternion.AngleAxis (angle360 + 270, Vector3.forward);
@@ -812,12 +812,12 @@ public class enemyScript : MonoBehaviour
 						// once.
 						yield return new WaitForEndOfFrame();
 
-						num++;
+						ringShot++;
 					}
 					yield return new WaitForSeconds(cooliteration);
 				}
-				la.enabled=true;
-				overidespeed=moveover;
+				ringLook.enabled=true;
+				overidespeed=savedOverride;
 				if(triggerdeath)
 					health=0;
 				yield return new WaitForSeconds(shootcooldown);

@@ -861,10 +861,10 @@ public class enemyScript : MonoBehaviour
 					released=true;
 				}
 				// Each volley randomly picks one of four sub-patterns (0 to 3).
-				int num1=UnityEngine.Random.Range(0,4);
+				int subPattern=UnityEngine.Random.Range(0,4);
 				psshoot.Play();
 				yield return new WaitForSeconds(1.5f);
-				if(num1==0)
+				if(subPattern==0)
 				{
 
 				
@@ -908,7 +908,7 @@ public class enemyScript : MonoBehaviour
 				}
 			
 				}
-				else if(num1==1 && target!=null)
+				else if(subPattern==1 && target!=null)
 				{
 					dir = (target.position - bulletshoot.transform.position).normalized;
 					angle = Mathf.Atan2 (dir.y, dir.x) * Mathf.Rad2Deg;
@@ -925,7 +925,7 @@ public class enemyScript : MonoBehaviour
 						yield return new WaitForSeconds(.07f);
 					}
 				}
-				else if(num1==2)
+				else if(subPattern==2)
 				{
 					var look360=rayorigin.GetComponentInParent(typeof(look)) as look;
 					look360.enabled=false;
@@ -954,7 +954,7 @@ public class enemyScript : MonoBehaviour
 					}
 					look360.enabled=true;
 					overidespeed=savedspeed;
-				}else if(num1==3)
+				}else if(subPattern==3)
 				{
 					for(int i=0;i<6;i++)
 					{

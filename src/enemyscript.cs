@@ -1307,69 +1307,69 @@ public class enemyScript : MonoBehaviour
 				// current count; pieces are only released while the count is below capacity.
 				int limit = (GameObject.Find("mastergame").GetComponent(typeof(gamechooser)) as gamechooser).y2;
 				var gm = GameObject.Find ("mastergame");
-				int xx = default(int);
-				xx = (gm.GetComponent(typeof(gamechooser)) as gamechooser).y;
+				int rigidbodyCount = default(int);
+				rigidbodyCount = (gm.GetComponent(typeof(gamechooser)) as gamechooser).y;
 
 
 				if(PlayerPrefs.GetInt("cells")==1)
 				{
-					GameObject resul = null;
-					resul = (GameObject)Instantiate(carres[0], carres[0].transform.position,Quaternion.identity);
-					resul.transform.localScale=carres[0].transform.localScale;
-					resul.transform.parent=null;
-					resul.SetActive(true);
-					(resul.GetComponent(typeof(BoxCollider2D)) as BoxCollider2D).isTrigger=false;
-					(resul.GetComponent(typeof(CircleCollider2D)) as CircleCollider2D).enabled=true;
-					(resul.GetComponent(typeof(ramasse)) as ramasse).enabled=true;
-					(resul.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).isKinematic=false;
+					GameObject piece = null;
+					piece = (GameObject)Instantiate(carres[0], carres[0].transform.position,Quaternion.identity);
+					piece.transform.localScale=carres[0].transform.localScale;
+					piece.transform.parent=null;
+					piece.SetActive(true);
+					(piece.GetComponent(typeof(BoxCollider2D)) as BoxCollider2D).isTrigger=false;
+					(piece.GetComponent(typeof(CircleCollider2D)) as CircleCollider2D).enabled=true;
+					(piece.GetComponent(typeof(ramasse)) as ramasse).enabled=true;
+					(piece.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).isKinematic=false;
 					// The enemy life part is removed so a dropped piece no longer reacts as part
 					// of the enemy.
-					Destroy((resul.GetComponent(typeof(lifeEnemy)) as lifeEnemy));
-					resul.layer=0;
+					Destroy((piece.GetComponent(typeof(lifeEnemy)) as lifeEnemy));
+					piece.layer=0;
 					if(lasthit)
-						(resul.GetComponent(typeof(ramasse)) as ramasse).attractedobj=lasthit.transform;
+						(piece.GetComponent(typeof(ramasse)) as ramasse).attractedobj=lasthit.transform;
 					// Dropped pieces are tagged as ground, so spiders and jump logic treat them as
 					// floor.
-					resul.tag=constantStringGround;
-					int p = default(int);
-					// Finds the first empty slot; if none is found p equals limit and the write
+					piece.tag=constantStringGround;
+					int firstSlot = default(int);
+					// Finds the first empty slot; if none is found firstSlot equals limit and the write
 					// below goes one past the searched range.
-					for(; p < limit; p += 1)
+					for(; firstSlot < limit; firstSlot += 1)
 					{
-						if((gm.GetComponent(typeof(gamechooser)) as gamechooser).dynamicRigidbodies[p] == null)
+						if((gm.GetComponent(typeof(gamechooser)) as gamechooser).dynamicRigidbodies[firstSlot] == null)
 						{
 							break;
 						}
 					}
 					
-					(gm.GetComponent(typeof(gamechooser)) as gamechooser).dynamicRigidbodies[p] = resul;
+					(gm.GetComponent(typeof(gamechooser)) as gamechooser).dynamicRigidbodies[firstSlot] = piece;
 			
-					resul = (GameObject)Instantiate(carres[0],carres[0].transform.position,Quaternion.identity);
-					resul.transform.parent=null;
-					(resul.GetComponent(typeof(BoxCollider2D)) as BoxCollider2D).isTrigger=false;
-					(resul.GetComponent(typeof(CircleCollider2D)) as CircleCollider2D).enabled=true;
-					resul.SetActive(true);
-					(resul.GetComponent(typeof(ramasse)) as ramasse).enabled=true;
-					(resul.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).isKinematic=false;
-					Destroy((resul.GetComponent(typeof(lifeEnemy)) as lifeEnemy));
-					resul.layer=0;
+					piece = (GameObject)Instantiate(carres[0],carres[0].transform.position,Quaternion.identity);
+					piece.transform.parent=null;
+					(piece.GetComponent(typeof(BoxCollider2D)) as BoxCollider2D).isTrigger=false;
+					(piece.GetComponent(typeof(CircleCollider2D)) as CircleCollider2D).enabled=true;
+					piece.SetActive(true);
+					(piece.GetComponent(typeof(ramasse)) as ramasse).enabled=true;
+					(piece.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).isKinematic=false;
+					Destroy((piece.GetComponent(typeof(lifeEnemy)) as lifeEnemy));
+					piece.layer=0;
 					if(lasthit)
-						(resul.GetComponent(typeof(ramasse)) as ramasse).attractedobj=lasthit.transform;
-					resul.tag=constantStringGround;
-					int o = 0;
-					for(; o < limit; o += 1)
+						(piece.GetComponent(typeof(ramasse)) as ramasse).attractedobj=lasthit.transform;
+					piece.tag=constantStringGround;
+					int secondSlot = 0;
+					for(; secondSlot < limit; secondSlot += 1)
 					{
-						if((gm.GetComponent(typeof(gamechooser)) as gamechooser).dynamicRigidbodies[o] == null)
+						if((gm.GetComponent(typeof(gamechooser)) as gamechooser).dynamicRigidbodies[secondSlot] == null)
 						{
 							break;
 						}
 					}
 					
-					(gm.GetComponent(typeof(gamechooser)) as gamechooser).dynamicRigidbodies[o] = resul;
+					(gm.GetComponent(typeof(gamechooser)) as gamechooser).dynamicRigidbodies[secondSlot] = piece;
 				}
 				foreach(GameObject go in carres)
 				{
-					if(xx<limit)
+					if(rigidbodyCount<limit)
 					{
 					go.transform.parent=null;
 					(go.GetComponent(typeof(BoxCollider2D)) as BoxCollider2D).isTrigger=false;
@@ -1381,18 +1381,18 @@ public class enemyScript : MonoBehaviour
 					if(lasthit)
 						(go.GetComponent(typeof(ramasse)) as ramasse).attractedobj=lasthit.transform;
 					go.tag=constantStringGround;
-					int m = default(int);
-					for(; m < limit; m += 1)
+					int slot = default(int);
+					for(; slot < limit; slot += 1)
 					{
-						if((gm.GetComponent(typeof(gamechooser)) as gamechooser).dynamicRigidbodies[m] == null)
+						if((gm.GetComponent(typeof(gamechooser)) as gamechooser).dynamicRigidbodies[slot] == null)
 						{
 							break;
 						}
 					}
 					
-					(gm.GetComponent(typeof(gamechooser)) as gamechooser).dynamicRigidbodies[m] = go;
+					(gm.GetComponent(typeof(gamechooser)) as gamechooser).dynamicRigidbodies[slot] = go;
 					// Only the local count goes up; the stored y is not written back.
-					xx++;
+					rigidbodyCount++;
 					}
 				}
 			}

@@ -1050,7 +1050,7 @@ public class enemyScript : MonoBehaviour
 	/// </summary>
 	IEnumerator charge()
 	{
-		float rd = Random.Range ((float)0, 1f);
+		float rd = Random.Range (0f, 1f);
 		if(rd<chargechance)
 		{
 			chargeps.Play ();
@@ -1168,8 +1168,7 @@ public class enemyScript : MonoBehaviour
 					}
 					else {
 						hitmatters=true;
-						var dir3=new Vector2 (target.position.x - transform.position.x,target.position.y - transform.position.y);
-						moveVector = dir3.normalized;
+						moveVector = new Vector2 (target.position.x - transform.position.x,target.position.y - transform.position.y).normalized;
 						
 					}
 				}else

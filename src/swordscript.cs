@@ -374,7 +374,7 @@ public class swordscript : UnityEngine.MonoBehaviour
                 movingplayer mp = ((movingplayer)((movingplayer)other.gameObject.GetComponentInParent(typeof(movingplayer))));
                 if ((other.gameObject.layer == 24))
                 {
-                    swordscript spk = ((swordscript)other.gameObject.GetComponentInParent(typeof(swordscript)));
+                    swordscript otherWeapon = ((swordscript)other.gameObject.GetComponentInParent(typeof(swordscript)));
                     // When both wielders are attacking, the clash effect plays and this wielder is
                     // pushed away from the other. The push scales with their distance times speed.
                     if (((UnityEngine.Object)(mp) && mp.attackstate))
@@ -394,45 +394,45 @@ public class swordscript : UnityEngine.MonoBehaviour
                     {
                         this.swordFxcol.Play();
                         this.pp = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.psepex, pos, UnityEngine.Quaternion.identity));
-                        movingplayer mp2 = mp;
+                        movingplayer attacker = mp;
                         // A parrying sword disarms the attacker. It hides their held epee and
                         // spawns a loose copy with the blade colliders off, the full collider
                         // solid on layer 0, and gravity on. The copy is knocked away from this
                         // sword by ssped times distance.
                         if ((this.gameObject.name == "sword"))
                         {
-                            ((UnityEngine.Animator)mp2.animobject.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("throwing");
-                            mp2.epee.SetActive(false);
-                            UnityEngine.GameObject uv = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(mp2.epee, mp2.epee.transform.position, UnityEngine.Quaternion.identity));
-                            ((UnityEngine.Behaviour)((UnityEngine.BoxCollider2D)((swordscript)uv.GetComponent(typeof(swordscript))).repee.GetComponent(typeof(UnityEngine.BoxCollider2D)))).enabled = false;
-                            ((UnityEngine.Behaviour)((UnityEngine.CircleCollider2D)((swordscript)uv.GetComponent(typeof(swordscript))).repee.GetComponent(typeof(UnityEngine.CircleCollider2D)))).enabled = false;
-                            uv.transform.parent = null;
+                            ((UnityEngine.Animator)attacker.animobject.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("throwing");
+                            attacker.epee.SetActive(false);
+                            UnityEngine.GameObject looseCopy = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(attacker.epee, attacker.epee.transform.position, UnityEngine.Quaternion.identity));
+                            ((UnityEngine.Behaviour)((UnityEngine.BoxCollider2D)((swordscript)looseCopy.GetComponent(typeof(swordscript))).repee.GetComponent(typeof(UnityEngine.BoxCollider2D)))).enabled = false;
+                            ((UnityEngine.Behaviour)((UnityEngine.CircleCollider2D)((swordscript)looseCopy.GetComponent(typeof(swordscript))).repee.GetComponent(typeof(UnityEngine.CircleCollider2D)))).enabled = false;
+                            looseCopy.transform.parent = null;
                             // The z scale of 0.2 on the loose copy is kept as is.
-                            uv.transform.localScale = new UnityEngine.Vector3(1F, 1F, 0.2F);
-                            if (((UnityEngine.Object)(((UnityEngine.Animator)((swordscript)uv.GetComponent(typeof(swordscript))).repee.GetComponent(typeof(UnityEngine.Animator))))))
+                            looseCopy.transform.localScale = new UnityEngine.Vector3(1F, 1F, 0.2F);
+                            if (((UnityEngine.Object)(((UnityEngine.Animator)((swordscript)looseCopy.GetComponent(typeof(swordscript))).repee.GetComponent(typeof(UnityEngine.Animator))))))
                             {
-                                ((UnityEngine.Behaviour)((UnityEngine.Animator)((swordscript)uv.GetComponent(typeof(swordscript))).repee.GetComponent(typeof(UnityEngine.Animator)))).enabled = true;
+                                ((UnityEngine.Behaviour)((UnityEngine.Animator)((swordscript)looseCopy.GetComponent(typeof(swordscript))).repee.GetComponent(typeof(UnityEngine.Animator)))).enabled = true;
                             }
-                            if (((swordscript)uv.gameObject.GetComponent(typeof(swordscript))).fullcollider != null)
+                            if (((swordscript)looseCopy.gameObject.GetComponent(typeof(swordscript))).fullcollider != null)
                             {
-                                ((swordscript)uv.gameObject.GetComponent(typeof(swordscript))).fullcollider.layer = 0;
-                                ((swordscript)uv.gameObject.GetComponent(typeof(swordscript))).fullcollider.SetActive(true);
-                                ((UnityEngine.BoxCollider2D)((swordscript)uv.gameObject.GetComponent(typeof(swordscript))).fullcollider.GetComponent(typeof(UnityEngine.BoxCollider2D))).isTrigger = false;
-                                ((UnityEngine.CircleCollider2D)((swordscript)uv.gameObject.GetComponent(typeof(swordscript))).fullcollider.GetComponent(typeof(UnityEngine.CircleCollider2D))).isTrigger = false;
-                                ((UnityEngine.Behaviour)((UnityEngine.BoxCollider2D)uv.gameObject.GetComponent(typeof(UnityEngine.BoxCollider2D)))).enabled = true;
+                                ((swordscript)looseCopy.gameObject.GetComponent(typeof(swordscript))).fullcollider.layer = 0;
+                                ((swordscript)looseCopy.gameObject.GetComponent(typeof(swordscript))).fullcollider.SetActive(true);
+                                ((UnityEngine.BoxCollider2D)((swordscript)looseCopy.gameObject.GetComponent(typeof(swordscript))).fullcollider.GetComponent(typeof(UnityEngine.BoxCollider2D))).isTrigger = false;
+                                ((UnityEngine.CircleCollider2D)((swordscript)looseCopy.gameObject.GetComponent(typeof(swordscript))).fullcollider.GetComponent(typeof(UnityEngine.CircleCollider2D))).isTrigger = false;
+                                ((UnityEngine.Behaviour)((UnityEngine.BoxCollider2D)looseCopy.gameObject.GetComponent(typeof(UnityEngine.BoxCollider2D)))).enabled = true;
                             }
-                            ((UnityEngine.Component)((swordtestingcolliders)((swordscript)uv.GetComponent(typeof(swordscript))).swordte.GetComponent(typeof(swordtestingcolliders)))).gameObject.SetActive(true);
-                            uv.gameObject.SetActive(true);
-                            ((UnityEngine.Rigidbody2D)uv.GetComponent(typeof(UnityEngine.Rigidbody2D))).gravityScale = 1F;
-                            ((UnityEngine.Rigidbody2D)uv.GetComponent(typeof(UnityEngine.Rigidbody2D))).mass = 0.2F;
-                            UnityEngine.Vector3 dir = new UnityEngine.Vector3((uv.transform.position.x - this.transform.position.x), (uv.transform.position.y - this.transform.position.y), 0F);
-                            ((UnityEngine.Rigidbody2D)uv.GetComponent(typeof(UnityEngine.Rigidbody2D))).AddForce((dir * this.ssped));
+                            ((UnityEngine.Component)((swordtestingcolliders)((swordscript)looseCopy.GetComponent(typeof(swordscript))).swordte.GetComponent(typeof(swordtestingcolliders)))).gameObject.SetActive(true);
+                            looseCopy.gameObject.SetActive(true);
+                            ((UnityEngine.Rigidbody2D)looseCopy.GetComponent(typeof(UnityEngine.Rigidbody2D))).gravityScale = 1F;
+                            ((UnityEngine.Rigidbody2D)looseCopy.GetComponent(typeof(UnityEngine.Rigidbody2D))).mass = 0.2F;
+                            UnityEngine.Vector3 dir = new UnityEngine.Vector3((looseCopy.transform.position.x - this.transform.position.x), (looseCopy.transform.position.y - this.transform.position.y), 0F);
+                            ((UnityEngine.Rigidbody2D)looseCopy.GetComponent(typeof(UnityEngine.Rigidbody2D))).AddForce((dir * this.ssped));
                         }
                         this.pp.transform.parent = null;
                         this.pp.SetActive(true);
                         ((UnityEngine.ParticleSystem)this.pp.GetComponent(typeof(UnityEngine.ParticleSystem))).Play();
                         // A sword sets stunt on itself. A hammer or lance sets it on the other
-                        // weapon spk, which is the one that gets stunned.
+                        // weapon, otherWeapon, which is the one that gets stunned.
                         if ((this.gameObject.name == "sword"))
                         {
                             this.stunt = true;
@@ -441,13 +441,13 @@ public class swordscript : UnityEngine.MonoBehaviour
                         {
                             if ((this.gameObject.name == "hammer"))
                             {
-                                spk.stunt = true;
+                                otherWeapon.stunt = true;
                             }
                             else
                             {
                                 if ((this.gameObject.name == "lance"))
                                 {
-                                    spk.stunt = true;
+                                    otherWeapon.stunt = true;
                                 }
                             }
                         }

@@ -81,7 +81,7 @@ public class swordscript : UnityEngine.MonoBehaviour
         this.mastergame = ((gamechooser)UnityEngine.GameObject.Find("mastergame").GetComponent(typeof(gamechooser)));
         if (((UnityEngine.Object)(((movingplayer)this.GetComponentInParent(typeof(movingplayer))))))
         {
-            this.playerparent = ((UnityEngine.GameObject)((movingplayer)this.GetComponentInParent(typeof(movingplayer))).gameObject);
+            this.playerparent = ((movingplayer)this.GetComponentInParent(typeof(movingplayer))).gameObject;
             this.parentmovingplayer = ((movingplayer)this.playerparent.GetComponent(typeof(movingplayer)));
         }
     }
@@ -113,7 +113,7 @@ public class swordscript : UnityEngine.MonoBehaviour
     {
         if ((other.gameObject.tag != this.gameObject.tag))
         {
-            this.dest = ((UnityEngine.GameObject)other.gameObject);
+            this.dest = other.gameObject;
             this.collideplayer = true;
             movingplayer tplayer = ((movingplayer)other.GetComponentInParent(typeof(movingplayer)));
             // Layer 24 objects are handled as weapons or bullets here. They can be parried only
@@ -167,12 +167,12 @@ public class swordscript : UnityEngine.MonoBehaviour
                             }
                             else
                             {
-                                UnityEngine.Object.Destroy(((UnityEngine.GameObject)other.gameObject));
+                                UnityEngine.Object.Destroy(other.gameObject);
                             }
                         }
                         else
                         {
-                            UnityEngine.Object.Destroy(((UnityEngine.GameObject)other.gameObject));
+                            UnityEngine.Object.Destroy(other.gameObject);
                         }
                         this.swordFxcol.Play();
                         ((UnityEngine.ParticleSystem)this.shock.GetComponent(typeof(UnityEngine.ParticleSystem))).Play();
@@ -279,11 +279,11 @@ public class swordscript : UnityEngine.MonoBehaviour
                             this.StartCoroutine_Auto(this.rstdamaging());
                         }
                     }
-                    UnityEngine.GameObject bp = ((UnityEngine.GameObject)tplayer.bloodspit);
+                    UnityEngine.GameObject bp = tplayer.bloodspit;
                     UnityEngine.GameObject ps = null;
                     // The blood particle system is made once per bx part, parented to that part,
                     // and reused on later hits.
-                    if ((((UnityEngine.GameObject)((bx)other.GetComponent(typeof(bx))).ps) == null))
+                    if ((((bx)other.GetComponent(typeof(bx))).ps == null))
                     {
                         ps = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(bp, other.gameObject.transform.position, UnityEngine.Quaternion.identity));
                         ((bx)other.GetComponent(typeof(bx))).ps = ps;
@@ -298,7 +298,7 @@ public class swordscript : UnityEngine.MonoBehaviour
                     tplayer.deathcount = (tplayer.deathcount + 1);
                     ((UnityEngine.SpriteRenderer)other.GetComponent(typeof(UnityEngine.SpriteRenderer))).color = new UnityEngine.Color(0.9F, 0F, 0F, 1F);
                     ((UnityEngine.SpriteRenderer)other.GetComponent(typeof(UnityEngine.SpriteRenderer))).material = this.sprite;
-                    ((UnityEngine.Behaviour)((bx)other.GetComponent(typeof(bx)))).enabled = true;
+                    ((bx)other.GetComponent(typeof(bx))).enabled = true;
                 }
                 if ((((UnityEngine.SpriteRenderer)other.gameObject.GetComponent(typeof(UnityEngine.SpriteRenderer))).color == new UnityEngine.Color(0.26F, 0.5F, 1F, 1F)))
                 {
@@ -342,7 +342,7 @@ public class swordscript : UnityEngine.MonoBehaviour
                     {
                         mpmain.target = null;
                     }
-                    UnityEngine.Object.Destroy(((UnityEngine.GameObject)this.gameObject));
+                    UnityEngine.Object.Destroy(this.gameObject);
                 }
             }
         }
@@ -367,11 +367,11 @@ public class swordscript : UnityEngine.MonoBehaviour
     {
         if (this.enabled)
         {
-            if ((((UnityEngine.GameObject)other.gameObject).tag != this.gameObject.tag))
+            if ((other.gameObject.tag != this.gameObject.tag))
             {
                 UnityEngine.ContactPoint2D contact = other.contacts[0];
                 UnityEngine.Vector2 pos = contact.point;
-                movingplayer mp = ((movingplayer)((movingplayer)other.gameObject.GetComponentInParent(typeof(movingplayer))));
+                movingplayer mp = ((movingplayer)other.gameObject.GetComponentInParent(typeof(movingplayer)));
                 if ((other.gameObject.layer == 24))
                 {
                     swordscript otherWeapon = ((swordscript)other.gameObject.GetComponentInParent(typeof(swordscript)));
@@ -404,14 +404,14 @@ public class swordscript : UnityEngine.MonoBehaviour
                             ((UnityEngine.Animator)attacker.animobject.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("throwing");
                             attacker.epee.SetActive(false);
                             UnityEngine.GameObject looseCopy = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(attacker.epee, attacker.epee.transform.position, UnityEngine.Quaternion.identity));
-                            ((UnityEngine.Behaviour)((UnityEngine.BoxCollider2D)((swordscript)looseCopy.GetComponent(typeof(swordscript))).repee.GetComponent(typeof(UnityEngine.BoxCollider2D)))).enabled = false;
-                            ((UnityEngine.Behaviour)((UnityEngine.CircleCollider2D)((swordscript)looseCopy.GetComponent(typeof(swordscript))).repee.GetComponent(typeof(UnityEngine.CircleCollider2D)))).enabled = false;
+                            ((UnityEngine.BoxCollider2D)((swordscript)looseCopy.GetComponent(typeof(swordscript))).repee.GetComponent(typeof(UnityEngine.BoxCollider2D))).enabled = false;
+                            ((UnityEngine.CircleCollider2D)((swordscript)looseCopy.GetComponent(typeof(swordscript))).repee.GetComponent(typeof(UnityEngine.CircleCollider2D))).enabled = false;
                             looseCopy.transform.parent = null;
                             // The z scale of 0.2 on the loose copy is kept as is.
                             looseCopy.transform.localScale = new UnityEngine.Vector3(1F, 1F, 0.2F);
                             if (((UnityEngine.Object)(((UnityEngine.Animator)((swordscript)looseCopy.GetComponent(typeof(swordscript))).repee.GetComponent(typeof(UnityEngine.Animator))))))
                             {
-                                ((UnityEngine.Behaviour)((UnityEngine.Animator)((swordscript)looseCopy.GetComponent(typeof(swordscript))).repee.GetComponent(typeof(UnityEngine.Animator)))).enabled = true;
+                                ((UnityEngine.Animator)((swordscript)looseCopy.GetComponent(typeof(swordscript))).repee.GetComponent(typeof(UnityEngine.Animator))).enabled = true;
                             }
                             if (((swordscript)looseCopy.gameObject.GetComponent(typeof(swordscript))).fullcollider != null)
                             {
@@ -419,9 +419,9 @@ public class swordscript : UnityEngine.MonoBehaviour
                                 ((swordscript)looseCopy.gameObject.GetComponent(typeof(swordscript))).fullcollider.SetActive(true);
                                 ((UnityEngine.BoxCollider2D)((swordscript)looseCopy.gameObject.GetComponent(typeof(swordscript))).fullcollider.GetComponent(typeof(UnityEngine.BoxCollider2D))).isTrigger = false;
                                 ((UnityEngine.CircleCollider2D)((swordscript)looseCopy.gameObject.GetComponent(typeof(swordscript))).fullcollider.GetComponent(typeof(UnityEngine.CircleCollider2D))).isTrigger = false;
-                                ((UnityEngine.Behaviour)((UnityEngine.BoxCollider2D)looseCopy.gameObject.GetComponent(typeof(UnityEngine.BoxCollider2D)))).enabled = true;
+                                ((UnityEngine.BoxCollider2D)looseCopy.gameObject.GetComponent(typeof(UnityEngine.BoxCollider2D))).enabled = true;
                             }
-                            ((UnityEngine.Component)((swordtestingcolliders)((swordscript)looseCopy.GetComponent(typeof(swordscript))).swordte.GetComponent(typeof(swordtestingcolliders)))).gameObject.SetActive(true);
+                            ((swordtestingcolliders)((swordscript)looseCopy.GetComponent(typeof(swordscript))).swordte.GetComponent(typeof(swordtestingcolliders))).gameObject.SetActive(true);
                             looseCopy.gameObject.SetActive(true);
                             ((UnityEngine.Rigidbody2D)looseCopy.GetComponent(typeof(UnityEngine.Rigidbody2D))).gravityScale = 1F;
                             ((UnityEngine.Rigidbody2D)looseCopy.GetComponent(typeof(UnityEngine.Rigidbody2D))).mass = 0.2F;
@@ -510,14 +510,14 @@ public class swordscript : UnityEngine.MonoBehaviour
         // does so before the collidingwithlevel check, which needs swordte.
         if ((this.swordte == null))
         {
-            UnityEngine.Object.Destroy(((UnityEngine.Object)(this)));
+            UnityEngine.Object.Destroy(this);
         }
         // Once swordte reports contact with the level, the weapon turns into a resting pickup: tag
         // Ground, layer 0, solid colliders, gravity and swordramasse enabled. Then this script
         // removes itself, so this branch runs at most once.
         if ((((UnityEngine.Object)(this.swordte)) && ((swordtestingcolliders)this.swordte.GetComponent(typeof(swordtestingcolliders))).collidingwithlevel))
         {
-            UnityEngine.Object.Destroy(((UnityEngine.Object)(this.GetComponentInChildren(typeof(UnityEngine.Animator)))));
+            UnityEngine.Object.Destroy(this.GetComponentInChildren(typeof(UnityEngine.Animator)));
             this.gameObject.tag = "Ground";
             if ((this.fullcollider != null))
             {
@@ -525,7 +525,7 @@ public class swordscript : UnityEngine.MonoBehaviour
                 this.fullcollider.SetActive(true);
                 ((UnityEngine.BoxCollider2D)this.fullcollider.GetComponent(typeof(UnityEngine.BoxCollider2D))).isTrigger = false;
                 ((UnityEngine.CircleCollider2D)this.fullcollider.GetComponent(typeof(UnityEngine.CircleCollider2D))).isTrigger = false;
-                ((UnityEngine.Behaviour)((UnityEngine.BoxCollider2D)this.GetComponent(typeof(UnityEngine.BoxCollider2D)))).enabled = true;
+                ((UnityEngine.BoxCollider2D)this.GetComponent(typeof(UnityEngine.BoxCollider2D))).enabled = true;
             }
             // X and y are zeroed in two separate reads and writes of velocity, which leaves the
             // body at rest before gravityScale 3 takes over.
@@ -535,11 +535,11 @@ public class swordscript : UnityEngine.MonoBehaviour
             tvec = ((UnityEngine.Rigidbody2D)this.GetComponent(typeof(UnityEngine.Rigidbody2D))).velocity;
             tvec.y = 0;
             ((UnityEngine.Rigidbody2D)this.GetComponent(typeof(UnityEngine.Rigidbody2D))).velocity = tvec;
-            ((UnityEngine.Behaviour)((UnityEngine.BoxCollider2D)this.repee.GetComponent(typeof(UnityEngine.BoxCollider2D)))).enabled = true;
-            ((UnityEngine.Behaviour)((UnityEngine.CircleCollider2D)this.repee.GetComponent(typeof(UnityEngine.CircleCollider2D)))).enabled = true;
+            ((UnityEngine.BoxCollider2D)this.repee.GetComponent(typeof(UnityEngine.BoxCollider2D))).enabled = true;
+            ((UnityEngine.CircleCollider2D)this.repee.GetComponent(typeof(UnityEngine.CircleCollider2D))).enabled = true;
             this.gameObject.layer = 0;
             this.repee.layer = 0;
-            ((UnityEngine.Behaviour)((swordramasse)this.GetComponent(typeof(swordramasse)))).enabled = true;
+            ((swordramasse)this.GetComponent(typeof(swordramasse))).enabled = true;
             ((UnityEngine.Rigidbody2D)this.GetComponent(typeof(UnityEngine.Rigidbody2D))).isKinematic = false;
             ((UnityEngine.Rigidbody2D)this.GetComponent(typeof(UnityEngine.Rigidbody2D))).gravityScale = 3F;
             ((UnityEngine.Rigidbody2D)this.GetComponent(typeof(UnityEngine.Rigidbody2D))).mass = 0.2F;
@@ -560,7 +560,7 @@ public class swordscript : UnityEngine.MonoBehaviour
             }
             // Destroying only this component leaves the GameObject in the scene, so swordramasse
             // can handle it as a pickup from here on.
-            UnityEngine.Object.Destroy(((UnityEngine.Object)(this)));
+            UnityEngine.Object.Destroy(this);
         }
     }
     

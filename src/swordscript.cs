@@ -79,7 +79,7 @@ public class swordscript : UnityEngine.MonoBehaviour
         this.sprite = UnityEngine.Resources.Load("sprites") as UnityEngine.Material;
         this.weapon = ((swordramasse)this.GetComponent(typeof(swordramasse))).weapon;
         this.mastergame = ((gamechooser)UnityEngine.GameObject.Find("mastergame").GetComponent(typeof(gamechooser)));
-        if (((UnityEngine.Object)(((movingplayer)this.GetComponentInParent(typeof(movingplayer))))))
+        if (((movingplayer)this.GetComponentInParent(typeof(movingplayer))))
         {
             this.playerparent = ((movingplayer)this.GetComponentInParent(typeof(movingplayer))).gameObject;
             this.parentmovingplayer = ((movingplayer)this.playerparent.GetComponent(typeof(movingplayer)));
@@ -98,7 +98,7 @@ public class swordscript : UnityEngine.MonoBehaviour
             {
                 this.repee.transform.localScale = new UnityEngine.Vector3(1.2F, 1.2F, 1F);
             }
-            if (((UnityEngine.PlayerPrefs.GetInt("ignite") == 1) && ((UnityEngine.Object)(this.ignition))))
+            if (((UnityEngine.PlayerPrefs.GetInt("ignite") == 1) && this.ignition))
             {
                 this.ignition.SetActive(true);
             }
@@ -127,7 +127,7 @@ public class swordscript : UnityEngine.MonoBehaviour
                     // weapon to it. The push size scales with ssped and with distance, because dir
                     // is not normalized. For example, dir (2, 0) with ssped 300 gives a force of
                     // (600, 0).
-                    if (((UnityEngine.Object)(scriptp) && scriptp.throwing))
+                    if ((scriptp && scriptp.throwing))
                     {
                         this.swordFxcol.Play();
                         ((UnityEngine.ParticleSystem)this.shock.GetComponent(typeof(UnityEngine.ParticleSystem))).Play();
@@ -145,7 +145,7 @@ public class swordscript : UnityEngine.MonoBehaviour
                         }
                     }
                     // Bullets named dashk are never parried or destroyed here.
-                    if (((UnityEngine.Object)(((bullet)other.GetComponent(typeof(bullet)))) && (other.gameObject.name != "dashk")))
+                    if ((((bullet)other.GetComponent(typeof(bullet))) && (other.gameObject.name != "dashk")))
                     {
                         if ((this.mastergame.gametype == "campaign"))
                         {
@@ -181,7 +181,7 @@ public class swordscript : UnityEngine.MonoBehaviour
             }
             // Only layer 23 objects with a SpriteRenderer take body hits. The sprite tint carries
             // the hit state that the checks below read and change.
-            if (((other.gameObject.layer == 23) && ((UnityEngine.Object)(((UnityEngine.SpriteRenderer)other.GetComponent(typeof(UnityEngine.SpriteRenderer)))))))
+            if (((other.gameObject.layer == 23) && ((UnityEngine.SpriteRenderer)other.GetComponent(typeof(UnityEngine.SpriteRenderer)))))
             {
                 UnityEngine.Vector3 posp = other.transform.position;
                 // Objects tinted (0.26, 0.5, 1, 1) spawn shards. Any other tint spawns the
@@ -206,7 +206,7 @@ public class swordscript : UnityEngine.MonoBehaviour
                 {
                     this.boom = 1000F;
                 }
-                if (((UnityEngine.Object)(tplayer) && ((UnityEngine.Object)(((UnityEngine.Rigidbody2D)tplayer.gameObject.GetComponent(typeof(UnityEngine.Rigidbody2D)))))))
+                if ((tplayer && ((UnityEngine.Rigidbody2D)tplayer.gameObject.GetComponent(typeof(UnityEngine.Rigidbody2D)))))
                 {
                     tplayer.vibre(0.3F);
                     ((UnityEngine.Rigidbody2D)tplayer.gameObject.GetComponent(typeof(UnityEngine.Rigidbody2D))).AddForce((((tplayer.gameObject.transform.position - this.transform.position).normalized * this.boom)));
@@ -229,7 +229,7 @@ public class swordscript : UnityEngine.MonoBehaviour
                 {
                     ((statscounter)this.mastergame.statcounterplayer4.GetComponent(typeof(statscounter))).damagedealt = (((statscounter)this.mastergame.statcounterplayer4.GetComponent(typeof(statscounter))).damagedealt + 1);
                 }
-                if ((UnityEngine.Object)tplayer)
+                if (tplayer)
                 {
                     tplayer.lasttouchedobject = this.gameObject.tag;
                 }
@@ -237,7 +237,7 @@ public class swordscript : UnityEngine.MonoBehaviour
                 // above.
                 if (this.throwing)
                 {
-                    if ((UnityEngine.Object)other)
+                    if (other)
                     {
                         if ((((UnityEngine.SpriteRenderer)other.gameObject.GetComponent(typeof(UnityEngine.SpriteRenderer))).color != new UnityEngine.Color(0.26F, 0.5F, 1F, 1F)))
                         {
@@ -248,7 +248,7 @@ public class swordscript : UnityEngine.MonoBehaviour
                             this.pp = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.shards, other.transform.position, UnityEngine.Quaternion.identity));
                         }
                     }
-                    if ((UnityEngine.Object)this.pp)
+                    if (this.pp)
                     {
                         this.pp.transform.parent = null;
                         this.pp.SetActive(true);
@@ -257,7 +257,7 @@ public class swordscript : UnityEngine.MonoBehaviour
                 }
                 // The flesh sound is skipped while the clash sound plays. coolaudio then blocks it
                 // for 1 s through resetaudio.
-                if (((UnityEngine.Object)(this.swordFxflesh) && (!this.swordFxcol.isPlaying && !this.coolaudio)))
+                if ((this.swordFxflesh && (!this.swordFxcol.isPlaying && !this.coolaudio)))
                 {
                     this.swordFxflesh.Play();
                     this.coolaudio = true;
@@ -271,7 +271,7 @@ public class swordscript : UnityEngine.MonoBehaviour
                 {
                     // Only a held weapon flags its owner as damaging, and only while the owner's
                     // candamage is true. rstdamaging clears the flag after 1 s.
-                    if ((!this.throwing && (UnityEngine.Object)this.parentmovingplayer))
+                    if ((!this.throwing && this.parentmovingplayer))
                     {
                         if (this.parentmovingplayer.candamage)
                         {
@@ -323,7 +323,7 @@ public class swordscript : UnityEngine.MonoBehaviour
             if (this.revient)
             {
                 movingplayer mpmain = ((movingplayer)other.GetComponentInParent(typeof(movingplayer)));
-                if (((UnityEngine.Object)(mpmain) && (!mpmain.epeeexist && !mpmain.gun)))
+                if ((mpmain && (!mpmain.epeeexist && !mpmain.gun)))
                 {
                     if ((this.weapon == 0))
                     {
@@ -377,9 +377,9 @@ public class swordscript : UnityEngine.MonoBehaviour
                     swordscript otherWeapon = ((swordscript)other.gameObject.GetComponentInParent(typeof(swordscript)));
                     // When both wielders are attacking, the clash effect plays and this wielder is
                     // pushed away from the other. The push scales with their distance times speed.
-                    if (((UnityEngine.Object)(mp) && mp.attackstate))
+                    if ((mp && mp.attackstate))
                     {
-                        if ((UnityEngine.Object)this.parentmovingplayer && this.parentmovingplayer.attackstate)
+                        if (this.parentmovingplayer && this.parentmovingplayer.attackstate)
                         {
                             this.swordFxcol.Play();
                             UnityEngine.GameObject doubleS = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.twoswordsps, pos, UnityEngine.Quaternion.identity));
@@ -390,7 +390,7 @@ public class swordscript : UnityEngine.MonoBehaviour
                         }
                     }
                     // A parry against an attacking wielder plays psepex at the contact point.
-                    if ((this.parad && (UnityEngine.Object)(mp) && mp.attackstate))
+                    if ((this.parad && mp && mp.attackstate))
                     {
                         this.swordFxcol.Play();
                         this.pp = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.psepex, pos, UnityEngine.Quaternion.identity));
@@ -409,7 +409,7 @@ public class swordscript : UnityEngine.MonoBehaviour
                             looseCopy.transform.parent = null;
                             // The z scale of 0.2 on the loose copy is kept as is.
                             looseCopy.transform.localScale = new UnityEngine.Vector3(1F, 1F, 0.2F);
-                            if (((UnityEngine.Object)(((UnityEngine.Animator)((swordscript)looseCopy.GetComponent(typeof(swordscript))).repee.GetComponent(typeof(UnityEngine.Animator))))))
+                            if (((UnityEngine.Animator)((swordscript)looseCopy.GetComponent(typeof(swordscript))).repee.GetComponent(typeof(UnityEngine.Animator))))
                             {
                                 ((UnityEngine.Animator)((swordscript)looseCopy.GetComponent(typeof(swordscript))).repee.GetComponent(typeof(UnityEngine.Animator))).enabled = true;
                             }
@@ -476,7 +476,7 @@ public class swordscript : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void OnDisable()
     {
-        if ((UnityEngine.Object)(this.ignition))
+        if (this.ignition)
         {
             this.ignition.SetActive(false);
         }
@@ -491,9 +491,9 @@ public class swordscript : UnityEngine.MonoBehaviour
             ((UnityEngine.Rigidbody2D)this.GetComponent(typeof(UnityEngine.Rigidbody2D))).WakeUp();
         }
         // With no parent, the weapon is no longer held, so the ignition effect is turned off.
-        if (((UnityEngine.Object)(this.transform.parent) == null))
+        if ((this.transform.parent == null))
         {
-            if ((UnityEngine.Object)(this.ignition))
+            if (this.ignition)
             {
                 this.ignition.SetActive(false);
             }
@@ -515,7 +515,7 @@ public class swordscript : UnityEngine.MonoBehaviour
         // Once swordte reports contact with the level, the weapon turns into a resting pickup: tag
         // Ground, layer 0, solid colliders, gravity and swordramasse enabled. Then this script
         // removes itself, so this branch runs at most once.
-        if ((((UnityEngine.Object)(this.swordte)) && ((swordtestingcolliders)this.swordte.GetComponent(typeof(swordtestingcolliders))).collidingwithlevel))
+        if ((this.swordte && ((swordtestingcolliders)this.swordte.GetComponent(typeof(swordtestingcolliders))).collidingwithlevel))
         {
             UnityEngine.Object.Destroy(this.GetComponentInChildren(typeof(UnityEngine.Animator)));
             this.gameObject.tag = "Ground";
@@ -577,7 +577,7 @@ public class swordscript : UnityEngine.MonoBehaviour
     {
         yield return new UnityEngine.WaitForSeconds(0.05F);
         this.stunt = false;
-        if ((UnityEngine.Object)this.parentmovingplayer)
+        if (this.parentmovingplayer)
         {
             ((UnityEngine.Animator)this.parentmovingplayer.a.GetComponent(typeof(UnityEngine.Animator))).SetBool("stunt", false);
         }
@@ -596,7 +596,7 @@ public class swordscript : UnityEngine.MonoBehaviour
     public virtual System.Collections.IEnumerator rstdamaging()
     {
         yield return new UnityEngine.WaitForSeconds(1F);
-        if ((UnityEngine.Object)this.parentmovingplayer)
+        if (this.parentmovingplayer)
         {
             this.parentmovingplayer.damaging = false;
         }

@@ -784,26 +784,26 @@ public class enemyScript : MonoBehaviour
 
 			case 12:
 				shootcool=true;
-				var la = rayorigin.GetComponentInParent(typeof(look)) as look;
-				la.enabled=false;
-				var a360=la.transform;
-				int moveover=overidespeed;
+				var ringLook = rayorigin.GetComponentInParent(typeof(look)) as look;
+				ringLook.enabled=false;
+				var ringPivot=ringLook.transform;
+				int savedOverride=overidespeed;
 				overidespeed=0;
-				int num=0;
+				int ringShot=0;
 				for(int i=0;i<iteration;i++)
 				{
 					psshoot.Play ();
 					shootsound.Play ();
-					num=0;
+					ringShot=0;
 					// The loop runs num360+1 times, so the first and last bullets share the 0 and
 					// 360 degree heading; with 18, shots are 20 degrees apart.
-					while(num<=num360)
+					while(ringShot<=num360)
 					{
-						float angle360=num*(360/num360);
+						float angle360=ringShot*(360/num360);
 						bullet = (GameObject)Instantiate (bulletshoot, bulletshoot.transform.position, Quaternion.identity);
 						// Rotating the look transform swings rayorigin around the bullet spawn,
 						// and the bullet direction is read from that offset.
-						a360.rotation = Quaternion.AngleAxis(angle360, Vector3.forward);
+						ringPivot.rotation = Quaternion.AngleAxis(angle360, Vector3.forward);
 						dir=(rayorigin.position-bulletshoot.transform.position).normalized;
 						bullet.SetActive (true);
 						bullet.transform.rotation = Quaternion.AngleAxis (angle360 + 270, Vector3.forward);
@@ -812,12 +812,12 @@ public class enemyScript : MonoBehaviour
 						// once.
 						yield return new WaitForEndOfFrame();
 
-						num++;
+						ringShot++;
 					}
 					yield return new WaitForSeconds(cooliteration);
 				}
-				la.enabled=true;
-				overidespeed=moveover;
+				ringLook.enabled=true;
+				overidespeed=savedOverride;
 				if(triggerdeath)
 					health=0;
 				yield return new WaitForSeconds(shootcooldown);
@@ -861,10 +861,10 @@ public class enemyScript : MonoBehaviour
 					released=true;
 				}
 				// Each volley randomly picks one of four sub-patterns (0 to 3).
-				int num1=UnityEngine.Random.Range(0,4);
+				int subPattern=UnityEngine.Random.Range(0,4);
 				psshoot.Play();
 				yield return new WaitForSeconds(1.5f);
-				if(num1==0)
+				if(subPattern==0)
 				{
 
 				
@@ -908,7 +908,7 @@ public class enemyScript : MonoBehaviour
 				}
 			
 				}
-				else if(num1==1 && target!=null)
+				else if(subPattern==1 && target!=null)
 				{
 					dir = (target.position - bulletshoot.transform.position).normalized;
 					angle = Mathf.Atan2 (dir.y, dir.x) * Mathf.Rad2Deg;
@@ -925,7 +925,7 @@ public class enemyScript : MonoBehaviour
 						yield return new WaitForSeconds(.07f);
 					}
 				}
-				else if(num1==2)
+				else if(subPattern==2)
 				{
 					var look360=rayorigin.GetComponentInParent(typeof(look)) as look;
 					look360.enabled=false;
@@ -954,7 +954,7 @@ public class enemyScript : MonoBehaviour
 					}
 					look360.enabled=true;
 					overidespeed=savedspeed;
-				}else if(num1==3)
+				}else if(subPattern==3)
 				{
 					for(int i=0;i<6;i++)
 					{
@@ -1050,7 +1050,7 @@ public class enemyScript : MonoBehaviour
 	/// </summary>
 	IEnumerator charge()
 	{
-		float rd = Random.Range ((float)0, 1f);
+		float rd = Random.Range (0f, 1f);
 		if(rd<chargechance)
 		{
 			chargeps.Play ();
@@ -1168,8 +1168,7 @@ public class enemyScript : MonoBehaviour
 					}
 					else {
 						hitmatters=true;
-						var dir3=new Vector2 (target.position.x - transform.position.x,target.position.y - transform.position.y);
-						moveVector = dir3.normalized;
+						moveVector = new Vector2 (target.position.x - transform.position.x,target.position.y - transform.position.y).normalized;
 						
 					}
 				}else
@@ -1307,69 +1306,69 @@ public class enemyScript : MonoBehaviour
 				// current count; pieces are only released while the count is below capacity.
 				int limit = (GameObject.Find("mastergame").GetComponent(typeof(gamechooser)) as gamechooser).y2;
 				var gm = GameObject.Find ("mastergame");
-				int xx = default(int);
-				xx = (gm.GetComponent(typeof(gamechooser)) as gamechooser).y;
+				int rigidbodyCount = default(int);
+				rigidbodyCount = (gm.GetComponent(typeof(gamechooser)) as gamechooser).y;
 
 
 				if(PlayerPrefs.GetInt("cells")==1)
 				{
-					GameObject resul = null;
-					resul = (GameObject)Instantiate(carres[0], carres[0].transform.position,Quaternion.identity);
-					resul.transform.localScale=carres[0].transform.localScale;
-					resul.transform.parent=null;
-					resul.SetActive(true);
-					(resul.GetComponent(typeof(BoxCollider2D)) as BoxCollider2D).isTrigger=false;
-					(resul.GetComponent(typeof(CircleCollider2D)) as CircleCollider2D).enabled=true;
-					(resul.GetComponent(typeof(ramasse)) as ramasse).enabled=true;
-					(resul.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).isKinematic=false;
+					GameObject piece = null;
+					piece = (GameObject)Instantiate(carres[0], carres[0].transform.position,Quaternion.identity);
+					piece.transform.localScale=carres[0].transform.localScale;
+					piece.transform.parent=null;
+					piece.SetActive(true);
+					(piece.GetComponent(typeof(BoxCollider2D)) as BoxCollider2D).isTrigger=false;
+					(piece.GetComponent(typeof(CircleCollider2D)) as CircleCollider2D).enabled=true;
+					(piece.GetComponent(typeof(ramasse)) as ramasse).enabled=true;
+					(piece.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).isKinematic=false;
 					// The enemy life part is removed so a dropped piece no longer reacts as part
 					// of the enemy.
-					Destroy((resul.GetComponent(typeof(lifeEnemy)) as lifeEnemy));
-					resul.layer=0;
+					Destroy((piece.GetComponent(typeof(lifeEnemy)) as lifeEnemy));
+					piece.layer=0;
 					if(lasthit)
-						(resul.GetComponent(typeof(ramasse)) as ramasse).attractedobj=lasthit.transform;
+						(piece.GetComponent(typeof(ramasse)) as ramasse).attractedobj=lasthit.transform;
 					// Dropped pieces are tagged as ground, so spiders and jump logic treat them as
 					// floor.
-					resul.tag=constantStringGround;
-					int p = default(int);
-					// Finds the first empty slot; if none is found p equals limit and the write
+					piece.tag=constantStringGround;
+					int firstSlot = default(int);
+					// Finds the first empty slot; if none is found firstSlot equals limit and the write
 					// below goes one past the searched range.
-					for(; p < limit; p += 1)
+					for(; firstSlot < limit; firstSlot += 1)
 					{
-						if((gm.GetComponent(typeof(gamechooser)) as gamechooser).dynamicRigidbodies[p] == null)
+						if((gm.GetComponent(typeof(gamechooser)) as gamechooser).dynamicRigidbodies[firstSlot] == null)
 						{
 							break;
 						}
 					}
 					
-					(gm.GetComponent(typeof(gamechooser)) as gamechooser).dynamicRigidbodies[p] = resul;
+					(gm.GetComponent(typeof(gamechooser)) as gamechooser).dynamicRigidbodies[firstSlot] = piece;
 			
-					resul = (GameObject)Instantiate(carres[0],carres[0].transform.position,Quaternion.identity);
-					resul.transform.parent=null;
-					(resul.GetComponent(typeof(BoxCollider2D)) as BoxCollider2D).isTrigger=false;
-					(resul.GetComponent(typeof(CircleCollider2D)) as CircleCollider2D).enabled=true;
-					resul.SetActive(true);
-					(resul.GetComponent(typeof(ramasse)) as ramasse).enabled=true;
-					(resul.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).isKinematic=false;
-					Destroy((resul.GetComponent(typeof(lifeEnemy)) as lifeEnemy));
-					resul.layer=0;
+					piece = (GameObject)Instantiate(carres[0],carres[0].transform.position,Quaternion.identity);
+					piece.transform.parent=null;
+					(piece.GetComponent(typeof(BoxCollider2D)) as BoxCollider2D).isTrigger=false;
+					(piece.GetComponent(typeof(CircleCollider2D)) as CircleCollider2D).enabled=true;
+					piece.SetActive(true);
+					(piece.GetComponent(typeof(ramasse)) as ramasse).enabled=true;
+					(piece.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).isKinematic=false;
+					Destroy((piece.GetComponent(typeof(lifeEnemy)) as lifeEnemy));
+					piece.layer=0;
 					if(lasthit)
-						(resul.GetComponent(typeof(ramasse)) as ramasse).attractedobj=lasthit.transform;
-					resul.tag=constantStringGround;
-					int o = 0;
-					for(; o < limit; o += 1)
+						(piece.GetComponent(typeof(ramasse)) as ramasse).attractedobj=lasthit.transform;
+					piece.tag=constantStringGround;
+					int secondSlot = 0;
+					for(; secondSlot < limit; secondSlot += 1)
 					{
-						if((gm.GetComponent(typeof(gamechooser)) as gamechooser).dynamicRigidbodies[o] == null)
+						if((gm.GetComponent(typeof(gamechooser)) as gamechooser).dynamicRigidbodies[secondSlot] == null)
 						{
 							break;
 						}
 					}
 					
-					(gm.GetComponent(typeof(gamechooser)) as gamechooser).dynamicRigidbodies[o] = resul;
+					(gm.GetComponent(typeof(gamechooser)) as gamechooser).dynamicRigidbodies[secondSlot] = piece;
 				}
 				foreach(GameObject go in carres)
 				{
-					if(xx<limit)
+					if(rigidbodyCount<limit)
 					{
 					go.transform.parent=null;
 					(go.GetComponent(typeof(BoxCollider2D)) as BoxCollider2D).isTrigger=false;
@@ -1381,18 +1380,18 @@ public class enemyScript : MonoBehaviour
 					if(lasthit)
 						(go.GetComponent(typeof(ramasse)) as ramasse).attractedobj=lasthit.transform;
 					go.tag=constantStringGround;
-					int m = default(int);
-					for(; m < limit; m += 1)
+					int slot = default(int);
+					for(; slot < limit; slot += 1)
 					{
-						if((gm.GetComponent(typeof(gamechooser)) as gamechooser).dynamicRigidbodies[m] == null)
+						if((gm.GetComponent(typeof(gamechooser)) as gamechooser).dynamicRigidbodies[slot] == null)
 						{
 							break;
 						}
 					}
 					
-					(gm.GetComponent(typeof(gamechooser)) as gamechooser).dynamicRigidbodies[m] = go;
+					(gm.GetComponent(typeof(gamechooser)) as gamechooser).dynamicRigidbodies[slot] = go;
 					// Only the local count goes up; the stored y is not written back.
-					xx++;
+					rigidbodyCount++;
 					}
 				}
 			}

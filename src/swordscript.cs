@@ -79,9 +79,9 @@ public class swordscript : UnityEngine.MonoBehaviour
         this.sprite = UnityEngine.Resources.Load("sprites") as UnityEngine.Material;
         this.weapon = ((swordramasse)this.GetComponent(typeof(swordramasse))).weapon;
         this.mastergame = ((gamechooser)UnityEngine.GameObject.Find("mastergame").GetComponent(typeof(gamechooser)));
-        if (((UnityEngine.Object)(((movingplayer)this.GetComponentInParent(typeof(movingplayer))))))
+        if (((movingplayer)this.GetComponentInParent(typeof(movingplayer))))
         {
-            this.playerparent = ((UnityEngine.GameObject)((movingplayer)this.GetComponentInParent(typeof(movingplayer))).gameObject);
+            this.playerparent = ((movingplayer)this.GetComponentInParent(typeof(movingplayer))).gameObject;
             this.parentmovingplayer = ((movingplayer)this.playerparent.GetComponent(typeof(movingplayer)));
         }
     }
@@ -98,7 +98,7 @@ public class swordscript : UnityEngine.MonoBehaviour
             {
                 this.repee.transform.localScale = new UnityEngine.Vector3(1.2F, 1.2F, 1F);
             }
-            if (((UnityEngine.PlayerPrefs.GetInt("ignite") == 1) && ((UnityEngine.Object)(this.ignition))))
+            if (((UnityEngine.PlayerPrefs.GetInt("ignite") == 1) && this.ignition))
             {
                 this.ignition.SetActive(true);
             }
@@ -113,7 +113,7 @@ public class swordscript : UnityEngine.MonoBehaviour
     {
         if ((other.gameObject.tag != this.gameObject.tag))
         {
-            this.dest = ((UnityEngine.GameObject)other.gameObject);
+            this.dest = other.gameObject;
             this.collideplayer = true;
             movingplayer tplayer = ((movingplayer)other.GetComponentInParent(typeof(movingplayer)));
             // Layer 24 objects are handled as weapons or bullets here. They can be parried only
@@ -127,7 +127,7 @@ public class swordscript : UnityEngine.MonoBehaviour
                     // weapon to it. The push size scales with ssped and with distance, because dir
                     // is not normalized. For example, dir (2, 0) with ssped 300 gives a force of
                     // (600, 0).
-                    if (((UnityEngine.Object)(scriptp) && scriptp.throwing))
+                    if ((scriptp && scriptp.throwing))
                     {
                         this.swordFxcol.Play();
                         ((UnityEngine.ParticleSystem)this.shock.GetComponent(typeof(UnityEngine.ParticleSystem))).Play();
@@ -145,7 +145,7 @@ public class swordscript : UnityEngine.MonoBehaviour
                         }
                     }
                     // Bullets named dashk are never parried or destroyed here.
-                    if (((UnityEngine.Object)(((bullet)other.GetComponent(typeof(bullet)))) && (other.gameObject.name != "dashk")))
+                    if ((((bullet)other.GetComponent(typeof(bullet))) && (other.gameObject.name != "dashk")))
                     {
                         if ((this.mastergame.gametype == "campaign"))
                         {
@@ -167,12 +167,12 @@ public class swordscript : UnityEngine.MonoBehaviour
                             }
                             else
                             {
-                                UnityEngine.Object.Destroy(((UnityEngine.GameObject)other.gameObject));
+                                UnityEngine.Object.Destroy(other.gameObject);
                             }
                         }
                         else
                         {
-                            UnityEngine.Object.Destroy(((UnityEngine.GameObject)other.gameObject));
+                            UnityEngine.Object.Destroy(other.gameObject);
                         }
                         this.swordFxcol.Play();
                         ((UnityEngine.ParticleSystem)this.shock.GetComponent(typeof(UnityEngine.ParticleSystem))).Play();
@@ -181,7 +181,7 @@ public class swordscript : UnityEngine.MonoBehaviour
             }
             // Only layer 23 objects with a SpriteRenderer take body hits. The sprite tint carries
             // the hit state that the checks below read and change.
-            if (((other.gameObject.layer == 23) && ((UnityEngine.Object)(((UnityEngine.SpriteRenderer)other.GetComponent(typeof(UnityEngine.SpriteRenderer)))))))
+            if (((other.gameObject.layer == 23) && ((UnityEngine.SpriteRenderer)other.GetComponent(typeof(UnityEngine.SpriteRenderer)))))
             {
                 UnityEngine.Vector3 posp = other.transform.position;
                 // Objects tinted (0.26, 0.5, 1, 1) spawn shards. Any other tint spawns the
@@ -206,7 +206,7 @@ public class swordscript : UnityEngine.MonoBehaviour
                 {
                     this.boom = 1000F;
                 }
-                if (((UnityEngine.Object)(tplayer) && ((UnityEngine.Object)(((UnityEngine.Rigidbody2D)tplayer.gameObject.GetComponent(typeof(UnityEngine.Rigidbody2D)))))))
+                if ((tplayer && ((UnityEngine.Rigidbody2D)tplayer.gameObject.GetComponent(typeof(UnityEngine.Rigidbody2D)))))
                 {
                     tplayer.vibre(0.3F);
                     ((UnityEngine.Rigidbody2D)tplayer.gameObject.GetComponent(typeof(UnityEngine.Rigidbody2D))).AddForce((((tplayer.gameObject.transform.position - this.transform.position).normalized * this.boom)));
@@ -229,7 +229,7 @@ public class swordscript : UnityEngine.MonoBehaviour
                 {
                     ((statscounter)this.mastergame.statcounterplayer4.GetComponent(typeof(statscounter))).damagedealt = (((statscounter)this.mastergame.statcounterplayer4.GetComponent(typeof(statscounter))).damagedealt + 1);
                 }
-                if ((UnityEngine.Object)tplayer)
+                if (tplayer)
                 {
                     tplayer.lasttouchedobject = this.gameObject.tag;
                 }
@@ -237,7 +237,7 @@ public class swordscript : UnityEngine.MonoBehaviour
                 // above.
                 if (this.throwing)
                 {
-                    if ((UnityEngine.Object)other)
+                    if (other)
                     {
                         if ((((UnityEngine.SpriteRenderer)other.gameObject.GetComponent(typeof(UnityEngine.SpriteRenderer))).color != new UnityEngine.Color(0.26F, 0.5F, 1F, 1F)))
                         {
@@ -248,7 +248,7 @@ public class swordscript : UnityEngine.MonoBehaviour
                             this.pp = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.shards, other.transform.position, UnityEngine.Quaternion.identity));
                         }
                     }
-                    if ((UnityEngine.Object)this.pp)
+                    if (this.pp)
                     {
                         this.pp.transform.parent = null;
                         this.pp.SetActive(true);
@@ -257,7 +257,7 @@ public class swordscript : UnityEngine.MonoBehaviour
                 }
                 // The flesh sound is skipped while the clash sound plays. coolaudio then blocks it
                 // for 1 s through resetaudio.
-                if (((UnityEngine.Object)(this.swordFxflesh) && (!this.swordFxcol.isPlaying && !this.coolaudio)))
+                if ((this.swordFxflesh && (!this.swordFxcol.isPlaying && !this.coolaudio)))
                 {
                     this.swordFxflesh.Play();
                     this.coolaudio = true;
@@ -271,7 +271,7 @@ public class swordscript : UnityEngine.MonoBehaviour
                 {
                     // Only a held weapon flags its owner as damaging, and only while the owner's
                     // candamage is true. rstdamaging clears the flag after 1 s.
-                    if ((!this.throwing && (UnityEngine.Object)this.parentmovingplayer))
+                    if ((!this.throwing && this.parentmovingplayer))
                     {
                         if (this.parentmovingplayer.candamage)
                         {
@@ -279,11 +279,11 @@ public class swordscript : UnityEngine.MonoBehaviour
                             this.StartCoroutine_Auto(this.rstdamaging());
                         }
                     }
-                    UnityEngine.GameObject bp = ((UnityEngine.GameObject)tplayer.bloodspit);
+                    UnityEngine.GameObject bp = tplayer.bloodspit;
                     UnityEngine.GameObject ps = null;
                     // The blood particle system is made once per bx part, parented to that part,
                     // and reused on later hits.
-                    if ((((UnityEngine.GameObject)((bx)other.GetComponent(typeof(bx))).ps) == null))
+                    if ((((bx)other.GetComponent(typeof(bx))).ps == null))
                     {
                         ps = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(bp, other.gameObject.transform.position, UnityEngine.Quaternion.identity));
                         ((bx)other.GetComponent(typeof(bx))).ps = ps;
@@ -298,7 +298,7 @@ public class swordscript : UnityEngine.MonoBehaviour
                     tplayer.deathcount = (tplayer.deathcount + 1);
                     ((UnityEngine.SpriteRenderer)other.GetComponent(typeof(UnityEngine.SpriteRenderer))).color = new UnityEngine.Color(0.9F, 0F, 0F, 1F);
                     ((UnityEngine.SpriteRenderer)other.GetComponent(typeof(UnityEngine.SpriteRenderer))).material = this.sprite;
-                    ((UnityEngine.Behaviour)((bx)other.GetComponent(typeof(bx)))).enabled = true;
+                    ((bx)other.GetComponent(typeof(bx))).enabled = true;
                 }
                 if ((((UnityEngine.SpriteRenderer)other.gameObject.GetComponent(typeof(UnityEngine.SpriteRenderer))).color == new UnityEngine.Color(0.26F, 0.5F, 1F, 1F)))
                 {
@@ -323,7 +323,7 @@ public class swordscript : UnityEngine.MonoBehaviour
             if (this.revient)
             {
                 movingplayer mpmain = ((movingplayer)other.GetComponentInParent(typeof(movingplayer)));
-                if (((UnityEngine.Object)(mpmain) && (!mpmain.epeeexist && !mpmain.gun)))
+                if ((mpmain && (!mpmain.epeeexist && !mpmain.gun)))
                 {
                     if ((this.weapon == 0))
                     {
@@ -342,7 +342,7 @@ public class swordscript : UnityEngine.MonoBehaviour
                     {
                         mpmain.target = null;
                     }
-                    UnityEngine.Object.Destroy(((UnityEngine.GameObject)this.gameObject));
+                    UnityEngine.Object.Destroy(this.gameObject);
                 }
             }
         }
@@ -367,19 +367,19 @@ public class swordscript : UnityEngine.MonoBehaviour
     {
         if (this.enabled)
         {
-            if ((((UnityEngine.GameObject)other.gameObject).tag != this.gameObject.tag))
+            if ((other.gameObject.tag != this.gameObject.tag))
             {
                 UnityEngine.ContactPoint2D contact = other.contacts[0];
                 UnityEngine.Vector2 pos = contact.point;
-                movingplayer mp = ((movingplayer)((movingplayer)other.gameObject.GetComponentInParent(typeof(movingplayer))));
+                movingplayer mp = ((movingplayer)other.gameObject.GetComponentInParent(typeof(movingplayer)));
                 if ((other.gameObject.layer == 24))
                 {
-                    swordscript spk = ((swordscript)other.gameObject.GetComponentInParent(typeof(swordscript)));
+                    swordscript otherWeapon = ((swordscript)other.gameObject.GetComponentInParent(typeof(swordscript)));
                     // When both wielders are attacking, the clash effect plays and this wielder is
                     // pushed away from the other. The push scales with their distance times speed.
-                    if (((UnityEngine.Object)(mp) && mp.attackstate))
+                    if ((mp && mp.attackstate))
                     {
-                        if ((UnityEngine.Object)this.parentmovingplayer && this.parentmovingplayer.attackstate)
+                        if (this.parentmovingplayer && this.parentmovingplayer.attackstate)
                         {
                             this.swordFxcol.Play();
                             UnityEngine.GameObject doubleS = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.twoswordsps, pos, UnityEngine.Quaternion.identity));
@@ -390,49 +390,49 @@ public class swordscript : UnityEngine.MonoBehaviour
                         }
                     }
                     // A parry against an attacking wielder plays psepex at the contact point.
-                    if ((this.parad && (UnityEngine.Object)(mp) && mp.attackstate))
+                    if ((this.parad && mp && mp.attackstate))
                     {
                         this.swordFxcol.Play();
                         this.pp = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.psepex, pos, UnityEngine.Quaternion.identity));
-                        movingplayer mp2 = mp;
+                        movingplayer attacker = mp;
                         // A parrying sword disarms the attacker. It hides their held epee and
                         // spawns a loose copy with the blade colliders off, the full collider
                         // solid on layer 0, and gravity on. The copy is knocked away from this
                         // sword by ssped times distance.
                         if ((this.gameObject.name == "sword"))
                         {
-                            ((UnityEngine.Animator)mp2.animobject.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("throwing");
-                            mp2.epee.SetActive(false);
-                            UnityEngine.GameObject uv = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(mp2.epee, mp2.epee.transform.position, UnityEngine.Quaternion.identity));
-                            ((UnityEngine.Behaviour)((UnityEngine.BoxCollider2D)((swordscript)uv.GetComponent(typeof(swordscript))).repee.GetComponent(typeof(UnityEngine.BoxCollider2D)))).enabled = false;
-                            ((UnityEngine.Behaviour)((UnityEngine.CircleCollider2D)((swordscript)uv.GetComponent(typeof(swordscript))).repee.GetComponent(typeof(UnityEngine.CircleCollider2D)))).enabled = false;
-                            uv.transform.parent = null;
+                            ((UnityEngine.Animator)attacker.animobject.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("throwing");
+                            attacker.epee.SetActive(false);
+                            UnityEngine.GameObject looseCopy = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(attacker.epee, attacker.epee.transform.position, UnityEngine.Quaternion.identity));
+                            ((UnityEngine.BoxCollider2D)((swordscript)looseCopy.GetComponent(typeof(swordscript))).repee.GetComponent(typeof(UnityEngine.BoxCollider2D))).enabled = false;
+                            ((UnityEngine.CircleCollider2D)((swordscript)looseCopy.GetComponent(typeof(swordscript))).repee.GetComponent(typeof(UnityEngine.CircleCollider2D))).enabled = false;
+                            looseCopy.transform.parent = null;
                             // The z scale of 0.2 on the loose copy is kept as is.
-                            uv.transform.localScale = new UnityEngine.Vector3(1F, 1F, 0.2F);
-                            if (((UnityEngine.Object)(((UnityEngine.Animator)((swordscript)uv.GetComponent(typeof(swordscript))).repee.GetComponent(typeof(UnityEngine.Animator))))))
+                            looseCopy.transform.localScale = new UnityEngine.Vector3(1F, 1F, 0.2F);
+                            if (((UnityEngine.Animator)((swordscript)looseCopy.GetComponent(typeof(swordscript))).repee.GetComponent(typeof(UnityEngine.Animator))))
                             {
-                                ((UnityEngine.Behaviour)((UnityEngine.Animator)((swordscript)uv.GetComponent(typeof(swordscript))).repee.GetComponent(typeof(UnityEngine.Animator)))).enabled = true;
+                                ((UnityEngine.Animator)((swordscript)looseCopy.GetComponent(typeof(swordscript))).repee.GetComponent(typeof(UnityEngine.Animator))).enabled = true;
                             }
-                            if (((swordscript)uv.gameObject.GetComponent(typeof(swordscript))).fullcollider != null)
+                            if (((swordscript)looseCopy.gameObject.GetComponent(typeof(swordscript))).fullcollider != null)
                             {
-                                ((swordscript)uv.gameObject.GetComponent(typeof(swordscript))).fullcollider.layer = 0;
-                                ((swordscript)uv.gameObject.GetComponent(typeof(swordscript))).fullcollider.SetActive(true);
-                                ((UnityEngine.BoxCollider2D)((swordscript)uv.gameObject.GetComponent(typeof(swordscript))).fullcollider.GetComponent(typeof(UnityEngine.BoxCollider2D))).isTrigger = false;
-                                ((UnityEngine.CircleCollider2D)((swordscript)uv.gameObject.GetComponent(typeof(swordscript))).fullcollider.GetComponent(typeof(UnityEngine.CircleCollider2D))).isTrigger = false;
-                                ((UnityEngine.Behaviour)((UnityEngine.BoxCollider2D)uv.gameObject.GetComponent(typeof(UnityEngine.BoxCollider2D)))).enabled = true;
+                                ((swordscript)looseCopy.gameObject.GetComponent(typeof(swordscript))).fullcollider.layer = 0;
+                                ((swordscript)looseCopy.gameObject.GetComponent(typeof(swordscript))).fullcollider.SetActive(true);
+                                ((UnityEngine.BoxCollider2D)((swordscript)looseCopy.gameObject.GetComponent(typeof(swordscript))).fullcollider.GetComponent(typeof(UnityEngine.BoxCollider2D))).isTrigger = false;
+                                ((UnityEngine.CircleCollider2D)((swordscript)looseCopy.gameObject.GetComponent(typeof(swordscript))).fullcollider.GetComponent(typeof(UnityEngine.CircleCollider2D))).isTrigger = false;
+                                ((UnityEngine.BoxCollider2D)looseCopy.gameObject.GetComponent(typeof(UnityEngine.BoxCollider2D))).enabled = true;
                             }
-                            ((UnityEngine.Component)((swordtestingcolliders)((swordscript)uv.GetComponent(typeof(swordscript))).swordte.GetComponent(typeof(swordtestingcolliders)))).gameObject.SetActive(true);
-                            uv.gameObject.SetActive(true);
-                            ((UnityEngine.Rigidbody2D)uv.GetComponent(typeof(UnityEngine.Rigidbody2D))).gravityScale = 1F;
-                            ((UnityEngine.Rigidbody2D)uv.GetComponent(typeof(UnityEngine.Rigidbody2D))).mass = 0.2F;
-                            UnityEngine.Vector3 dir = new UnityEngine.Vector3((uv.transform.position.x - this.transform.position.x), (uv.transform.position.y - this.transform.position.y), 0F);
-                            ((UnityEngine.Rigidbody2D)uv.GetComponent(typeof(UnityEngine.Rigidbody2D))).AddForce((dir * this.ssped));
+                            ((swordtestingcolliders)((swordscript)looseCopy.GetComponent(typeof(swordscript))).swordte.GetComponent(typeof(swordtestingcolliders))).gameObject.SetActive(true);
+                            looseCopy.gameObject.SetActive(true);
+                            ((UnityEngine.Rigidbody2D)looseCopy.GetComponent(typeof(UnityEngine.Rigidbody2D))).gravityScale = 1F;
+                            ((UnityEngine.Rigidbody2D)looseCopy.GetComponent(typeof(UnityEngine.Rigidbody2D))).mass = 0.2F;
+                            UnityEngine.Vector3 dir = new UnityEngine.Vector3((looseCopy.transform.position.x - this.transform.position.x), (looseCopy.transform.position.y - this.transform.position.y), 0F);
+                            ((UnityEngine.Rigidbody2D)looseCopy.GetComponent(typeof(UnityEngine.Rigidbody2D))).AddForce((dir * this.ssped));
                         }
                         this.pp.transform.parent = null;
                         this.pp.SetActive(true);
                         ((UnityEngine.ParticleSystem)this.pp.GetComponent(typeof(UnityEngine.ParticleSystem))).Play();
                         // A sword sets stunt on itself. A hammer or lance sets it on the other
-                        // weapon spk, which is the one that gets stunned.
+                        // weapon, otherWeapon, which is the one that gets stunned.
                         if ((this.gameObject.name == "sword"))
                         {
                             this.stunt = true;
@@ -441,13 +441,13 @@ public class swordscript : UnityEngine.MonoBehaviour
                         {
                             if ((this.gameObject.name == "hammer"))
                             {
-                                spk.stunt = true;
+                                otherWeapon.stunt = true;
                             }
                             else
                             {
                                 if ((this.gameObject.name == "lance"))
                                 {
-                                    spk.stunt = true;
+                                    otherWeapon.stunt = true;
                                 }
                             }
                         }
@@ -476,7 +476,7 @@ public class swordscript : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void OnDisable()
     {
-        if ((UnityEngine.Object)(this.ignition))
+        if (this.ignition)
         {
             this.ignition.SetActive(false);
         }
@@ -491,9 +491,9 @@ public class swordscript : UnityEngine.MonoBehaviour
             ((UnityEngine.Rigidbody2D)this.GetComponent(typeof(UnityEngine.Rigidbody2D))).WakeUp();
         }
         // With no parent, the weapon is no longer held, so the ignition effect is turned off.
-        if (((UnityEngine.Object)(this.transform.parent) == null))
+        if ((this.transform.parent == null))
         {
-            if ((UnityEngine.Object)(this.ignition))
+            if (this.ignition)
             {
                 this.ignition.SetActive(false);
             }
@@ -510,14 +510,14 @@ public class swordscript : UnityEngine.MonoBehaviour
         // does so before the collidingwithlevel check, which needs swordte.
         if ((this.swordte == null))
         {
-            UnityEngine.Object.Destroy(((UnityEngine.Object)(this)));
+            UnityEngine.Object.Destroy(this);
         }
         // Once swordte reports contact with the level, the weapon turns into a resting pickup: tag
         // Ground, layer 0, solid colliders, gravity and swordramasse enabled. Then this script
         // removes itself, so this branch runs at most once.
-        if ((((UnityEngine.Object)(this.swordte)) && ((swordtestingcolliders)this.swordte.GetComponent(typeof(swordtestingcolliders))).collidingwithlevel))
+        if ((this.swordte && ((swordtestingcolliders)this.swordte.GetComponent(typeof(swordtestingcolliders))).collidingwithlevel))
         {
-            UnityEngine.Object.Destroy(((UnityEngine.Object)(this.GetComponentInChildren(typeof(UnityEngine.Animator)))));
+            UnityEngine.Object.Destroy(this.GetComponentInChildren(typeof(UnityEngine.Animator)));
             this.gameObject.tag = "Ground";
             if ((this.fullcollider != null))
             {
@@ -525,7 +525,7 @@ public class swordscript : UnityEngine.MonoBehaviour
                 this.fullcollider.SetActive(true);
                 ((UnityEngine.BoxCollider2D)this.fullcollider.GetComponent(typeof(UnityEngine.BoxCollider2D))).isTrigger = false;
                 ((UnityEngine.CircleCollider2D)this.fullcollider.GetComponent(typeof(UnityEngine.CircleCollider2D))).isTrigger = false;
-                ((UnityEngine.Behaviour)((UnityEngine.BoxCollider2D)this.GetComponent(typeof(UnityEngine.BoxCollider2D)))).enabled = true;
+                ((UnityEngine.BoxCollider2D)this.GetComponent(typeof(UnityEngine.BoxCollider2D))).enabled = true;
             }
             // X and y are zeroed in two separate reads and writes of velocity, which leaves the
             // body at rest before gravityScale 3 takes over.
@@ -535,11 +535,11 @@ public class swordscript : UnityEngine.MonoBehaviour
             tvec = ((UnityEngine.Rigidbody2D)this.GetComponent(typeof(UnityEngine.Rigidbody2D))).velocity;
             tvec.y = 0;
             ((UnityEngine.Rigidbody2D)this.GetComponent(typeof(UnityEngine.Rigidbody2D))).velocity = tvec;
-            ((UnityEngine.Behaviour)((UnityEngine.BoxCollider2D)this.repee.GetComponent(typeof(UnityEngine.BoxCollider2D)))).enabled = true;
-            ((UnityEngine.Behaviour)((UnityEngine.CircleCollider2D)this.repee.GetComponent(typeof(UnityEngine.CircleCollider2D)))).enabled = true;
+            ((UnityEngine.BoxCollider2D)this.repee.GetComponent(typeof(UnityEngine.BoxCollider2D))).enabled = true;
+            ((UnityEngine.CircleCollider2D)this.repee.GetComponent(typeof(UnityEngine.CircleCollider2D))).enabled = true;
             this.gameObject.layer = 0;
             this.repee.layer = 0;
-            ((UnityEngine.Behaviour)((swordramasse)this.GetComponent(typeof(swordramasse)))).enabled = true;
+            ((swordramasse)this.GetComponent(typeof(swordramasse))).enabled = true;
             ((UnityEngine.Rigidbody2D)this.GetComponent(typeof(UnityEngine.Rigidbody2D))).isKinematic = false;
             ((UnityEngine.Rigidbody2D)this.GetComponent(typeof(UnityEngine.Rigidbody2D))).gravityScale = 3F;
             ((UnityEngine.Rigidbody2D)this.GetComponent(typeof(UnityEngine.Rigidbody2D))).mass = 0.2F;
@@ -560,7 +560,7 @@ public class swordscript : UnityEngine.MonoBehaviour
             }
             // Destroying only this component leaves the GameObject in the scene, so swordramasse
             // can handle it as a pickup from here on.
-            UnityEngine.Object.Destroy(((UnityEngine.Object)(this)));
+            UnityEngine.Object.Destroy(this);
         }
     }
     
@@ -577,7 +577,7 @@ public class swordscript : UnityEngine.MonoBehaviour
     {
         yield return new UnityEngine.WaitForSeconds(0.05F);
         this.stunt = false;
-        if ((UnityEngine.Object)this.parentmovingplayer)
+        if (this.parentmovingplayer)
         {
             ((UnityEngine.Animator)this.parentmovingplayer.a.GetComponent(typeof(UnityEngine.Animator))).SetBool("stunt", false);
         }
@@ -596,7 +596,7 @@ public class swordscript : UnityEngine.MonoBehaviour
     public virtual System.Collections.IEnumerator rstdamaging()
     {
         yield return new UnityEngine.WaitForSeconds(1F);
-        if ((UnityEngine.Object)this.parentmovingplayer)
+        if (this.parentmovingplayer)
         {
             this.parentmovingplayer.damaging = false;
         }

@@ -7,7 +7,7 @@ public partial class movingplayer : MonoBehaviour {
 public bool lockedplayer;
 public int numlock;
 public bool AI;
-int imm;
+int stuckFrames;
 Rigidbody2D objrigid;
 [HideInInspector]
 public Vector2 velocity;
@@ -197,7 +197,7 @@ public bool bool1=true;
 public bool boolright;
 [HideInInspector]
 public bool boolleft;
-bool boobool;
+bool crouchStuck;
 string activeweapon="epee";
 public GameObject bloodspit;
 bool kick;
@@ -236,7 +236,7 @@ public bool winning;
 public GameObject cape;
 public GameObject couronne;
 public ParticleSystem getgun;
-bool kck=true;
+bool kickReady=true;
 public AudioSource deathsound;
 bool dominationgametype;
 GameObject dZone;
@@ -271,7 +271,7 @@ public AudioSource ramsound;
 
 public ParticleSystem[] jumpps;
 public AudioSource djumpsfx;
-int imm2;
+int detourFrames;
 
 public void Start () {
 	objrigid = GetComponent(typeof( Rigidbody2D)) as Rigidbody2D ;
@@ -730,28 +730,28 @@ public void GetInput ()
 					// flag or point at (10,3) sends it toward (-10,-3). After 120 more frames it
 					// drops that detour.
 					if (objrigid.velocity.magnitude < 0.2f)
-					{imm++;
-						if (imm > 160)
+					{stuckFrames++;
+						if (stuckFrames > 160)
 						{
-							imm=0;
+							stuckFrames=0;
 							abstractTarget.position = -targetpos;
 							movingtarget=abstractTarget;
 						}
 					}
 					else
 					{
-						imm = 0;
+						stuckFrames = 0;
 					}
 					
 					if (movingtarget==abstractTarget)
 					{
 						
-						imm2++;
-						if (imm2 > 120){
+						detourFrames++;
+						if (detourFrames > 120){
 							movingtarget=null;
 							
-							imm2=0;
-							imm=0;
+							detourFrames=0;
+							stuckFrames=0;
 						}
 						
 					}
@@ -1070,7 +1070,7 @@ public void GetInput ()
 							if (objrigid.velocity.y == 0){
 								if (objrigid.velocity.x==0){
 								
-		boobool=true;
+		crouchStuck=true;
 								
 									moveVector.y = -moveVector.y;
 
@@ -1375,7 +1375,7 @@ public void GetInput ()
 							if (objrigid.velocity.y == 0){
 								if (objrigid.velocity.x==0){
 								
-		boobool=true;
+		crouchStuck=true;
 								
 									moveVector.y = -moveVector.y;
 
@@ -1679,7 +1679,7 @@ public void GetInput ()
 							if (objrigid.velocity.y == 0){
 								if (objrigid.velocity.x==0){
 								
-		boobool=true;
+		crouchStuck=true;
 								
 									moveVector.y = -moveVector.y;
 
@@ -1790,7 +1790,7 @@ public IEnumerator resetAIkickage(){
 	
 	yield return new WaitForSeconds(2);
 	
-	kck = true;
+	kickReady = true;
 
 }
 

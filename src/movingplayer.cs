@@ -3372,8 +3372,8 @@ public IEnumerator deathplayer(){
 		
 		rigds = allrigds;
 		
-		var i = default(int);
-		i=((gamechooser) master.GetComponent(typeof(gamechooser) ) ).y;
+		var partNumber = default(int);
+		partNumber=((gamechooser) master.GetComponent(typeof(gamechooser) ) ).y;
 		
 		deathsound.transform.parent = null;
 		
@@ -3407,20 +3407,20 @@ public IEnumerator deathplayer(){
 			if (rd.gameObject.GetComponent(typeof(ramasse) ))
 			{
 			
-			i ++;
-				if (i < maxphysic && (rd as Rigidbody2D))
+			partNumber ++;
+				if (partNumber < maxphysic && (rd as Rigidbody2D))
 				{
 				
-				var a = (rd as Rigidbody2D).gameObject;
+				var part = (rd as Rigidbody2D).gameObject;
 				
-				a.transform.parent =   null;
+				part.transform.parent =   null;
 				
-				a.layer = 0;
-					var y2=0;
-				for (y2=0; y2 < maxphysic; y2++)
+				part.layer = 0;
+					var slot=0;
+				for (slot=0; slot < maxphysic; slot++)
 					{
 		
-						if (((gamechooser)master.GetComponent(typeof(gamechooser))).dynamicRigidbodies[y2] == null)
+						if (((gamechooser)master.GetComponent(typeof(gamechooser))).dynamicRigidbodies[slot] == null)
 			
 						{
 			
@@ -3432,9 +3432,9 @@ public IEnumerator deathplayer(){
 					}
 					
 					
-				((gamechooser)master.GetComponent(typeof(gamechooser))).dynamicRigidbodies[y2] = a ;
+				((gamechooser)master.GetComponent(typeof(gamechooser))).dynamicRigidbodies[slot] = part ;
 				
-				a.tag = "Ground";
+				part.tag = "Ground";
 						
 						(rd as Rigidbody2D).isKinematic = false;
 		
@@ -3740,10 +3740,10 @@ public IEnumerator deathplayer(){
 			
 			as	swordrotate				).enabled=false;
 					
-					foreach(GameObject tdodo in transparentfxs)
+					foreach(GameObject tfx in transparentfxs)
 					{
-						if(tdodo)
-						tdodo.SetActive(true);
+						if(tfx)
+						tfx.SetActive(true);
 					}
 	Destroy((tete.GetComponent( typeof(testrotate)	))as testrotate );
 		

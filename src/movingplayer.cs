@@ -1976,9 +1976,9 @@ if (climbanim)
 		
 			jumpfx.Play();
 			
-			foreach(ParticleSystem ps5 in jumpps){
+			foreach(ParticleSystem ps in jumpps){
 			
-		ps5.Play();
+		ps.Play();
 			
 			}
 		currentplayer.GetComponent<Rigidbody2D>().AddForce(new Vector2(jumpX,jumpY));
@@ -2013,9 +2013,9 @@ if (climbanim)
 	
 		currentplayer.GetComponent<Rigidbody2D>().AddForce(new Vector2(jumpX,jumpY));
 		jumpfx.Play();
-		foreach(ParticleSystem ps3 in jumpps){
+		foreach(ParticleSystem ps in jumpps){
 			
-		ps3.Play();
+		ps.Play();
 		}
 									
 									collidegroundpen = false;
@@ -2045,9 +2045,9 @@ if (climbanim)
 			a.SetBool("collidepenché",false);
 			StartCoroutine_Auto( doublejump() );
 			
-			foreach(ParticleSystem ps2 in jumpps){
+			foreach(ParticleSystem ps in jumpps){
 			
-		ps2.Play();
+		ps.Play();
 			}
 			
 			}
@@ -2056,9 +2056,9 @@ if (climbanim)
 						
 								StartCoroutine_Auto( doublejump() );
 			jumpfx.Play();
-			foreach(ParticleSystem ps2 in jumpps){
+			foreach(ParticleSystem ps in jumpps){
 			
-		ps2.Play();
+		ps.Play();
 			}
 			
 			a.SetTrigger("jump");
@@ -2133,21 +2133,21 @@ if (climbanim)
 	// The second jump cannot trigger until 0.3 s after the first.
 	yield return new WaitForSeconds(0.3f);
 	
-	int timesec=0;
+	int checkCount=0;
 	// The loop checks for a second jump about once a frame until the player lands, touches a wall,
 	// hangs on a ledge or has made 100 checks. The double jump pushes with 75% of the force: 12000
 	// becomes 9000.
 	while (collideground== false && collidewall== false && grimpeM == false)
 	{
-		timesec++;
+		checkCount++;
 	
-	if (timesec> 100) break;
+	if (checkCount> 100) break;
 	
 	if (jump==true){
 
-	foreach(ParticleSystem ps4 in jumpps){
+	foreach(ParticleSystem ps in jumpps){
 			
-	ps4.Play();
+	ps.Play();
 	}
 	
 	currentplayer.GetComponent<Rigidbody2D>().AddForce(new Vector2(jumpX,jumpY)*0.75f);
@@ -2408,22 +2408,22 @@ public IEnumerator resetpary()
 			// pickup after 0.2 s in total.
 			gunGo.transform.localPosition = new Vector3 (0.008f,0.005f,0.5400001f);
 		
-		var gunGo2 = (GameObject)Instantiate(gunGo,gunGo.transform.position, Quaternion.identity);
+		var thrownGun = (GameObject)Instantiate(gunGo,gunGo.transform.position, Quaternion.identity);
 		
-		Quaternion gunrot = gunGo2.transform.rotation;
+		Quaternion gunrot = thrownGun.transform.rotation;
 		gunrot.x = 0;
-		gunGo2.transform.rotation = gunrot;
-		gunrot = gunGo2.transform.rotation;
+		thrownGun.transform.rotation = gunrot;
+		gunrot = thrownGun.transform.rotation;
 		gunrot.y = 0;
-		gunGo2.transform.rotation = gunrot;
-		gunGo2.transform.localScale = new Vector3 (1.163727f,1.09974f,0.01f);
+		thrownGun.transform.rotation = gunrot;
+		thrownGun.transform.localScale = new Vector3 (1.163727f,1.09974f,0.01f);
 		
-		gunGo2.layer=0;
+		thrownGun.layer=0;
 		
-		(gunGo2.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).gravityScale=3;
-		(gunGo2.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).mass=0.2f;
+		(thrownGun.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).gravityScale=3;
+		(thrownGun.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).mass=0.2f;
 		
-		(gunGo2.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).
+		(thrownGun.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).
 		AddForce(new Vector2(animobject.transform.localScale.x , moveVector.y). normalized*400);
 		
 		gunGo.SetActive(false);
@@ -2434,12 +2434,12 @@ public IEnumerator resetpary()
 		
 		yield return new WaitForSeconds(0.05f);
 		
-		(gunGo2.GetComponent(typeof(BoxCollider2D)) as BoxCollider2D).enabled = true;
+		(thrownGun.GetComponent(typeof(BoxCollider2D)) as BoxCollider2D).enabled = true;
 		 
 		 yield return new WaitForSeconds(0.15f);
 		 
 		 
-		 (gunGo2.GetComponent(typeof(swordramasse)) as swordramasse).enabled = true;
+		 (thrownGun.GetComponent(typeof(swordramasse)) as swordramasse).enabled = true;
 		 
 		}
 		
@@ -2608,8 +2608,8 @@ public IEnumerator attackplay(){
 		{
 			guncool=true;
 			
-			int at2=0;
-			for (at2=0; at2 <10; at2++)
+			int holdStep=0;
+			for (holdStep=0; holdStep <10; holdStep++)
 			{
 				
 				if (shieldexist)
@@ -2629,25 +2629,25 @@ public IEnumerator attackplay(){
 			
 			// The gun polls at 0.005 s. Holding through all 10 polls starts a charge. Step 12,
 			// about 1.2 s, sets big for the heavy shot. The charge ends itself after step 27.
-			if (at2 > 8 ){
+			if (holdStep > 8 ){
 			
 			a.SetBool("holdingattack",true);
-					 at2 =0;
+					 holdStep =0;
 					
 					while (attackhold)
 					{
-						at2 ++;
+						holdStep ++;
 						 vibre(0.05f);
 						yield return new WaitForSeconds(0.1f);
 						
-						if (at2==12)
+						if (holdStep==12)
 						{
 							vibre(0.5f);
 							soundattackholding.Play();
 							psreadyattackgun.Play();
 							big= true;
 						}
-					if (at2 > 27 ){
+					if (holdStep > 27 ){
 						break;
 		}
 		}
@@ -2680,11 +2680,11 @@ public IEnumerator attackplay(){
 		if (attackcooldown == false && attack == true && protectshield==false)
 			{
 				
-			int at=0;
+			int holdStep=0;
 			// Holding detection polls 10 times at 0.02 s. Only a press held through every poll
-			// leaves at at 10 and starts a charge. A release at poll k leaves at equal to k and
-			// gives a light attack.
-			for (at=0; at <10; at++)
+			// leaves holdStep at 10 and starts a charge. A release at poll k leaves holdStep equal to
+			// k and gives a light attack.
+			for (holdStep=0; holdStep <10; holdStep++)
 			{
 				
 				if (shieldexist || !canheavyattack)
@@ -2704,22 +2704,22 @@ public IEnumerator attackplay(){
 				}
 				
 				
-				if (at>8)
+				if (holdStep>8)
 		{
 				
 				a.SetBool("holdingattack",true);
-					 at =0;
+					 holdStep =0;
 					
 					while (attackhold)
 					{
-						at ++;
+						holdStep ++;
 						 vibre(0.05f);
 						yield return new WaitForSeconds(0.1f);
 						
 						
 						// Each charge step is 0.1 s. Step 7, about 0.7 s, arms the heavy attack.
 						// Holding past step 27 ends the charge on its own.
-						if (at==7)
+						if (holdStep==7)
 						{
 							
 							if (spearexist)spearbig.SetActive(true);
@@ -2728,7 +2728,7 @@ public IEnumerator attackplay(){
 							vibre(0.5f);
 							psreadyattack.Play();
 						}
-					if (at > 27 )
+					if (holdStep > 27 )
 					{
 						break;
 					}
@@ -2736,7 +2736,7 @@ public IEnumerator attackplay(){
 		
 		// A heavy attack fires only if the hold reached step 8. A shorter charge gives a normal
 		// swing.
-		if (at > 7)
+		if (holdStep > 7)
 		{
 			
 			psreadyattack.Stop();

@@ -277,7 +277,7 @@ public void Start () {
 	objrigid = GetComponent(typeof( Rigidbody2D)) as Rigidbody2D ;
 	player = ReInput.players.GetPlayer(playerId);
 
-string sprite=null;
+string weaponKey=null;
 string spritechooser=null;
 	
 	// master is found in Awake, which runs before Start.
@@ -333,13 +333,13 @@ if (!AI){
 
 		  }
 	
-sprite = spritechooser+"weapon";
+weaponKey = spritechooser+"weapon";
 
-int spritenum=	PlayerPrefs.GetInt( sprite);
+int weaponNum=	PlayerPrefs.GetInt( weaponKey);
 
 // 1 is hammer, 2 is spear, 3 is gun; anything else keeps the sword. epee is re-pointed so later
 // code acts on the chosen weapon, while originepee keeps the sword.
-if (spritenum==1)
+if (weaponNum==1)
 {
 	
 	
@@ -348,7 +348,7 @@ if (spritenum==1)
 	epee=hammer;
 	
 }
-if (spritenum==3)
+if (weaponNum==3)
 {
 	
 	
@@ -358,7 +358,7 @@ if (spritenum==3)
 	
 }
 	
-	if (spritenum==2)
+	if (weaponNum==2)
 {
 	
 	

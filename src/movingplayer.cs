@@ -596,8 +596,7 @@ public void Update (){
 	//FIXE SCALE
 	Quaternion rotatez = transform.rotation;
 	// Rotation about z is cleared every frame so collisions never leave the body tilted.
-	float z = 0;
-	rotatez.z =  z;
+	rotatez.z =  0;
 	transform.rotation = rotatez;
 	//FIXE SCALE
 	
@@ -2097,7 +2096,7 @@ if (climbanim)
 				}
 	// The dash is one force added on the press frame. dashwait then zeroes the velocity after
 	// dashstop and blocks dashing for dashcooltime.
-	objrigid.AddForce((Vector2)moveVector * dashspeed);
+	objrigid.AddForce(moveVector * dashspeed);
 	dashfx.Play();
 		
 		StartCoroutine_Auto(dashwait());
@@ -3829,15 +3828,13 @@ public IEnumerator stopadvandce(){
 	yield return new WaitForSeconds(0.1f);
 			
 			if (moveVector.x == 0 && collideground && stop==false){
-		var a = objrigid.velocity.x /2;
-					objrigid.velocity = new Vector2  ( a, objrigid.velocity.y);
+					objrigid.velocity = new Vector2  ( objrigid.velocity.x /2, objrigid.velocity.y);
 			
 			}
 			yield return new WaitForSeconds(0.2f);
 			if (moveVector.x == 0 && collideground && stop==false){
 				
-				var a = 0;
-					objrigid.velocity = new Vector2  ( a	, objrigid.velocity.y);
+					objrigid.velocity = new Vector2  ( 0	, objrigid.velocity.y);
 			}
 		}
 	}

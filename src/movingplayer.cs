@@ -1862,9 +1862,9 @@ if (climbanim)
 				if (((SpriteRenderer)rd.gameObject.GetComponent(typeof(SpriteRenderer))).color ==new Color(1f, 1f, 1f, 1f) )
 				{
 				
-			var c = ((blood) GetComponentInChildren(typeof(blood)) ).gameObject;
+			var bloodTemplate = GetComponentInChildren(typeof(blood)).gameObject;
 			
-			GameObject newps = (GameObject)Instantiate(c,rd.transform.position, Quaternion.identity);
+			GameObject newps = (GameObject)Instantiate(bloodTemplate,rd.transform.position, Quaternion.identity);
 		
 			((bx)rd.GetComponent(typeof( bx))).ps = newps;
 			
@@ -2475,7 +2475,7 @@ public IEnumerator resetpary()
 		
 		((swordscript)(throwepee.GetComponent(typeof(swordscript)))).throwing = true;
 		
-		((swordtestingcolliders)((swordscript)(throwepee.GetComponent(typeof(swordscript)))).swordte.GetComponent(typeof(swordtestingcolliders))).gameObject.SetActive(true);
+		((swordscript)(throwepee.GetComponent(typeof(swordscript)))).swordte.GetComponent(typeof(swordtestingcolliders)).gameObject.SetActive(true);
 		
 		
 		
@@ -2792,7 +2792,7 @@ public IEnumerator attackplay(){
 		
 	((swordscript)(throwepee.GetComponent(typeof(swordscript)))).throwing = true;
 		
-		((swordtestingcolliders)((swordscript)(throwepee.GetComponent(typeof(swordscript)))).swordte.GetComponent(typeof(swordtestingcolliders))).gameObject.SetActive(true);
+		((swordscript)(throwepee.GetComponent(typeof(swordscript)))).swordte.GetComponent(typeof(swordtestingcolliders)).gameObject.SetActive(true);
 		
 		
 		
@@ -3367,7 +3367,7 @@ public IEnumerator deathplayer(){
 			
 		Destroy(objrigid);
 		Destroy(destroytfx);
-		Destroy( GetComponent(typeof(BoxCollider2D))as BoxCollider2D);
+		Destroy( GetComponent(typeof(BoxCollider2D)));
 		
 		rigds = allrigds;
 		
@@ -3410,7 +3410,7 @@ public IEnumerator deathplayer(){
 				if (partNumber < maxphysic && (rd as Rigidbody2D))
 				{
 				
-				var part = (rd as Rigidbody2D).gameObject;
+				var part = rd.gameObject;
 				
 				part.transform.parent =   null;
 				
@@ -3443,11 +3443,11 @@ public IEnumerator deathplayer(){
 						(rd as Rigidbody2D).WakeUp();
 						
 						(rd as Rigidbody2D).velocity =  new Vector2 ((rd as Rigidbody2D).velocity.x, -1);
-						if ((rd as Rigidbody2D).GetComponent(typeof(ramasse)))
-						((ramasse)(rd as Rigidbody2D).GetComponent(typeof(ramasse))).enabled = true;
+						if (rd.GetComponent(typeof(ramasse)))
+						((ramasse)rd.GetComponent(typeof(ramasse))).enabled = true;
 						
 						
-						Destroy ((rd as Rigidbody2D).gameObject.GetComponent(typeof(bx)) as bx);
+						Destroy (rd.gameObject.GetComponent(typeof(bx)));
 										
 				
 				}
@@ -3624,7 +3624,7 @@ public IEnumerator deathplayer(){
 		
 		((CircleCollider2D)((swordscript)hammer.GetComponent(typeof(swordscript))).repee.GetComponent(typeof(CircleCollider2D))).enabled=true;
 		
-		Destroy(hammer.GetComponent(typeof(swordscript)) as swordscript);
+		Destroy(hammer.GetComponent(typeof(swordscript)));
 		
 		for (int slot=0;slot< mastergame.thrownepee.Length;slot++)
 		{
@@ -3718,7 +3718,7 @@ public IEnumerator deathplayer(){
 					
 					shieldg.transform.localScale =new Vector3(1.099781f,1.099781f,0.01f);
 						
-					Destroy ( (shieldg.GetComponent(typeof(shieldscript) )	as	shieldscript)) ;	
+					Destroy ( (shieldg.GetComponent(typeof(shieldscript) ))) ;	
 						
 					(shieldg.GetComponent(typeof(Rigidbody2D) )	as	Rigidbody2D).WakeUp();
 
@@ -3744,7 +3744,7 @@ public IEnumerator deathplayer(){
 						if(tfx)
 						tfx.SetActive(true);
 					}
-	Destroy((tete.GetComponent( typeof(testrotate)	))as testrotate );
+	Destroy((tete.GetComponent( typeof(testrotate)	)) );
 		
 		if (playerId==0 || playerId==1|| playerId==2 || playerId==3)
 								{

@@ -4132,18 +4132,18 @@ foreach (Component ch1 in GetComponentsInChildren(typeof(tagmastering)))
 		// are done.
 		if (regcount > 4  ) break;
 			
-			if ((ch1 as tagmastering).gameObject.GetComponent(typeof(SpriteRenderer)))
+			if (ch1.gameObject.GetComponent(typeof(SpriteRenderer)))
 				
 				{
 		
-		if ((ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color ==new Color(0.9f, 0, 0, 1) )
+		if (ch1.gameObject.GetComponent<SpriteRenderer>().color ==new Color(0.9f, 0, 0, 1) )
 		{
 
-			(ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color =new Color(1f, 1f, 1f, 1f);
+			ch1.gameObject.GetComponent<SpriteRenderer>().color =new Color(1f, 1f, 1f, 1f);
 			regcount ++;
 			
 			
-			if ((ch1 as tagmastering).gameObject.GetComponent<bx>().ps) Destroy((ch1 as tagmastering).gameObject.GetComponent<bx>().ps);
+			if (ch1.gameObject.GetComponent<bx>().ps) Destroy(ch1.gameObject.GetComponent<bx>().ps);
 			
 			deathcount -=1;
 			yield return new WaitForSeconds(0.05f);
@@ -4175,20 +4175,20 @@ foreach (Component ch1 in GetComponentsInChildren(typeof(tagmastering)))
 	
 {
 		
-		if (	(ch1 as tagmastering).gameObject.GetComponent(typeof(ramasse) )   &&   (ch1 as tagmastering).gameObject.GetComponent(typeof(SpriteRenderer))	)
+		if (	ch1.gameObject.GetComponent(typeof(ramasse) )   &&   ch1.gameObject.GetComponent(typeof(SpriteRenderer))	)
 		
 		{
 		
 			// Heal restores every red part with a ramasse and removes one damage point each. Grey
 			// parts are whitened without changing deathcount.
-			if ((ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color ==new Color(0.9f, 0, 0, 1) )
+			if (ch1.gameObject.GetComponent<SpriteRenderer>().color ==new Color(0.9f, 0, 0, 1) )
 			{
 
-				(ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color =new Color(1f, 1f, 1f, 1f);
-				(ch1 as tagmastering).GetComponent<SpriteRenderer>().material = sp;
+				ch1.gameObject.GetComponent<SpriteRenderer>().color =new Color(1f, 1f, 1f, 1f);
+				ch1.GetComponent<SpriteRenderer>().material = sp;
 	
 			
-				if ((ch1 as tagmastering).gameObject.GetComponent<bx>().ps) Destroy((ch1 as tagmastering).gameObject.GetComponent<bx>().ps);
+				if (ch1.gameObject.GetComponent<bx>().ps) Destroy(ch1.gameObject.GetComponent<bx>().ps);
 			
 				deathcount -=1;
 				yield return new WaitForSeconds(0.2f);
@@ -4196,12 +4196,12 @@ foreach (Component ch1 in GetComponentsInChildren(typeof(tagmastering)))
 			}
 			
 			
-			if ((ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color ==new Color(0.8f, 0.8f, 0.8f, 1f) )
+			if (ch1.gameObject.GetComponent<SpriteRenderer>().color ==new Color(0.8f, 0.8f, 0.8f, 1f) )
 			{
 			
-			(ch1 as tagmastering).GetComponent<SpriteRenderer>().material = sp;
+			ch1.GetComponent<SpriteRenderer>().material = sp;
 			
-			(ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color =new Color(1f, 1f, 1f, 1f);
+			ch1.gameObject.GetComponent<SpriteRenderer>().color =new Color(1f, 1f, 1f, 1f);
 			yield return new WaitForSeconds(0.05f);
 			
 			}
@@ -4227,20 +4227,20 @@ foreach (var ch1 in GetComponentsInChildren(typeof(tagmastering)))
 	
 {
 		
-		if ((ch1 as tagmastering).gameObject.GetComponent(typeof(ramasse))
-			&& (ch1 as tagmastering).gameObject.GetComponent(typeof(SpriteRenderer)))
+		if (ch1.gameObject.GetComponent(typeof(ramasse))
+			&& ch1.gameObject.GetComponent(typeof(SpriteRenderer)))
 		
 		{
 		
 			// Armour turns red parts blue and removes one point of damage each. Grey and white
 			// parts also turn blue; blue parts only whiten under a stomp.
-			if ((ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color ==new Color(0.9f, 0, 0, 1) )
+			if (ch1.gameObject.GetComponent<SpriteRenderer>().color ==new Color(0.9f, 0, 0, 1) )
 			{
 
-				(ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color =new Color(0.26f, 0.5f, 1f, 1f);
-			(ch1 as tagmastering).GetComponent<SpriteRenderer>().material = arm;
+				ch1.gameObject.GetComponent<SpriteRenderer>().color =new Color(0.26f, 0.5f, 1f, 1f);
+			ch1.GetComponent<SpriteRenderer>().material = arm;
 			
-				if ((ch1 as tagmastering).gameObject.GetComponent<bx>().ps) Destroy((ch1 as tagmastering).gameObject.GetComponent<bx>().ps);
+				if (ch1.gameObject.GetComponent<bx>().ps) Destroy(ch1.gameObject.GetComponent<bx>().ps);
 			
 				deathcount -=1;
 				yield return new WaitForSeconds(0.1f);
@@ -4248,21 +4248,21 @@ foreach (var ch1 in GetComponentsInChildren(typeof(tagmastering)))
 			}
 			
 			
-			if ((ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color ==new Color(0.8f, 0.8f, 0.8f, 1f) )
+			if (ch1.gameObject.GetComponent<SpriteRenderer>().color ==new Color(0.8f, 0.8f, 0.8f, 1f) )
 			{
 			
-			(ch1 as tagmastering).GetComponent<SpriteRenderer>().material = arm;
-			(ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color =new Color(0.26f, 0.5f, 1f, 1f);
+			ch1.GetComponent<SpriteRenderer>().material = arm;
+			ch1.gameObject.GetComponent<SpriteRenderer>().color =new Color(0.26f, 0.5f, 1f, 1f);
 			yield return new WaitForSeconds(0.1f);
 			
 			}
 			
 			
-			if ((ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color ==new Color(1f, 1f, 1f, 1f) )
+			if (ch1.gameObject.GetComponent<SpriteRenderer>().color ==new Color(1f, 1f, 1f, 1f) )
 			{
 			
-			(ch1 as tagmastering).GetComponent<SpriteRenderer>().material = arm;
-			(ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color =new Color(0.26f, 0.5f, 1f, 1f);
+			ch1.GetComponent<SpriteRenderer>().material = arm;
+			ch1.gameObject.GetComponent<SpriteRenderer>().color =new Color(0.26f, 0.5f, 1f, 1f);
 			yield return new WaitForSeconds(0.1f);
 			
 			}
@@ -4296,22 +4296,22 @@ if (Mathf.Abs(objrigid.velocity.x) > 7) countregen++;
 		
 		{
 		
-		if (( ch1 as tagmastering).gameObject.GetComponent(typeof(ramasse)) && ( ch1 as tagmastering).gameObject.GetComponent(typeof(SpriteRenderer)))
+		if (ch1.gameObject.GetComponent(typeof(ramasse)) && ch1.gameObject.GetComponent(typeof(SpriteRenderer)))
 		{
 			
-		if ((ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color ==new Color(0.9f, 0, 0, 1) )
+		if (ch1.gameObject.GetComponent<SpriteRenderer>().color ==new Color(0.9f, 0, 0, 1) )
 		{
-			(ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color =new Color(1f, 1f, 1f, 1f);
+			ch1.gameObject.GetComponent<SpriteRenderer>().color =new Color(1f, 1f, 1f, 1f);
 			
-			if ((ch1 as tagmastering).gameObject.GetComponentInChildren(typeof(blood))) Destroy((ch1 as tagmastering).gameObject.GetComponentInChildren(typeof(blood)).gameObject);
+			if (ch1.gameObject.GetComponentInChildren(typeof(blood))) Destroy(ch1.gameObject.GetComponentInChildren(typeof(blood)).gameObject);
 			
 			deathcount -=1;
 			break;
 			}
 			
-		if ((ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color ==new Color(0.8f, 0.8f, 0.8f, 1f) )
+		if (ch1.gameObject.GetComponent<SpriteRenderer>().color ==new Color(0.8f, 0.8f, 0.8f, 1f) )
 		{
-			(ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color =new Color(1f, 1f, 1f, 1f);
+			ch1.gameObject.GetComponent<SpriteRenderer>().color =new Color(1f, 1f, 1f, 1f);
 			yield return new WaitForSeconds(0.2f);
 			}
 			

@@ -1857,46 +1857,46 @@ if (climbanim)
 			// Stomp damage goes by tint. A white part bleeds and turns red. A grey part turns red.
 			// Each of these adds one to deathcount. A blue (armoured) part only turns white, and
 			// because the white test runs first it is not hit again in the same pass.
-			foreach (GameObject rd in cubehead)
+			foreach (GameObject cube in cubehead)
 			{
-				if (((SpriteRenderer)rd.gameObject.GetComponent(typeof(SpriteRenderer))).color ==new Color(1f, 1f, 1f, 1f) )
+				if (((SpriteRenderer)cube.gameObject.GetComponent(typeof(SpriteRenderer))).color ==new Color(1f, 1f, 1f, 1f) )
 				{
 				
 			var bloodTemplate = GetComponentInChildren(typeof(blood)).gameObject;
 			
-			GameObject newps = (GameObject)Instantiate(bloodTemplate,rd.transform.position, Quaternion.identity);
+			GameObject newps = (GameObject)Instantiate(bloodTemplate,cube.transform.position, Quaternion.identity);
 		
-			((bx)rd.GetComponent(typeof( bx))).ps = newps;
+			((bx)cube.GetComponent(typeof( bx))).ps = newps;
 			
 			
-			newps.transform.parent =  rd.gameObject.transform;
+			newps.transform.parent =  cube.gameObject.transform;
 			
 			((ParticleSystem)newps.GetComponent(typeof(ParticleSystem))).Play();
 			
 				deathcount +=1;
 			
-				((SpriteRenderer)rd.GetComponent(typeof(SpriteRenderer))).color =new Color(0.9f, 0, 0, 1);
+				((SpriteRenderer)cube.GetComponent(typeof(SpriteRenderer))).color =new Color(0.9f, 0, 0, 1);
 				
-				((bx)rd.GetComponent(typeof( bx))).enabled = true;
+				((bx)cube.GetComponent(typeof( bx))).enabled = true;
 				
 				
 			}
 			
 			
-			if (((SpriteRenderer)rd.GetComponent(typeof(SpriteRenderer))).color ==new Color(0.26f, 0.5f, 1f, 1f) )
+			if (((SpriteRenderer)cube.GetComponent(typeof(SpriteRenderer))).color ==new Color(0.26f, 0.5f, 1f, 1f) )
 			{
-				((SpriteRenderer)rd.GetComponent(typeof(SpriteRenderer))).color =new Color(1f, 1f, 1f, 1f);
+				((SpriteRenderer)cube.GetComponent(typeof(SpriteRenderer))).color =new Color(1f, 1f, 1f, 1f);
 				
 				}
-			if (((SpriteRenderer)rd.GetComponent(typeof(SpriteRenderer))).color ==new Color(0.8f, 0.8f, 0.8f, 1f) )
+			if (((SpriteRenderer)cube.GetComponent(typeof(SpriteRenderer))).color ==new Color(0.8f, 0.8f, 0.8f, 1f) )
 			{
 				
 				deathcount +=1;
 				
 				
-				((ParticleSystem)rd.GetComponentInChildren(typeof(ParticleSystem))).Play();
+				((ParticleSystem)cube.GetComponentInChildren(typeof(ParticleSystem))).Play();
 				
-				((SpriteRenderer)rd.GetComponent(typeof(SpriteRenderer))).color =new Color(0.9f, 0, 0, 1);
+				((SpriteRenderer)cube.GetComponent(typeof(SpriteRenderer))).color =new Color(0.9f, 0, 0, 1);
 				}
 			
 			}

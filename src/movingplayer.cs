@@ -641,8 +641,8 @@ public void gravity (){
 }
 
 public void moveplayer(){
-bool axis=true;
-if (axe == axis)
+bool on=true;
+if (axe == on)
  {
  	if (fly)
 	{
@@ -1796,11 +1796,11 @@ public IEnumerator resetAIkickage(){
 
 public void ProcessInput ()
 {
-		bool axis=true;
+		bool on=true;
 	
 	if (setgrimpe == true)
 	{
-	if (climb == axis ){
+	if (climb == on ){
 		accrocheY=true;
 		}
 	else accrocheY= false;
@@ -1945,9 +1945,9 @@ if (climbanim)
 		if (jump)
 		{if (AI)
 		jump = false;
-		if (collideground == axis || collidewall == axis) {
+		if (collideground == on || collidewall == on) {
 				
-		if (thunder==axis){	
+		if (thunder==on){	
 
 		StartCoroutine_Auto( doublejump() );
 							
@@ -1970,7 +1970,7 @@ if (climbanim)
 									StartCoroutine_Auto(reset());
 			}
 		
-		if (moveVector.x < 	0	&& climbscale==axis)
+		if (moveVector.x < 	0	&& climbscale==on)
 		{
 		
 			jumpfx.Play();
@@ -2108,8 +2108,8 @@ if (climbanim)
 	
 	
 	public void groundp (){
-		bool axis=true;
-		if (collidegroundpen==axis){
+		bool on=true;
+		if (collidegroundpen==on){
 			
 			currentplayer.GetComponent<Rigidbody2D>().AddForce(new Vector2(0 ,  moveVector.y) * movespeed *  Time.deltaTime);
 			collidegroundpen=false;
@@ -2167,7 +2167,7 @@ if (climbanim)
 public void pary()
 	{
 		
-		bool axis=true;
+		bool on=true;
 		
 		// While paryss is false, parrying is locked and parisss restores it after 1.5 s.
 		if (paryss){
@@ -2315,7 +2315,7 @@ public void pary()
 					
 							 resetgravandmovespeed=true;
 					}
-					if (epeeexist== axis || shieldexist== axis )
+					if (epeeexist== on || shieldexist== on )
 					if (resetgravandmovespeed)
 					{
 							movespeed =	movespeeddefault;
@@ -3007,7 +3007,7 @@ public IEnumerator resetattack()
 	
 	
 	public void grimpe (){
-		bool axis=true;
+		bool on=true;
 		if (grimpeT)
 		{
 			
@@ -3034,7 +3034,7 @@ public IEnumerator resetattack()
 							// On a grabbed ledge with the stick not pushed down, the body stops
 							// moving and loses gravity, and closes 30% of the gap to grimpeS each
 							// frame.
-							if (gr == axis && moveVector.y > -0.2f){
+							if (gr == on && moveVector.y > -0.2f){
 								
 							movespeed=0;
 							fix.transform.localPosition = new Vector3 (0, fix.transform.localPosition.y,fix.transform.localPosition.z);
@@ -3120,7 +3120,7 @@ public IEnumerator resetattack()
 							
 							// Up climbs only after grimpecool has set grimpecd, 0.3 s after
 							// grabbing.
-							if (moveVector.y > 0.6f && grimpecd == axis)
+							if (moveVector.y > 0.6f && grimpecd == on)
 							{
 							StartCoroutine_Auto(killgrimpecd());
 							
@@ -3214,11 +3214,11 @@ grimpeJ=false;
 }
 	
 	public void climbingY (){
-		bool axis = true;
+		bool on = true;
 		
 		if (grimpeT == false){
 			
-			if (accrocheY == axis)
+			if (accrocheY == on)
 			{
 					
 						axe=false;

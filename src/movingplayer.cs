@@ -7,7 +7,7 @@ public partial class movingplayer : MonoBehaviour {
 public bool lockedplayer;
 public int numlock;
 public bool AI;
-int imm;
+int stuckFrames;
 Rigidbody2D objrigid;
 [HideInInspector]
 public Vector2 velocity;
@@ -197,7 +197,7 @@ public bool bool1=true;
 public bool boolright;
 [HideInInspector]
 public bool boolleft;
-bool boobool;
+bool crouchStuck;
 string activeweapon="epee";
 public GameObject bloodspit;
 bool kick;
@@ -236,7 +236,7 @@ public bool winning;
 public GameObject cape;
 public GameObject couronne;
 public ParticleSystem getgun;
-bool kck=true;
+bool kickReady=true;
 public AudioSource deathsound;
 bool dominationgametype;
 GameObject dZone;
@@ -271,13 +271,13 @@ public AudioSource ramsound;
 
 public ParticleSystem[] jumpps;
 public AudioSource djumpsfx;
-int imm2;
+int detourFrames;
 
 public void Start () {
 	objrigid = GetComponent(typeof( Rigidbody2D)) as Rigidbody2D ;
 	player = ReInput.players.GetPlayer(playerId);
 
-string sprite=null;
+string weaponKey=null;
 string spritechooser=null;
 	
 	// master is found in Awake, which runs before Start.
@@ -333,13 +333,13 @@ if (!AI){
 
 		  }
 	
-sprite = spritechooser+"weapon";
+weaponKey = spritechooser+"weapon";
 
-int spritenum=	PlayerPrefs.GetInt( sprite);
+int weaponNum=	PlayerPrefs.GetInt( weaponKey);
 
 // 1 is hammer, 2 is spear, 3 is gun; anything else keeps the sword. epee is re-pointed so later
 // code acts on the chosen weapon, while originepee keeps the sword.
-if (spritenum==1)
+if (weaponNum==1)
 {
 	
 	
@@ -348,7 +348,7 @@ if (spritenum==1)
 	epee=hammer;
 	
 }
-if (spritenum==3)
+if (weaponNum==3)
 {
 	
 	
@@ -358,7 +358,7 @@ if (spritenum==3)
 	
 }
 	
-	if (spritenum==2)
+	if (weaponNum==2)
 {
 	
 	
@@ -596,8 +596,7 @@ public void Update (){
 	//FIXE SCALE
 	Quaternion rotatez = transform.rotation;
 	// Rotation about z is cleared every frame so collisions never leave the body tilted.
-	float z = 0;
-	rotatez.z =  z;
+	rotatez.z =  0;
 	transform.rotation = rotatez;
 	//FIXE SCALE
 	
@@ -642,8 +641,8 @@ public void gravity (){
 }
 
 public void moveplayer(){
-bool axis=true;
-if (axe == axis)
+bool on=true;
+if (axe == on)
  {
  	if (fly)
 	{
@@ -730,28 +729,28 @@ public void GetInput ()
 					// flag or point at (10,3) sends it toward (-10,-3). After 120 more frames it
 					// drops that detour.
 					if (objrigid.velocity.magnitude < 0.2f)
-					{imm++;
-						if (imm > 160)
+					{stuckFrames++;
+						if (stuckFrames > 160)
 						{
-							imm=0;
+							stuckFrames=0;
 							abstractTarget.position = -targetpos;
 							movingtarget=abstractTarget;
 						}
 					}
 					else
 					{
-						imm = 0;
+						stuckFrames = 0;
 					}
 					
 					if (movingtarget==abstractTarget)
 					{
 						
-						imm2++;
-						if (imm2 > 120){
+						detourFrames++;
+						if (detourFrames > 120){
 							movingtarget=null;
 							
-							imm2=0;
-							imm=0;
+							detourFrames=0;
+							stuckFrames=0;
 						}
 						
 					}
@@ -1070,7 +1069,7 @@ public void GetInput ()
 							if (objrigid.velocity.y == 0){
 								if (objrigid.velocity.x==0){
 								
-		boobool=true;
+		crouchStuck=true;
 								
 									moveVector.y = -moveVector.y;
 
@@ -1375,7 +1374,7 @@ public void GetInput ()
 							if (objrigid.velocity.y == 0){
 								if (objrigid.velocity.x==0){
 								
-		boobool=true;
+		crouchStuck=true;
 								
 									moveVector.y = -moveVector.y;
 
@@ -1679,7 +1678,7 @@ public void GetInput ()
 							if (objrigid.velocity.y == 0){
 								if (objrigid.velocity.x==0){
 								
-		boobool=true;
+		crouchStuck=true;
 								
 									moveVector.y = -moveVector.y;
 
@@ -1790,18 +1789,18 @@ public IEnumerator resetAIkickage(){
 	
 	yield return new WaitForSeconds(2);
 	
-	kck = true;
+	kickReady = true;
 
 }
 
 
 public void ProcessInput ()
 {
-		bool axis=true;
+		bool on=true;
 	
 	if (setgrimpe == true)
 	{
-	if (climb == axis ){
+	if (climb == on ){
 		accrocheY=true;
 		}
 	else accrocheY= false;
@@ -1858,46 +1857,46 @@ if (climbanim)
 			// Stomp damage goes by tint. A white part bleeds and turns red. A grey part turns red.
 			// Each of these adds one to deathcount. A blue (armoured) part only turns white, and
 			// because the white test runs first it is not hit again in the same pass.
-			foreach (GameObject rd in cubehead)
+			foreach (GameObject cube in cubehead)
 			{
-				if (((SpriteRenderer)rd.gameObject.GetComponent(typeof(SpriteRenderer))).color ==new Color(1f, 1f, 1f, 1f) )
+				if (((SpriteRenderer)cube.gameObject.GetComponent(typeof(SpriteRenderer))).color ==new Color(1f, 1f, 1f, 1f) )
 				{
 				
-			var c = ((blood) GetComponentInChildren(typeof(blood)) ).gameObject;
+			var bloodTemplate = GetComponentInChildren(typeof(blood)).gameObject;
 			
-			GameObject newps = (GameObject)Instantiate(c,rd.transform.position, Quaternion.identity);
+			GameObject newps = (GameObject)Instantiate(bloodTemplate,cube.transform.position, Quaternion.identity);
 		
-			((bx)rd.GetComponent(typeof( bx))).ps = newps;
+			((bx)cube.GetComponent(typeof( bx))).ps = newps;
 			
 			
-			newps.transform.parent =  rd.gameObject.transform;
+			newps.transform.parent =  cube.gameObject.transform;
 			
 			((ParticleSystem)newps.GetComponent(typeof(ParticleSystem))).Play();
 			
 				deathcount +=1;
 			
-				((SpriteRenderer)rd.GetComponent(typeof(SpriteRenderer))).color =new Color(0.9f, 0, 0, 1);
+				((SpriteRenderer)cube.GetComponent(typeof(SpriteRenderer))).color =new Color(0.9f, 0, 0, 1);
 				
-				((bx)rd.GetComponent(typeof( bx))).enabled = true;
+				((bx)cube.GetComponent(typeof( bx))).enabled = true;
 				
 				
 			}
 			
 			
-			if (((SpriteRenderer)rd.GetComponent(typeof(SpriteRenderer))).color ==new Color(0.26f, 0.5f, 1f, 1f) )
+			if (((SpriteRenderer)cube.GetComponent(typeof(SpriteRenderer))).color ==new Color(0.26f, 0.5f, 1f, 1f) )
 			{
-				((SpriteRenderer)rd.GetComponent(typeof(SpriteRenderer))).color =new Color(1f, 1f, 1f, 1f);
+				((SpriteRenderer)cube.GetComponent(typeof(SpriteRenderer))).color =new Color(1f, 1f, 1f, 1f);
 				
 				}
-			if (((SpriteRenderer)rd.GetComponent(typeof(SpriteRenderer))).color ==new Color(0.8f, 0.8f, 0.8f, 1f) )
+			if (((SpriteRenderer)cube.GetComponent(typeof(SpriteRenderer))).color ==new Color(0.8f, 0.8f, 0.8f, 1f) )
 			{
 				
 				deathcount +=1;
 				
 				
-				((ParticleSystem)rd.GetComponentInChildren(typeof(ParticleSystem))).Play();
+				((ParticleSystem)cube.GetComponentInChildren(typeof(ParticleSystem))).Play();
 				
-				((SpriteRenderer)rd.GetComponent(typeof(SpriteRenderer))).color =new Color(0.9f, 0, 0, 1);
+				((SpriteRenderer)cube.GetComponent(typeof(SpriteRenderer))).color =new Color(0.9f, 0, 0, 1);
 				}
 			
 			}
@@ -1946,9 +1945,9 @@ if (climbanim)
 		if (jump)
 		{if (AI)
 		jump = false;
-		if (collideground == axis || collidewall == axis) {
+		if (collideground == on || collidewall == on) {
 				
-		if (thunder==axis){	
+		if (thunder==on){	
 
 		StartCoroutine_Auto( doublejump() );
 							
@@ -1971,14 +1970,14 @@ if (climbanim)
 									StartCoroutine_Auto(reset());
 			}
 		
-		if (moveVector.x < 	0	&& climbscale==axis)
+		if (moveVector.x < 	0	&& climbscale==on)
 		{
 		
 			jumpfx.Play();
 			
-			foreach(ParticleSystem ps5 in jumpps){
+			foreach(ParticleSystem ps in jumpps){
 			
-		ps5.Play();
+		ps.Play();
 			
 			}
 		currentplayer.GetComponent<Rigidbody2D>().AddForce(new Vector2(jumpX,jumpY));
@@ -2013,9 +2012,9 @@ if (climbanim)
 	
 		currentplayer.GetComponent<Rigidbody2D>().AddForce(new Vector2(jumpX,jumpY));
 		jumpfx.Play();
-		foreach(ParticleSystem ps3 in jumpps){
+		foreach(ParticleSystem ps in jumpps){
 			
-		ps3.Play();
+		ps.Play();
 		}
 									
 									collidegroundpen = false;
@@ -2045,9 +2044,9 @@ if (climbanim)
 			a.SetBool("collidepenché",false);
 			StartCoroutine_Auto( doublejump() );
 			
-			foreach(ParticleSystem ps2 in jumpps){
+			foreach(ParticleSystem ps in jumpps){
 			
-		ps2.Play();
+		ps.Play();
 			}
 			
 			}
@@ -2056,9 +2055,9 @@ if (climbanim)
 						
 								StartCoroutine_Auto( doublejump() );
 			jumpfx.Play();
-			foreach(ParticleSystem ps2 in jumpps){
+			foreach(ParticleSystem ps in jumpps){
 			
-		ps2.Play();
+		ps.Play();
 			}
 			
 			a.SetTrigger("jump");
@@ -2097,7 +2096,7 @@ if (climbanim)
 				}
 	// The dash is one force added on the press frame. dashwait then zeroes the velocity after
 	// dashstop and blocks dashing for dashcooltime.
-	objrigid.AddForce((Vector2)moveVector * dashspeed);
+	objrigid.AddForce(moveVector * dashspeed);
 	dashfx.Play();
 		
 		StartCoroutine_Auto(dashwait());
@@ -2109,8 +2108,8 @@ if (climbanim)
 	
 	
 	public void groundp (){
-		bool axis=true;
-		if (collidegroundpen==axis){
+		bool on=true;
+		if (collidegroundpen==on){
 			
 			currentplayer.GetComponent<Rigidbody2D>().AddForce(new Vector2(0 ,  moveVector.y) * movespeed *  Time.deltaTime);
 			collidegroundpen=false;
@@ -2133,21 +2132,21 @@ if (climbanim)
 	// The second jump cannot trigger until 0.3 s after the first.
 	yield return new WaitForSeconds(0.3f);
 	
-	int timesec=0;
+	int checkCount=0;
 	// The loop checks for a second jump about once a frame until the player lands, touches a wall,
 	// hangs on a ledge or has made 100 checks. The double jump pushes with 75% of the force: 12000
 	// becomes 9000.
 	while (collideground== false && collidewall== false && grimpeM == false)
 	{
-		timesec++;
+		checkCount++;
 	
-	if (timesec> 100) break;
+	if (checkCount> 100) break;
 	
 	if (jump==true){
 
-	foreach(ParticleSystem ps4 in jumpps){
+	foreach(ParticleSystem ps in jumpps){
 			
-	ps4.Play();
+	ps.Play();
 	}
 	
 	currentplayer.GetComponent<Rigidbody2D>().AddForce(new Vector2(jumpX,jumpY)*0.75f);
@@ -2168,7 +2167,7 @@ if (climbanim)
 public void pary()
 	{
 		
-		bool axis=true;
+		bool on=true;
 		
 		// While paryss is false, parrying is locked and parisss restores it after 1.5 s.
 		if (paryss){
@@ -2316,7 +2315,7 @@ public void pary()
 					
 							 resetgravandmovespeed=true;
 					}
-					if (epeeexist== axis || shieldexist== axis )
+					if (epeeexist== on || shieldexist== on )
 					if (resetgravandmovespeed)
 					{
 							movespeed =	movespeeddefault;
@@ -2408,22 +2407,22 @@ public IEnumerator resetpary()
 			// pickup after 0.2 s in total.
 			gunGo.transform.localPosition = new Vector3 (0.008f,0.005f,0.5400001f);
 		
-		var gunGo2 = (GameObject)Instantiate(gunGo,gunGo.transform.position, Quaternion.identity);
+		var thrownGun = (GameObject)Instantiate(gunGo,gunGo.transform.position, Quaternion.identity);
 		
-		Quaternion gunrot = gunGo2.transform.rotation;
+		Quaternion gunrot = thrownGun.transform.rotation;
 		gunrot.x = 0;
-		gunGo2.transform.rotation = gunrot;
-		gunrot = gunGo2.transform.rotation;
+		thrownGun.transform.rotation = gunrot;
+		gunrot = thrownGun.transform.rotation;
 		gunrot.y = 0;
-		gunGo2.transform.rotation = gunrot;
-		gunGo2.transform.localScale = new Vector3 (1.163727f,1.09974f,0.01f);
+		thrownGun.transform.rotation = gunrot;
+		thrownGun.transform.localScale = new Vector3 (1.163727f,1.09974f,0.01f);
 		
-		gunGo2.layer=0;
+		thrownGun.layer=0;
 		
-		(gunGo2.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).gravityScale=3;
-		(gunGo2.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).mass=0.2f;
+		(thrownGun.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).gravityScale=3;
+		(thrownGun.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).mass=0.2f;
 		
-		(gunGo2.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).
+		(thrownGun.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).
 		AddForce(new Vector2(animobject.transform.localScale.x , moveVector.y). normalized*400);
 		
 		gunGo.SetActive(false);
@@ -2434,12 +2433,12 @@ public IEnumerator resetpary()
 		
 		yield return new WaitForSeconds(0.05f);
 		
-		(gunGo2.GetComponent(typeof(BoxCollider2D)) as BoxCollider2D).enabled = true;
+		(thrownGun.GetComponent(typeof(BoxCollider2D)) as BoxCollider2D).enabled = true;
 		 
 		 yield return new WaitForSeconds(0.15f);
 		 
 		 
-		 (gunGo2.GetComponent(typeof(swordramasse)) as swordramasse).enabled = true;
+		 (thrownGun.GetComponent(typeof(swordramasse)) as swordramasse).enabled = true;
 		 
 		}
 		
@@ -2476,7 +2475,7 @@ public IEnumerator resetpary()
 		
 		((swordscript)(throwepee.GetComponent(typeof(swordscript)))).throwing = true;
 		
-		((swordtestingcolliders)((swordscript)(throwepee.GetComponent(typeof(swordscript)))).swordte.GetComponent(typeof(swordtestingcolliders))).gameObject.SetActive(true);
+		((swordscript)(throwepee.GetComponent(typeof(swordscript)))).swordte.GetComponent(typeof(swordtestingcolliders)).gameObject.SetActive(true);
 		
 		
 		
@@ -2608,8 +2607,8 @@ public IEnumerator attackplay(){
 		{
 			guncool=true;
 			
-			int at2=0;
-			for (at2=0; at2 <10; at2++)
+			int holdStep=0;
+			for (holdStep=0; holdStep <10; holdStep++)
 			{
 				
 				if (shieldexist)
@@ -2629,25 +2628,25 @@ public IEnumerator attackplay(){
 			
 			// The gun polls at 0.005 s. Holding through all 10 polls starts a charge. Step 12,
 			// about 1.2 s, sets big for the heavy shot. The charge ends itself after step 27.
-			if (at2 > 8 ){
+			if (holdStep > 8 ){
 			
 			a.SetBool("holdingattack",true);
-					 at2 =0;
+					 holdStep =0;
 					
 					while (attackhold)
 					{
-						at2 ++;
+						holdStep ++;
 						 vibre(0.05f);
 						yield return new WaitForSeconds(0.1f);
 						
-						if (at2==12)
+						if (holdStep==12)
 						{
 							vibre(0.5f);
 							soundattackholding.Play();
 							psreadyattackgun.Play();
 							big= true;
 						}
-					if (at2 > 27 ){
+					if (holdStep > 27 ){
 						break;
 		}
 		}
@@ -2680,11 +2679,11 @@ public IEnumerator attackplay(){
 		if (attackcooldown == false && attack == true && protectshield==false)
 			{
 				
-			int at=0;
+			int holdStep=0;
 			// Holding detection polls 10 times at 0.02 s. Only a press held through every poll
-			// leaves at at 10 and starts a charge. A release at poll k leaves at equal to k and
-			// gives a light attack.
-			for (at=0; at <10; at++)
+			// leaves holdStep at 10 and starts a charge. A release at poll k leaves holdStep equal to
+			// k and gives a light attack.
+			for (holdStep=0; holdStep <10; holdStep++)
 			{
 				
 				if (shieldexist || !canheavyattack)
@@ -2704,22 +2703,22 @@ public IEnumerator attackplay(){
 				}
 				
 				
-				if (at>8)
+				if (holdStep>8)
 		{
 				
 				a.SetBool("holdingattack",true);
-					 at =0;
+					 holdStep =0;
 					
 					while (attackhold)
 					{
-						at ++;
+						holdStep ++;
 						 vibre(0.05f);
 						yield return new WaitForSeconds(0.1f);
 						
 						
 						// Each charge step is 0.1 s. Step 7, about 0.7 s, arms the heavy attack.
 						// Holding past step 27 ends the charge on its own.
-						if (at==7)
+						if (holdStep==7)
 						{
 							
 							if (spearexist)spearbig.SetActive(true);
@@ -2728,7 +2727,7 @@ public IEnumerator attackplay(){
 							vibre(0.5f);
 							psreadyattack.Play();
 						}
-					if (at > 27 )
+					if (holdStep > 27 )
 					{
 						break;
 					}
@@ -2736,7 +2735,7 @@ public IEnumerator attackplay(){
 		
 		// A heavy attack fires only if the hold reached step 8. A shorter charge gives a normal
 		// swing.
-		if (at > 7)
+		if (holdStep > 7)
 		{
 			
 			psreadyattack.Stop();
@@ -2793,7 +2792,7 @@ public IEnumerator attackplay(){
 		
 	((swordscript)(throwepee.GetComponent(typeof(swordscript)))).throwing = true;
 		
-		((swordtestingcolliders)((swordscript)(throwepee.GetComponent(typeof(swordscript)))).swordte.GetComponent(typeof(swordtestingcolliders))).gameObject.SetActive(true);
+		((swordscript)(throwepee.GetComponent(typeof(swordscript)))).swordte.GetComponent(typeof(swordtestingcolliders)).gameObject.SetActive(true);
 		
 		
 		
@@ -3008,7 +3007,7 @@ public IEnumerator resetattack()
 	
 	
 	public void grimpe (){
-		bool axis=true;
+		bool on=true;
 		if (grimpeT)
 		{
 			
@@ -3035,7 +3034,7 @@ public IEnumerator resetattack()
 							// On a grabbed ledge with the stick not pushed down, the body stops
 							// moving and loses gravity, and closes 30% of the gap to grimpeS each
 							// frame.
-							if (gr == axis && moveVector.y > -0.2f){
+							if (gr == on && moveVector.y > -0.2f){
 								
 							movespeed=0;
 							fix.transform.localPosition = new Vector3 (0, fix.transform.localPosition.y,fix.transform.localPosition.z);
@@ -3121,7 +3120,7 @@ public IEnumerator resetattack()
 							
 							// Up climbs only after grimpecool has set grimpecd, 0.3 s after
 							// grabbing.
-							if (moveVector.y > 0.6f && grimpecd == axis)
+							if (moveVector.y > 0.6f && grimpecd == on)
 							{
 							StartCoroutine_Auto(killgrimpecd());
 							
@@ -3215,11 +3214,11 @@ grimpeJ=false;
 }
 	
 	public void climbingY (){
-		bool axis = true;
+		bool on = true;
 		
 		if (grimpeT == false){
 			
-			if (accrocheY == axis)
+			if (accrocheY == on)
 			{
 					
 						axe=false;
@@ -3368,12 +3367,12 @@ public IEnumerator deathplayer(){
 			
 		Destroy(objrigid);
 		Destroy(destroytfx);
-		Destroy( GetComponent(typeof(BoxCollider2D))as BoxCollider2D);
+		Destroy( GetComponent(typeof(BoxCollider2D)));
 		
 		rigds = allrigds;
 		
-		var i = default(int);
-		i=((gamechooser) master.GetComponent(typeof(gamechooser) ) ).y;
+		var partNumber = default(int);
+		partNumber=((gamechooser) master.GetComponent(typeof(gamechooser) ) ).y;
 		
 		deathsound.transform.parent = null;
 		
@@ -3407,20 +3406,20 @@ public IEnumerator deathplayer(){
 			if (rd.gameObject.GetComponent(typeof(ramasse) ))
 			{
 			
-			i ++;
-				if (i < maxphysic && (rd as Rigidbody2D))
+			partNumber ++;
+				if (partNumber < maxphysic && (rd as Rigidbody2D))
 				{
 				
-				var a = (rd as Rigidbody2D).gameObject;
+				var part = rd.gameObject;
 				
-				a.transform.parent =   null;
+				part.transform.parent =   null;
 				
-				a.layer = 0;
-					var y2=0;
-				for (y2=0; y2 < maxphysic; y2++)
+				part.layer = 0;
+					var slot=0;
+				for (slot=0; slot < maxphysic; slot++)
 					{
 		
-						if (((gamechooser)master.GetComponent(typeof(gamechooser))).dynamicRigidbodies[y2] == null)
+						if (((gamechooser)master.GetComponent(typeof(gamechooser))).dynamicRigidbodies[slot] == null)
 			
 						{
 			
@@ -3432,9 +3431,9 @@ public IEnumerator deathplayer(){
 					}
 					
 					
-				((gamechooser)master.GetComponent(typeof(gamechooser))).dynamicRigidbodies[y2] = a ;
+				((gamechooser)master.GetComponent(typeof(gamechooser))).dynamicRigidbodies[slot] = part ;
 				
-				a.tag = "Ground";
+				part.tag = "Ground";
 						
 						(rd as Rigidbody2D).isKinematic = false;
 		
@@ -3444,11 +3443,11 @@ public IEnumerator deathplayer(){
 						(rd as Rigidbody2D).WakeUp();
 						
 						(rd as Rigidbody2D).velocity =  new Vector2 ((rd as Rigidbody2D).velocity.x, -1);
-						if ((rd as Rigidbody2D).GetComponent(typeof(ramasse)))
-						((ramasse)(rd as Rigidbody2D).GetComponent(typeof(ramasse))).enabled = true;
+						if (rd.GetComponent(typeof(ramasse)))
+						((ramasse)rd.GetComponent(typeof(ramasse))).enabled = true;
 						
 						
-						Destroy ((rd as Rigidbody2D).gameObject.GetComponent(typeof(bx)) as bx);
+						Destroy (rd.gameObject.GetComponent(typeof(bx)));
 										
 				
 				}
@@ -3625,7 +3624,7 @@ public IEnumerator deathplayer(){
 		
 		((CircleCollider2D)((swordscript)hammer.GetComponent(typeof(swordscript))).repee.GetComponent(typeof(CircleCollider2D))).enabled=true;
 		
-		Destroy(hammer.GetComponent(typeof(swordscript)) as swordscript);
+		Destroy(hammer.GetComponent(typeof(swordscript)));
 		
 		for (int slot=0;slot< mastergame.thrownepee.Length;slot++)
 		{
@@ -3719,7 +3718,7 @@ public IEnumerator deathplayer(){
 					
 					shieldg.transform.localScale =new Vector3(1.099781f,1.099781f,0.01f);
 						
-					Destroy ( (shieldg.GetComponent(typeof(shieldscript) )	as	shieldscript)) ;	
+					Destroy ( (shieldg.GetComponent(typeof(shieldscript) ))) ;	
 						
 					(shieldg.GetComponent(typeof(Rigidbody2D) )	as	Rigidbody2D).WakeUp();
 
@@ -3740,12 +3739,12 @@ public IEnumerator deathplayer(){
 			
 			as	swordrotate				).enabled=false;
 					
-					foreach(GameObject tdodo in transparentfxs)
+					foreach(GameObject tfx in transparentfxs)
 					{
-						if(tdodo)
-						tdodo.SetActive(true);
+						if(tfx)
+						tfx.SetActive(true);
 					}
-	Destroy((tete.GetComponent( typeof(testrotate)	))as testrotate );
+	Destroy((tete.GetComponent( typeof(testrotate)	)) );
 		
 		if (playerId==0 || playerId==1|| playerId==2 || playerId==3)
 								{
@@ -3829,15 +3828,13 @@ public IEnumerator stopadvandce(){
 	yield return new WaitForSeconds(0.1f);
 			
 			if (moveVector.x == 0 && collideground && stop==false){
-		var a = objrigid.velocity.x /2;
-					objrigid.velocity = new Vector2  ( a, objrigid.velocity.y);
+					objrigid.velocity = new Vector2  ( objrigid.velocity.x /2, objrigid.velocity.y);
 			
 			}
 			yield return new WaitForSeconds(0.2f);
 			if (moveVector.x == 0 && collideground && stop==false){
 				
-				var a = 0;
-					objrigid.velocity = new Vector2  ( a	, objrigid.velocity.y);
+					objrigid.velocity = new Vector2  ( 0	, objrigid.velocity.y);
 			}
 		}
 	}
@@ -4135,18 +4132,18 @@ foreach (Component ch1 in GetComponentsInChildren(typeof(tagmastering)))
 		// are done.
 		if (regcount > 4  ) break;
 			
-			if ((ch1 as tagmastering).gameObject.GetComponent(typeof(SpriteRenderer)))
+			if (ch1.gameObject.GetComponent(typeof(SpriteRenderer)))
 				
 				{
 		
-		if ((ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color ==new Color(0.9f, 0, 0, 1) )
+		if (ch1.gameObject.GetComponent<SpriteRenderer>().color ==new Color(0.9f, 0, 0, 1) )
 		{
 
-			(ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color =new Color(1f, 1f, 1f, 1f);
+			ch1.gameObject.GetComponent<SpriteRenderer>().color =new Color(1f, 1f, 1f, 1f);
 			regcount ++;
 			
 			
-			if ((ch1 as tagmastering).gameObject.GetComponent<bx>().ps) Destroy((ch1 as tagmastering).gameObject.GetComponent<bx>().ps);
+			if (ch1.gameObject.GetComponent<bx>().ps) Destroy(ch1.gameObject.GetComponent<bx>().ps);
 			
 			deathcount -=1;
 			yield return new WaitForSeconds(0.05f);
@@ -4178,20 +4175,20 @@ foreach (Component ch1 in GetComponentsInChildren(typeof(tagmastering)))
 	
 {
 		
-		if (	(ch1 as tagmastering).gameObject.GetComponent(typeof(ramasse) )   &&   (ch1 as tagmastering).gameObject.GetComponent(typeof(SpriteRenderer))	)
+		if (	ch1.gameObject.GetComponent(typeof(ramasse) )   &&   ch1.gameObject.GetComponent(typeof(SpriteRenderer))	)
 		
 		{
 		
 			// Heal restores every red part with a ramasse and removes one damage point each. Grey
 			// parts are whitened without changing deathcount.
-			if ((ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color ==new Color(0.9f, 0, 0, 1) )
+			if (ch1.gameObject.GetComponent<SpriteRenderer>().color ==new Color(0.9f, 0, 0, 1) )
 			{
 
-				(ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color =new Color(1f, 1f, 1f, 1f);
-				(ch1 as tagmastering).GetComponent<SpriteRenderer>().material = sp;
+				ch1.gameObject.GetComponent<SpriteRenderer>().color =new Color(1f, 1f, 1f, 1f);
+				ch1.GetComponent<SpriteRenderer>().material = sp;
 	
 			
-				if ((ch1 as tagmastering).gameObject.GetComponent<bx>().ps) Destroy((ch1 as tagmastering).gameObject.GetComponent<bx>().ps);
+				if (ch1.gameObject.GetComponent<bx>().ps) Destroy(ch1.gameObject.GetComponent<bx>().ps);
 			
 				deathcount -=1;
 				yield return new WaitForSeconds(0.2f);
@@ -4199,12 +4196,12 @@ foreach (Component ch1 in GetComponentsInChildren(typeof(tagmastering)))
 			}
 			
 			
-			if ((ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color ==new Color(0.8f, 0.8f, 0.8f, 1f) )
+			if (ch1.gameObject.GetComponent<SpriteRenderer>().color ==new Color(0.8f, 0.8f, 0.8f, 1f) )
 			{
 			
-			(ch1 as tagmastering).GetComponent<SpriteRenderer>().material = sp;
+			ch1.GetComponent<SpriteRenderer>().material = sp;
 			
-			(ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color =new Color(1f, 1f, 1f, 1f);
+			ch1.gameObject.GetComponent<SpriteRenderer>().color =new Color(1f, 1f, 1f, 1f);
 			yield return new WaitForSeconds(0.05f);
 			
 			}
@@ -4230,20 +4227,20 @@ foreach (var ch1 in GetComponentsInChildren(typeof(tagmastering)))
 	
 {
 		
-		if ((ch1 as tagmastering).gameObject.GetComponent(typeof(ramasse))
-			&& (ch1 as tagmastering).gameObject.GetComponent(typeof(SpriteRenderer)))
+		if (ch1.gameObject.GetComponent(typeof(ramasse))
+			&& ch1.gameObject.GetComponent(typeof(SpriteRenderer)))
 		
 		{
 		
 			// Armour turns red parts blue and removes one point of damage each. Grey and white
 			// parts also turn blue; blue parts only whiten under a stomp.
-			if ((ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color ==new Color(0.9f, 0, 0, 1) )
+			if (ch1.gameObject.GetComponent<SpriteRenderer>().color ==new Color(0.9f, 0, 0, 1) )
 			{
 
-				(ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color =new Color(0.26f, 0.5f, 1f, 1f);
-			(ch1 as tagmastering).GetComponent<SpriteRenderer>().material = arm;
+				ch1.gameObject.GetComponent<SpriteRenderer>().color =new Color(0.26f, 0.5f, 1f, 1f);
+			ch1.GetComponent<SpriteRenderer>().material = arm;
 			
-				if ((ch1 as tagmastering).gameObject.GetComponent<bx>().ps) Destroy((ch1 as tagmastering).gameObject.GetComponent<bx>().ps);
+				if (ch1.gameObject.GetComponent<bx>().ps) Destroy(ch1.gameObject.GetComponent<bx>().ps);
 			
 				deathcount -=1;
 				yield return new WaitForSeconds(0.1f);
@@ -4251,21 +4248,21 @@ foreach (var ch1 in GetComponentsInChildren(typeof(tagmastering)))
 			}
 			
 			
-			if ((ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color ==new Color(0.8f, 0.8f, 0.8f, 1f) )
+			if (ch1.gameObject.GetComponent<SpriteRenderer>().color ==new Color(0.8f, 0.8f, 0.8f, 1f) )
 			{
 			
-			(ch1 as tagmastering).GetComponent<SpriteRenderer>().material = arm;
-			(ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color =new Color(0.26f, 0.5f, 1f, 1f);
+			ch1.GetComponent<SpriteRenderer>().material = arm;
+			ch1.gameObject.GetComponent<SpriteRenderer>().color =new Color(0.26f, 0.5f, 1f, 1f);
 			yield return new WaitForSeconds(0.1f);
 			
 			}
 			
 			
-			if ((ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color ==new Color(1f, 1f, 1f, 1f) )
+			if (ch1.gameObject.GetComponent<SpriteRenderer>().color ==new Color(1f, 1f, 1f, 1f) )
 			{
 			
-			(ch1 as tagmastering).GetComponent<SpriteRenderer>().material = arm;
-			(ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color =new Color(0.26f, 0.5f, 1f, 1f);
+			ch1.GetComponent<SpriteRenderer>().material = arm;
+			ch1.gameObject.GetComponent<SpriteRenderer>().color =new Color(0.26f, 0.5f, 1f, 1f);
 			yield return new WaitForSeconds(0.1f);
 			
 			}
@@ -4299,22 +4296,22 @@ if (Mathf.Abs(objrigid.velocity.x) > 7) countregen++;
 		
 		{
 		
-		if (( ch1 as tagmastering).gameObject.GetComponent(typeof(ramasse)) && ( ch1 as tagmastering).gameObject.GetComponent(typeof(SpriteRenderer)))
+		if (ch1.gameObject.GetComponent(typeof(ramasse)) && ch1.gameObject.GetComponent(typeof(SpriteRenderer)))
 		{
 			
-		if ((ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color ==new Color(0.9f, 0, 0, 1) )
+		if (ch1.gameObject.GetComponent<SpriteRenderer>().color ==new Color(0.9f, 0, 0, 1) )
 		{
-			(ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color =new Color(1f, 1f, 1f, 1f);
+			ch1.gameObject.GetComponent<SpriteRenderer>().color =new Color(1f, 1f, 1f, 1f);
 			
-			if ((ch1 as tagmastering).gameObject.GetComponentInChildren(typeof(blood))) Destroy((ch1 as tagmastering).gameObject.GetComponentInChildren(typeof(blood)).gameObject);
+			if (ch1.gameObject.GetComponentInChildren(typeof(blood))) Destroy(ch1.gameObject.GetComponentInChildren(typeof(blood)).gameObject);
 			
 			deathcount -=1;
 			break;
 			}
 			
-		if ((ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color ==new Color(0.8f, 0.8f, 0.8f, 1f) )
+		if (ch1.gameObject.GetComponent<SpriteRenderer>().color ==new Color(0.8f, 0.8f, 0.8f, 1f) )
 		{
-			(ch1 as tagmastering).gameObject.GetComponent<SpriteRenderer>().color =new Color(1f, 1f, 1f, 1f);
+			ch1.gameObject.GetComponent<SpriteRenderer>().color =new Color(1f, 1f, 1f, 1f);
 			yield return new WaitForSeconds(0.2f);
 			}
 			

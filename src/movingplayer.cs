@@ -641,8 +641,7 @@ public void gravity (){
 }
 
 public void moveplayer(){
-bool on=true;
-if (axe == on)
+if (axe)
  {
  	if (fly)
 	{
@@ -1796,11 +1795,10 @@ public IEnumerator resetAIkickage(){
 
 public void ProcessInput ()
 {
-		bool on=true;
 	
 	if (setgrimpe == true)
 	{
-	if (climb == on ){
+	if (climb){
 		accrocheY=true;
 		}
 	else accrocheY= false;
@@ -1945,9 +1943,9 @@ if (climbanim)
 		if (jump)
 		{if (AI)
 		jump = false;
-		if (collideground == on || collidewall == on) {
+		if (collideground || collidewall) {
 				
-		if (thunder==on){	
+		if (thunder){	
 
 		StartCoroutine_Auto( doublejump() );
 							
@@ -1970,7 +1968,7 @@ if (climbanim)
 									StartCoroutine_Auto(reset());
 			}
 		
-		if (moveVector.x < 	0	&& climbscale==on)
+		if (moveVector.x < 	0	&& climbscale)
 		{
 		
 			jumpfx.Play();
@@ -2108,8 +2106,7 @@ if (climbanim)
 	
 	
 	public void groundp (){
-		bool on=true;
-		if (collidegroundpen==on){
+		if (collidegroundpen){
 			
 			currentplayer.GetComponent<Rigidbody2D>().AddForce(new Vector2(0 ,  moveVector.y) * movespeed *  Time.deltaTime);
 			collidegroundpen=false;
@@ -2167,7 +2164,6 @@ if (climbanim)
 public void pary()
 	{
 		
-		bool on=true;
 		
 		// While paryss is false, parrying is locked and parisss restores it after 1.5 s.
 		if (paryss){
@@ -2315,7 +2311,7 @@ public void pary()
 					
 							 resetgravandmovespeed=true;
 					}
-					if (epeeexist== on || shieldexist== on )
+					if (epeeexist || shieldexist)
 					if (resetgravandmovespeed)
 					{
 							movespeed =	movespeeddefault;
@@ -3007,7 +3003,6 @@ public IEnumerator resetattack()
 	
 	
 	public void grimpe (){
-		bool on=true;
 		if (grimpeT)
 		{
 			
@@ -3034,7 +3029,7 @@ public IEnumerator resetattack()
 							// On a grabbed ledge with the stick not pushed down, the body stops
 							// moving and loses gravity, and closes 30% of the gap to grimpeS each
 							// frame.
-							if (gr == on && moveVector.y > -0.2f){
+							if (gr && moveVector.y > -0.2f){
 								
 							movespeed=0;
 							fix.transform.localPosition = new Vector3 (0, fix.transform.localPosition.y,fix.transform.localPosition.z);
@@ -3120,7 +3115,7 @@ public IEnumerator resetattack()
 							
 							// Up climbs only after grimpecool has set grimpecd, 0.3 s after
 							// grabbing.
-							if (moveVector.y > 0.6f && grimpecd == on)
+							if (moveVector.y > 0.6f && grimpecd)
 							{
 							StartCoroutine_Auto(killgrimpecd());
 							
@@ -3214,11 +3209,10 @@ grimpeJ=false;
 }
 	
 	public void climbingY (){
-		bool on = true;
 		
 		if (grimpeT == false){
 			
-			if (accrocheY == on)
+			if (accrocheY)
 			{
 					
 						axe=false;

@@ -3,66 +3,66 @@ using UnityEngine;
 public partial class gamechooser : UnityEngine.MonoBehaviour
 {
 	[System.Serializable]
-	internal sealed partial class ip : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
+	internal sealed class LevelSetupCoroutine : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
 	{
-		internal gamechooser aca;
+		internal gamechooser self;
 
-		public ip(gamechooser self_)
+		public LevelSetupCoroutine(gamechooser self_)
 		{
-			aca = self_;
+			self = self_;
 		}
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.YieldInstruction> GetEnumerator()
 		{
-			return new iq(aca);
+			return new LevelSetupEnumerator(self);
 		}
 
 		[System.Serializable]
-		internal sealed partial class iq : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
+		internal sealed class LevelSetupEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
 		{
-			internal GameObject[] acb;
+			internal GameObject[] rigidbodies;
 
-			internal int acc;
+			internal int subModeRoll;
 
-			internal GameObject ach;
+			internal GameObject worldLevel;
 
-			internal GameObject acj;
+			internal GameObject lightObject;
 
-			internal int ack;
+			internal int sliderIndex;
 
-			internal GameObject[] acl;
+			internal GameObject[] sliders;
 
-			internal int acm;
+			internal int sliderCount;
 
-			internal int acn;
+			internal int shownSliderIndex;
 
-			internal GameObject[] aco;
+			internal GameObject[] shownSliders;
 
-			internal int acp;
+			internal int shownSliderCount;
 
-			internal int acq;
+			internal int hiddenSliderIndex;
 
-			internal GameObject[] acr;
+			internal GameObject[] hiddenSliders;
 
-			internal int acs;
+			internal int hiddenSliderCount;
 
-			internal int act;
+			internal int introSliderIndex;
 
-			internal GameObject[] acu;
+			internal GameObject[] introSliders;
 
-			internal int acv;
+			internal int introSliderCount;
 
-			internal int acw;
+			internal int levelIndex;
 
-			internal GameObject[] acx;
+			internal GameObject[] levels;
 
-			internal int acy;
+			internal int levelCount;
 
-			internal gamechooser acz;
+			internal gamechooser self;
 
-			public iq(gamechooser self_)
+			public LevelSetupEnumerator(gamechooser self_)
 			{
-				acz = self_;
+				self = self_;
 			}
 
 			/// <summary>
@@ -81,111 +81,111 @@ public partial class gamechooser : UnityEngine.MonoBehaviour
 					// once the players are spawned.
 					if (UnityEngine.GameObject.Find("2DLight"))
 					{
-						acj = UnityEngine.GameObject.Find("2DLight");
-						acj.SetActive(false);
+						lightObject = UnityEngine.GameObject.Find("2DLight");
+						lightObject.SetActive(false);
 					}
 					return Yield(3, new UnityEngine.WaitForSeconds(2.2f));
 				case 3:
 					// The flag spawns when either the mode or the mashup sub-mode is capture the
 					// flag.
-					if (acz.gametype == "capturetheflag" || acz.sousgametype == "capturetheflag")
+					if (self.gametype == "capturetheflag" || self.sousgametype == "capturetheflag")
 					{
-						acz.spawnflag();
+						self.spawnflag();
 					}
-					acz.StartCoroutine_Auto(acz.spawnplayers());
-					if (acj)
+					self.StartCoroutine_Auto(self.spawnplayers());
+					if (lightObject)
 					{
-						acj.SetActive(true);
+						lightObject.SetActive(true);
 					}
 					// The outer panel is enabled before the player 1 bar. Bars 3 and 4 are shown
 					// only when those players exist.
-					acz.healthbarplayer1.transform.parent.gameObject.transform.parent.gameObject.SetActive(true);
-					acz.healthbarplayer1.transform.parent.gameObject.SetActive(true);
-					acz.healthbarplayer2.transform.parent.gameObject.SetActive(true);
-					if (acz.player3 != null)
+					self.healthbarplayer1.transform.parent.gameObject.transform.parent.gameObject.SetActive(true);
+					self.healthbarplayer1.transform.parent.gameObject.SetActive(true);
+					self.healthbarplayer2.transform.parent.gameObject.SetActive(true);
+					if (self.player3 != null)
 					{
-						acz.healthbarplayer3.transform.parent.gameObject.SetActive(true);
+						self.healthbarplayer3.transform.parent.gameObject.SetActive(true);
 					}
-					if (acz.player4 != null)
+					if (self.player4 != null)
 					{
-						acz.healthbarplayer4.transform.parent.gameObject.SetActive(true);
+						self.healthbarplayer4.transform.parent.gameObject.SetActive(true);
 					}
-					acz.check();
+					self.check();
 					return FinishSetup();
 				}
-				if (acz.am)
+				if (self.am)
 				{
-					acz.musicmixer.outputAudioMixerGroup.audioMixer.SetFloat("volume", -80f);
+					self.musicmixer.outputAudioMixerGroup.audioMixer.SetFloat("volume", -80f);
 				}
 				if (UnityEngine.Application.loadedLevel != 0)
 				{
-					acz.loadingeffect.gameObject.SetActive(false);
+					self.loadingeffect.gameObject.SetActive(false);
 				}
-				acz.y2 = UnityEngine.PlayerPrefs.GetInt("DynamicRigidbodies");
+				self.y2 = UnityEngine.PlayerPrefs.GetInt("DynamicRigidbodies");
 				// The array has one slot more than the stored count. A count of 0 still gives a
 				// one-slot array, and a missing key reads as 0.
-				acb = (acz.dynamicRigidbodies = new GameObject[acz.y2 + 1]);
-				acz.wait = false;
+				rigidbodies = (self.dynamicRigidbodies = new GameObject[self.y2 + 1]);
+				self.wait = false;
 				// The versus settings are read when the level loads, after the set-up menu (scene 2)
 				// has chosen the mode and written them.
-				if (UnityEngine.Application.loadedLevel == 1 && acz.gametype != "campaign")
+				if (UnityEngine.Application.loadedLevel == 1 && self.gametype != "campaign")
 				{
-					acz.deathnum = 0;
-					acz.timeFought = 0;
-					acz.killcount = UnityEngine.PlayerPrefs.GetInt("numberofkillperrounddeathmatch");
-					acz.DominationTarget = UnityEngine.PlayerPrefs.GetInt("numberofpointspergame");
-					acz.swapmapdominationTime = UnityEngine.PlayerPrefs.GetInt("timeperround");
-					acz.deathcount = UnityEngine.PlayerPrefs.GetInt("numberoflivesperrounddeathmatch");
-					if (acz.gametype == "mashup")
+					self.deathnum = 0;
+					self.timeFought = 0;
+					self.killcount = UnityEngine.PlayerPrefs.GetInt("numberofkillperrounddeathmatch");
+					self.DominationTarget = UnityEngine.PlayerPrefs.GetInt("numberofpointspergame");
+					self.swapmapdominationTime = UnityEngine.PlayerPrefs.GetInt("timeperround");
+					self.deathcount = UnityEngine.PlayerPrefs.GetInt("numberoflivesperrounddeathmatch");
+					if (self.gametype == "mashup")
 					{
-						acz.DominationTarget = UnityEngine.PlayerPrefs.GetInt("numberofpointspergamemashup");
-						acz.deathcount = UnityEngine.PlayerPrefs.GetInt("numberoflivesperroundmashup");
+						self.DominationTarget = UnityEngine.PlayerPrefs.GetInt("numberofpointspergamemashup");
+						self.deathcount = UnityEngine.PlayerPrefs.GetInt("numberoflivesperroundmashup");
 						// A kill target of 1000 keeps kills from ending a mashup round. Rounds end
 						// on lives or points instead.
-						acz.killcount = 1000;
-						// Range with int arguments excludes the upper bound, so acc is 0, 1 or 2.
+						self.killcount = 1000;
+						// Range with int arguments excludes the upper bound, so subModeRoll is 0, 1 or 2.
 						// A third player forces deathmatch in place of capture the flag.
-						acc = UnityEngine.Random.Range(0, 3);
-						if (acc == 0)
+						subModeRoll = UnityEngine.Random.Range(0, 3);
+						if (subModeRoll == 0)
 						{
-							acz.sousgametype = "deathmatch";
+							self.sousgametype = "deathmatch";
 						}
-						if (acc == 1)
+						if (subModeRoll == 1)
 						{
 							if (UnityEngine.PlayerPrefs.GetInt("player3Human") == 1 || UnityEngine.PlayerPrefs.GetInt("player3AI") == 1)
 							{
-								acz.sousgametype = "deathmatch";
+								self.sousgametype = "deathmatch";
 							}
 							else
 							{
-								acz.sousgametype = "capturetheflag";
+								self.sousgametype = "capturetheflag";
 							}
 						}
-						if (acc == 2)
+						if (subModeRoll == 2)
 						{
-							acz.sousgametype = "domination";
+							self.sousgametype = "domination";
 						}
 					}
 					// roundcount is 0 before the first match and 1 after reset() for a rematch, so
 					// every match reads its round total (the mode may have changed in the menu). It
 					// is then set to 1, and the total from prefs is kept in initialroundcount. A
 					// gametype that matches none of the three branches leaves the total at 0.
-					if (acz.roundcount <= 1)
+					if (self.roundcount <= 1)
 					{
-						if (acz.gametype == "deathmatch")
+						if (self.gametype == "deathmatch")
 						{
-							acz.roundcount = UnityEngine.PlayerPrefs.GetInt("numberofroundsdeathmatch");
+							self.roundcount = UnityEngine.PlayerPrefs.GetInt("numberofroundsdeathmatch");
 						}
-						if (acz.gametype == "capturetheflag")
+						if (self.gametype == "capturetheflag")
 						{
-							acz.roundcount = UnityEngine.PlayerPrefs.GetInt("numberofroundscapturetheflag");
+							self.roundcount = UnityEngine.PlayerPrefs.GetInt("numberofroundscapturetheflag");
 						}
-						if (acz.gametype == "mashup")
+						if (self.gametype == "mashup")
 						{
-							acz.roundcount = UnityEngine.PlayerPrefs.GetInt("numberofroundsmashup");
+							self.roundcount = UnityEngine.PlayerPrefs.GetInt("numberofroundsmashup");
 						}
-						acz.initialroundcount = acz.roundcount;
-						acz.roundcount = 1;
+						self.initialroundcount = self.roundcount;
+						self.roundcount = 1;
 					}
 				}
 				// Only scene 1 continues past here. Any other scene hides the health bars, unless
@@ -194,329 +194,329 @@ public partial class gamechooser : UnityEngine.MonoBehaviour
 				{
 					if (UnityEngine.Application.loadedLevel != 0)
 					{
-						acz.healthbarplayer1.transform.parent.gameObject.SetActive(false);
-						acz.healthbarplayer2.transform.parent.gameObject.SetActive(false);
-						acz.healthbarplayer3.transform.parent.gameObject.SetActive(false);
-						acz.healthbarplayer4.transform.parent.gameObject.SetActive(false);
+						self.healthbarplayer1.transform.parent.gameObject.SetActive(false);
+						self.healthbarplayer2.transform.parent.gameObject.SetActive(false);
+						self.healthbarplayer3.transform.parent.gameObject.SetActive(false);
+						self.healthbarplayer4.transform.parent.gameObject.SetActive(false);
 					}
 					return FinishSetup();
 				}
 				// Campaign skips the versus setup. stopversus is set before the campaign coroutine
 				// starts.
-				if (acz.gametype == "campaign")
+				if (self.gametype == "campaign")
 				{
-					acz.StartCoroutine_Auto(acz.restorereserve());
-					acz.stopversus = true;
-					acz.StartCoroutine_Auto(acz.campaign());
-					acz.check();
+					self.StartCoroutine_Auto(self.restorereserve());
+					self.stopversus = true;
+					self.StartCoroutine_Auto(self.campaign());
+					self.check();
 					return FinishSetup();
 				}
 				// For modes without lives or kill limits, both limits are set so high that neither
 				// is reached.
-				if (acz.gametype != "deathmatch" && acz.gametype != "mashup")
+				if (self.gametype != "deathmatch" && self.gametype != "mashup")
 				{
-					acz.deathcount = 1000;
-					acz.killcount = 1000;
+					self.deathcount = 1000;
+					self.killcount = 1000;
 				}
-				if (acz.gametype == "deathmatch")
+				if (self.gametype == "deathmatch")
 				{
 					if (UnityEngine.PlayerPrefs.GetInt("startwithshieldsdeathmatch") == 0)
 					{
-						((movingplayer)acz.player.GetComponent(typeof(movingplayer))).shieldg.SetActive(false);
-						((movingplayer)acz.playerAI.GetComponent(typeof(movingplayer))).shieldg.SetActive(false);
+						((movingplayer)self.player.GetComponent(typeof(movingplayer))).shieldg.SetActive(false);
+						((movingplayer)self.playerAI.GetComponent(typeof(movingplayer))).shieldg.SetActive(false);
 					}
 					else
 					{
-						((movingplayer)acz.player.GetComponent(typeof(movingplayer))).shieldg.SetActive(true);
-						((movingplayer)acz.playerAI.GetComponent(typeof(movingplayer))).shieldg.SetActive(true);
+						((movingplayer)self.player.GetComponent(typeof(movingplayer))).shieldg.SetActive(true);
+						((movingplayer)self.playerAI.GetComponent(typeof(movingplayer))).shieldg.SetActive(true);
 					}
 					// Only one limit counts at a time. The other is raised to 100 so it does not
 					// end the round first.
 					if (UnityEngine.PlayerPrefs.GetInt("countdeathmatchmode") == 1)
 					{
-						acz.kill = true;
-						acz.deathcount = 100;
+						self.kill = true;
+						self.deathcount = 100;
 					}
 					else
 					{
-						acz.kill = false;
-						acz.killcount = 100;
+						self.kill = false;
+						self.killcount = 100;
 					}
 					if (UnityEngine.PlayerPrefs.GetInt("slowmotiondeathmatch") == 0)
 					{
-						acz.occultwin.SetActive(false);
+						self.occultwin.SetActive(false);
 					}
 					else
 					{
-						acz.occultwin.SetActive(true);
+						self.occultwin.SetActive(true);
 					}
 					// Zoom off turns occultwin off again, which overrides the slow-motion setting
 					// just applied. Keep this order if both flags change.
 					if (UnityEngine.PlayerPrefs.GetInt("zoomdeathmatch") == 0)
 					{
-						acz.occultwin.SetActive(false);
-						acz.rond.transform.parent.gameObject.SetActive(true);
-						acz.newcam.SetActive(true);
+						self.occultwin.SetActive(false);
+						self.rond.transform.parent.gameObject.SetActive(true);
+						self.newcam.SetActive(true);
 					}
 					else
 					{
-						acz.newcam.SetActive(false);
-						acz.rond.transform.parent.gameObject.SetActive(false);
+						self.newcam.SetActive(false);
+						self.rond.transform.parent.gameObject.SetActive(false);
 					}
 				}
-				if (acz.gametype == "capturetheflag")
+				if (self.gametype == "capturetheflag")
 				{
 					if (UnityEngine.PlayerPrefs.GetInt("startwithshieldscapturetheflag") == 0)
 					{
-						((movingplayer)acz.player.GetComponent(typeof(movingplayer))).shieldg.SetActive(false);
-						((movingplayer)acz.playerAI.GetComponent(typeof(movingplayer))).shieldg.SetActive(false);
+						((movingplayer)self.player.GetComponent(typeof(movingplayer))).shieldg.SetActive(false);
+						((movingplayer)self.playerAI.GetComponent(typeof(movingplayer))).shieldg.SetActive(false);
 					}
 					else
 					{
-						((movingplayer)acz.player.GetComponent(typeof(movingplayer))).shieldg.SetActive(true);
-						((movingplayer)acz.playerAI.GetComponent(typeof(movingplayer))).shieldg.SetActive(true);
+						((movingplayer)self.player.GetComponent(typeof(movingplayer))).shieldg.SetActive(true);
+						((movingplayer)self.playerAI.GetComponent(typeof(movingplayer))).shieldg.SetActive(true);
 					}
 				}
-				if (acz.gametype == "domination")
+				if (self.gametype == "domination")
 				{
-					acz.startTimer();
-					ack = 0;
-					acl = acz.slidersdomin;
-					acm = acl.Length;
-					for (; ack < acm; ack++)
+					self.startTimer();
+					sliderIndex = 0;
+					sliders = self.slidersdomin;
+					sliderCount = sliders.Length;
+					for (; sliderIndex < sliderCount; sliderIndex++)
 					{
-						acl[ack].SetActive(true);
+						sliders[sliderIndex].SetActive(true);
 					}
 					if (UnityEngine.PlayerPrefs.GetInt("startwithshieldsdomination") == 0)
 					{
-						((movingplayer)acz.player.GetComponent(typeof(movingplayer))).shieldg.SetActive(false);
-						((movingplayer)acz.playerAI.GetComponent(typeof(movingplayer))).shieldg.SetActive(false);
+						((movingplayer)self.player.GetComponent(typeof(movingplayer))).shieldg.SetActive(false);
+						((movingplayer)self.playerAI.GetComponent(typeof(movingplayer))).shieldg.SetActive(false);
 					}
 					else
 					{
-						((movingplayer)acz.player.GetComponent(typeof(movingplayer))).shieldg.SetActive(true);
-						((movingplayer)acz.playerAI.GetComponent(typeof(movingplayer))).shieldg.SetActive(true);
+						((movingplayer)self.player.GetComponent(typeof(movingplayer))).shieldg.SetActive(true);
+						((movingplayer)self.playerAI.GetComponent(typeof(movingplayer))).shieldg.SetActive(true);
 					}
 				}
-				if (acz.gametype == "mashup")
+				if (self.gametype == "mashup")
 				{
 					if (UnityEngine.PlayerPrefs.GetInt("startwithshieldsmashup") == 0)
 					{
-						((movingplayer)acz.player.GetComponent(typeof(movingplayer))).shieldg.SetActive(false);
-						((movingplayer)acz.playerAI.GetComponent(typeof(movingplayer))).shieldg.SetActive(false);
+						((movingplayer)self.player.GetComponent(typeof(movingplayer))).shieldg.SetActive(false);
+						((movingplayer)self.playerAI.GetComponent(typeof(movingplayer))).shieldg.SetActive(false);
 					}
 					else
 					{
-						((movingplayer)acz.player.GetComponent(typeof(movingplayer))).shieldg.SetActive(true);
-						((movingplayer)acz.playerAI.GetComponent(typeof(movingplayer))).shieldg.SetActive(true);
+						((movingplayer)self.player.GetComponent(typeof(movingplayer))).shieldg.SetActive(true);
+						((movingplayer)self.playerAI.GetComponent(typeof(movingplayer))).shieldg.SetActive(true);
 					}
-					acz.kill = false;
-					acz.killcount = 100;
+					self.kill = false;
+					self.killcount = 100;
 					// Mashup sets the rond parent from the slow-motion flag, while deathmatch sets
 					// it from the zoom flag.
 					if (UnityEngine.PlayerPrefs.GetInt("slowmotionmashup") == 0)
 					{
-						acz.rond.transform.parent.gameObject.SetActive(true);
-						acz.occultwin.SetActive(false);
+						self.rond.transform.parent.gameObject.SetActive(true);
+						self.occultwin.SetActive(false);
 					}
 					else
 					{
-						acz.rond.transform.parent.gameObject.SetActive(false);
-						acz.occultwin.SetActive(true);
+						self.rond.transform.parent.gameObject.SetActive(false);
+						self.occultwin.SetActive(true);
 					}
 					// As in deathmatch, zoom off turns occultwin off after the slow-motion step.
 					if (UnityEngine.PlayerPrefs.GetInt("zoommashup") == 0)
 					{
-						acz.occultwin.SetActive(false);
-						acz.newcam.SetActive(true);
+						self.occultwin.SetActive(false);
+						self.newcam.SetActive(true);
 					}
 					else
 					{
-						acz.newcam.SetActive(false);
+						self.newcam.SetActive(false);
 					}
-					if (acz.sousgametype == "domination")
+					if (self.sousgametype == "domination")
 					{
-						acn = 0;
-						aco = acz.slidersdomin;
-						acp = aco.Length;
-						for (; acn < acp; acn++)
+						shownSliderIndex = 0;
+						shownSliders = self.slidersdomin;
+						shownSliderCount = shownSliders.Length;
+						for (; shownSliderIndex < shownSliderCount; shownSliderIndex++)
 						{
-							aco[acn].SetActive(true);
+							shownSliders[shownSliderIndex].SetActive(true);
 						}
 					}
 					else
 					{
-						acq = 0;
-						acr = acz.slidersdomin;
-						acs = acr.Length;
-						for (; acq < acs; acq++)
+						hiddenSliderIndex = 0;
+						hiddenSliders = self.slidersdomin;
+						hiddenSliderCount = hiddenSliders.Length;
+						for (; hiddenSliderIndex < hiddenSliderCount; hiddenSliderIndex++)
 						{
-							acr[acq].SetActive(false);
+							hiddenSliders[hiddenSliderIndex].SetActive(false);
 						}
 					}
 				}
 				// The pools are filled once the mode's shield setting is on the fighter prefabs, so
 				// every copy starts with it.
-				acz.StartCoroutine_Auto(acz.restorereserve());
+				self.StartCoroutine_Auto(self.restorereserve());
 				if (UnityEngine.PlayerPrefs.GetInt("player4Human") == 0 && UnityEngine.PlayerPrefs.GetInt("player4AI") == 0)
 				{
-					acz.player4image.SetActive(false);
+					self.player4image.SetActive(false);
 				}
 				else
 				{
-					acz.player4image.SetActive(true);
+					self.player4image.SetActive(true);
 				}
 				if (UnityEngine.PlayerPrefs.GetInt("player3Human") == 0 && UnityEngine.PlayerPrefs.GetInt("player3AI") == 0)
 				{
-					acz.player3image.SetActive(false);
+					self.player3image.SetActive(false);
 				}
 				else
 				{
-					acz.player3image.SetActive(true);
+					self.player3image.SetActive(true);
 				}
 				// With only two players, the full-width panels for players 1 and 2 replace the
 				// small ones.
 				if (UnityEngine.PlayerPrefs.GetInt("player3Human") == 0 && UnityEngine.PlayerPrefs.GetInt("player3AI") == 0 && UnityEngine.PlayerPrefs.GetInt("player4Human") == 0 && UnityEngine.PlayerPrefs.GetInt("player4AI") == 0)
 				{
-					acz.player1image.SetActive(false);
-					acz.player2image.SetActive(false);
-					acz.player1imagefull.SetActive(true);
-					acz.player2imagefull.SetActive(true);
+					self.player1image.SetActive(false);
+					self.player2image.SetActive(false);
+					self.player1imagefull.SetActive(true);
+					self.player2imagefull.SetActive(true);
 				}
 				else
 				{
-					acz.player1image.SetActive(true);
-					acz.player2image.SetActive(true);
-					acz.player1imagefull.SetActive(false);
-					acz.player2imagefull.SetActive(false);
+					self.player1image.SetActive(true);
+					self.player2image.SetActive(true);
+					self.player1imagefull.SetActive(false);
+					self.player2imagefull.SetActive(false);
 				}
 				// Three players: player 1 keeps a small panel and player 2 gets the full one. This
 				// block runs after the two above and overrides what they set.
 				if ((UnityEngine.PlayerPrefs.GetInt("player3Human") == 1 || UnityEngine.PlayerPrefs.GetInt("player3AI") == 1) && UnityEngine.PlayerPrefs.GetInt("player4Human") == 0 && UnityEngine.PlayerPrefs.GetInt("player4AI") == 0)
 				{
-					acz.player1imagefull.SetActive(false);
-					acz.player2imagefull.SetActive(true);
-					acz.player1image.SetActive(true);
-					acz.player2image.SetActive(false);
-					acz.player3image.SetActive(true);
+					self.player1imagefull.SetActive(false);
+					self.player2imagefull.SetActive(true);
+					self.player1image.SetActive(true);
+					self.player2image.SetActive(false);
+					self.player3image.SetActive(true);
 				}
 				// The intro animation follows the sub-mode in mashup and the gametype otherwise.
 				// The domination sliders are shown again here for mashup domination.
-				if (acz.gametype != "mashup")
+				if (self.gametype != "mashup")
 				{
-					if (acz.gametype != "domination")
+					if (self.gametype != "domination")
 					{
-						if (acz.gametype == "deathmatch")
+						if (self.gametype == "deathmatch")
 						{
-							((Animator)acz.rounda.GetComponent(typeof(Animator))).SetTrigger("deathmatch");
+							((Animator)self.rounda.GetComponent(typeof(Animator))).SetTrigger("deathmatch");
 						}
-						else if (acz.gametype == "capturetheflag")
+						else if (self.gametype == "capturetheflag")
 						{
-							((Animator)acz.rounda.GetComponent(typeof(Animator))).SetTrigger("ctf");
+							((Animator)self.rounda.GetComponent(typeof(Animator))).SetTrigger("ctf");
 						}
 					}
 					else
 					{
-						((Animator)acz.dom.GetComponent(typeof(Animator))).SetTrigger("lmfdc");
+						((Animator)self.dom.GetComponent(typeof(Animator))).SetTrigger("lmfdc");
 					}
 				}
-				else if (acz.sousgametype != "domination")
+				else if (self.sousgametype != "domination")
 				{
-					if (acz.sousgametype == "deathmatch")
+					if (self.sousgametype == "deathmatch")
 					{
-						((Animator)acz.rounda.GetComponent(typeof(Animator))).SetTrigger("deathmatch");
+						((Animator)self.rounda.GetComponent(typeof(Animator))).SetTrigger("deathmatch");
 					}
-					else if (acz.sousgametype == "capturetheflag")
+					else if (self.sousgametype == "capturetheflag")
 					{
-						((Animator)acz.rounda.GetComponent(typeof(Animator))).SetTrigger("ctf");
+						((Animator)self.rounda.GetComponent(typeof(Animator))).SetTrigger("ctf");
 					}
 				}
 				else
 				{
-					((Animator)acz.dom.GetComponent(typeof(Animator))).SetTrigger("lmfdc");
-					act = 0;
-					acu = acz.slidersdomin;
-					acv = acu.Length;
-					for (; act < acv; act++)
+					((Animator)self.dom.GetComponent(typeof(Animator))).SetTrigger("lmfdc");
+					introSliderIndex = 0;
+					introSliders = self.slidersdomin;
+					introSliderCount = introSliders.Length;
+					for (; introSliderIndex < introSliderCount; introSliderIndex++)
 					{
-						acu[act].SetActive(true);
+						introSliders[introSliderIndex].SetActive(true);
 					}
 				}
-				// ach stays null for any mode with no world object, for example campaign. Campaign
+				// worldLevel stays null for any mode with no world object, for example campaign. Campaign
 				// has already returned by this point.
-				ach = null;
-				if (acz.gametype != "mashup")
+				worldLevel = null;
+				if (self.gametype != "mashup")
 				{
-					if (acz.gametype == "deathmatch")
+					if (self.gametype == "deathmatch")
 					{
-						ach = UnityEngine.GameObject.Find("world deathmatch level");
+						worldLevel = UnityEngine.GameObject.Find("world deathmatch level");
 					}
-					if (acz.gametype == "capturetheflag")
+					if (self.gametype == "capturetheflag")
 					{
-						ach = UnityEngine.GameObject.Find("world captureflag level");
+						worldLevel = UnityEngine.GameObject.Find("world captureflag level");
 					}
-					if (acz.gametype == "domination")
+					if (self.gametype == "domination")
 					{
-						ach = UnityEngine.GameObject.Find("world Domination level");
+						worldLevel = UnityEngine.GameObject.Find("world Domination level");
 					}
 				}
 				else
 				{
-					if (acz.sousgametype == "deathmatch")
+					if (self.sousgametype == "deathmatch")
 					{
-						ach = UnityEngine.GameObject.Find("world deathmatch level");
+						worldLevel = UnityEngine.GameObject.Find("world deathmatch level");
 					}
-					if (acz.sousgametype == "capturetheflag")
+					if (self.sousgametype == "capturetheflag")
 					{
-						ach = UnityEngine.GameObject.Find("world captureflag level");
+						worldLevel = UnityEngine.GameObject.Find("world captureflag level");
 					}
-					if (acz.sousgametype == "domination")
+					if (self.sousgametype == "domination")
 					{
-						ach = UnityEngine.GameObject.Find("world Domination level");
+						worldLevel = UnityEngine.GameObject.Find("world Domination level");
 					}
 				}
 				// chosenworld must be m1 to m6 or "random". Any other value keeps the previous
 				// choicedlevels, which may be null.
-				if (acz.chosenworld == "m1")
+				if (self.chosenworld == "m1")
 				{
-					acz.choicedlevels = ((mlevels)ach.GetComponent(typeof(mlevels))).m1;
+					self.choicedlevels = ((mlevels)worldLevel.GetComponent(typeof(mlevels))).m1;
 				}
-				if (acz.chosenworld == "m2")
+				if (self.chosenworld == "m2")
 				{
-					acz.choicedlevels = ((mlevels)ach.GetComponent(typeof(mlevels))).m2;
+					self.choicedlevels = ((mlevels)worldLevel.GetComponent(typeof(mlevels))).m2;
 				}
-				if (acz.chosenworld == "m3")
+				if (self.chosenworld == "m3")
 				{
-					acz.choicedlevels = ((mlevels)ach.GetComponent(typeof(mlevels))).m3;
+					self.choicedlevels = ((mlevels)worldLevel.GetComponent(typeof(mlevels))).m3;
 				}
-				if (acz.chosenworld == "m4")
+				if (self.chosenworld == "m4")
 				{
-					acz.choicedlevels = ((mlevels)ach.GetComponent(typeof(mlevels))).m4;
+					self.choicedlevels = ((mlevels)worldLevel.GetComponent(typeof(mlevels))).m4;
 				}
-				if (acz.chosenworld == "m5")
+				if (self.chosenworld == "m5")
 				{
-					acz.choicedlevels = ((mlevels)ach.GetComponent(typeof(mlevels))).m5;
+					self.choicedlevels = ((mlevels)worldLevel.GetComponent(typeof(mlevels))).m5;
 				}
-				if (acz.chosenworld == "m6")
+				if (self.chosenworld == "m6")
 				{
-					acz.choicedlevels = ((mlevels)ach.GetComponent(typeof(mlevels))).m6;
+					self.choicedlevels = ((mlevels)worldLevel.GetComponent(typeof(mlevels))).m6;
 				}
-				if (acz.chosenworld == "random")
+				if (self.chosenworld == "random")
 				{
-					acz.choicedlevels = ((mlevels)ach.GetComponent(typeof(mlevels))).rdm;
+					self.choicedlevels = ((mlevels)worldLevel.GetComponent(typeof(mlevels))).rdm;
 				}
 				// Random.Range with int arguments excludes Length, so i is a valid index. An empty
 				// array makes it 0, and the indexing below then throws.
-				acz.i = UnityEngine.Random.Range(0, acz.choicedlevels.Length);
-				acw = 0;
-				acx = acz.choicedlevels;
-				acy = acx.Length;
+				self.i = UnityEngine.Random.Range(0, self.choicedlevels.Length);
+				levelIndex = 0;
+				levels = self.choicedlevels;
+				levelCount = levels.Length;
 				// All levels are hidden first so that only the picked one stays active.
-				for (; acw < acy; acw++)
+				for (; levelIndex < levelCount; levelIndex++)
 				{
-					acx[acw].SetActive(false);
+					levels[levelIndex].SetActive(false);
 				}
-				acz.choicedlevels[acz.i].SetActive(true);
+				self.choicedlevels[self.i].SetActive(true);
 				// Waiting for the end of the frame lets the level activation settle before the
 				// light is found and hidden.
 				return Yield(2, new UnityEngine.WaitForEndOfFrame());
@@ -528,16 +528,16 @@ public partial class gamechooser : UnityEngine.MonoBehaviour
 			/// </summary>
 			private bool FinishSetup()
 			{
-				if (acz.am)
+				if (self.am)
 				{
-					if (acz.gametype != "campaign")
+					if (self.gametype != "campaign")
 					{
-						acz.musicmixer.outputAudioMixerGroup.audioMixer.SetFloat("volume", 0f);
-						acz.countTime = true;
+						self.musicmixer.outputAudioMixerGroup.audioMixer.SetFloat("volume", 0f);
+						self.countTime = true;
 					}
 					else if (UnityEngine.Application.loadedLevel != 1)
 					{
-						acz.musicmixer.outputAudioMixerGroup.audioMixer.SetFloat("volume", 0f);
+						self.musicmixer.outputAudioMixerGroup.audioMixer.SetFloat("volume", 0f);
 					}
 				}
 				// State 1 makes any later MoveNext return false, which ends the coroutine.

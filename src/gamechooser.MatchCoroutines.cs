@@ -548,11 +548,11 @@ public partial class gamechooser : UnityEngine.MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed class ir : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
+	internal sealed class TimerCoroutine : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
 	{
 		internal gamechooser self;
 
-		public ir(gamechooser self_)
+		public TimerCoroutine(gamechooser self_)
 		{
 			self = self_;
 		}
@@ -593,11 +593,11 @@ public partial class gamechooser : UnityEngine.MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed class iu : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
+	internal sealed class SwapMapCoroutine : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
 	{
 		internal gamechooser self;
 
-		public iu(gamechooser self_)
+		public SwapMapCoroutine(gamechooser self_)
 		{
 			self = self_;
 		}

@@ -732,123 +732,123 @@ public partial class gamechooser : UnityEngine.MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed partial class iw : Boo.Lang.GenericGenerator<object>
+	internal sealed class AwardsCoroutine : Boo.Lang.GenericGenerator<object>
 	{
-		internal gamechooser ado;
+		internal gamechooser self;
 
-		public iw(gamechooser self_)
+		public AwardsCoroutine(gamechooser self_)
 		{
-			ado = self_;
+			self = self_;
 		}
 
 		public override System.Collections.Generic.IEnumerator<object> GetEnumerator()
 		{
-			return new ix(ado);
+			return new AwardsEnumerator(self);
 		}
 
 		[System.Serializable]
-		internal sealed partial class ix : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
+		internal sealed class AwardsEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
 		{
-			internal int adp;
+			internal int fewestDeaths;
 
-			internal int adq;
+			internal int mostKills;
 
-			internal int adr;
+			internal int mostSwords;
 
-			internal int ads;
+			internal int mostDamage;
 
-			internal int adt;
+			internal int mostHealing;
 
-			internal int adu;
+			internal int deathsBadgeX1;
 
-			internal Vector3 adv;
+			internal Vector3 deathsBadgePosition1;
 
-			internal int adw;
+			internal int deathsBadgeX2;
 
-			internal Vector3 adx;
+			internal Vector3 deathsBadgePosition2;
 
-			internal int ady;
+			internal int deathsBadgeX3;
 
-			internal Vector3 adz;
+			internal Vector3 deathsBadgePosition3;
 
-			internal int aea;
+			internal int deathsBadgeX4;
 
-			internal Vector3 aeb;
+			internal Vector3 deathsBadgePosition4;
 
-			internal int aec;
+			internal int killsBadgeX1;
 
-			internal Vector3 aed;
+			internal Vector3 killsBadgePosition1;
 
-			internal int aee;
+			internal int killsBadgeX2;
 
-			internal Vector3 aef;
+			internal Vector3 killsBadgePosition2;
 
-			internal int aeg;
+			internal int killsBadgeX3;
 
-			internal Vector3 aeh;
+			internal Vector3 killsBadgePosition3;
 
-			internal int aei;
+			internal int killsBadgeX4;
 
-			internal Vector3 aej;
+			internal Vector3 killsBadgePosition4;
 
-			internal int aek;
+			internal int swordsBadgeX1;
 
-			internal Vector3 ael;
+			internal Vector3 swordsBadgePosition1;
 
-			internal int aem;
+			internal int swordsBadgeX2;
 
-			internal Vector3 aen;
+			internal Vector3 swordsBadgePosition2;
 
-			internal int aeo;
+			internal int swordsBadgeX3;
 
-			internal Vector3 aep;
+			internal Vector3 swordsBadgePosition3;
 
-			internal int aeq;
+			internal int swordsBadgeX4;
 
-			internal Vector3 aer;
+			internal Vector3 swordsBadgePosition4;
 
-			internal int aes;
+			internal int damageBadgeX1;
 
-			internal Vector3 aet;
+			internal Vector3 damageBadgePosition1;
 
-			internal int aeu;
+			internal int damageBadgeX2;
 
-			internal Vector3 aev;
+			internal Vector3 damageBadgePosition2;
 
-			internal int aew;
+			internal int damageBadgeX3;
 
-			internal Vector3 aex;
+			internal Vector3 damageBadgePosition3;
 
-			internal int aey;
+			internal int damageBadgeX4;
 
-			internal Vector3 aez;
+			internal Vector3 damageBadgePosition4;
 
-			internal int afa;
+			internal int healingBadgeX1;
 
-			internal Vector3 afb;
+			internal Vector3 healingBadgePosition1;
 
-			internal int afc;
+			internal int healingBadgeX2;
 
-			internal Vector3 afd;
+			internal Vector3 healingBadgePosition2;
 
-			internal int afe;
+			internal int healingBadgeX3;
 
-			internal Vector3 aff;
+			internal Vector3 healingBadgePosition3;
 
-			internal int afg;
+			internal int healingBadgeX4;
 
-			internal Vector3 afh;
+			internal Vector3 healingBadgePosition4;
 
-			internal gamechooser afi;
+			internal gamechooser self;
 
-			public ix(gamechooser self_)
+			public AwardsEnumerator(gamechooser self_)
 			{
-				afi = self_;
+				self = self_;
 			}
 
 			/// <summary>
-			/// iw is the generator form of the awards step, which the game runs as showawards (started
-			/// by endround); nothing creates iw, so this runs that step once and ends.
+			/// AwardsCoroutine is the generator form of the awards step, which the game runs as showawards (started
+			/// by endround); nothing creates AwardsCoroutine, so this runs that step once and ends.
 			/// </summary>
 			public override bool MoveNext()
 			{
@@ -857,7 +857,7 @@ public partial class gamechooser : UnityEngine.MonoBehaviour
 				case 1:
 					return false;
 				default:
-					afi.StartCoroutine_Auto(afi.showawards());
+					self.StartCoroutine_Auto(self.showawards());
 					YieldDefault(1);
 					return false;
 				}

@@ -661,7 +661,7 @@ public partial class gamechooser : MonoBehaviour
 				chooser.animCampaign.SetTrigger("finishalevelfadeout");
 				chooser.musicmixer.outputAudioMixerGroup.audioMixer.SetFloat("volume", 0f);
 				chooser.winmelo.Stop();
-				chooser.StartCoroutine_Auto(new js(chooser).GetEnumerator());
+				chooser.StartCoroutine_Auto(new NextLevelCoroutine(chooser).GetEnumerator());
 				YieldDefault(1);
 				return false;
 			}

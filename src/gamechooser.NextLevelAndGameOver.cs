@@ -10,40 +10,40 @@ using System.Collections.Generic;
 public partial class gamechooser : MonoBehaviour
 {
 	[Serializable]
-	internal sealed partial class js : Boo.Lang.GenericGenerator<WaitForSeconds>
+	internal sealed class NextLevelCoroutine : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
-		internal gamechooser alb;
+		internal gamechooser owner;
 
-		public js(gamechooser self_)
+		public NextLevelCoroutine(gamechooser self_)
 		{
-			alb = self_;
+			owner = self_;
 		}
 
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new jt(alb);
+			return new NextLevelEnumerator(owner);
 		}
 
 		[Serializable]
-		internal sealed partial class jt : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		internal sealed class NextLevelEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
-			internal int alc;
+			internal int rigidbodyIndex;
 
-			internal GameObject[] ald;
+			internal GameObject[] rigidbodies;
 
-			internal int ale;
+			internal int rigidbodyCount;
 
-			internal int alf;
+			internal int epeeIndex;
 
-			internal GameObject[] alg;
+			internal GameObject[] epees;
 
-			internal int alh;
+			internal int epeeCount;
 
-			internal gamechooser ali;
+			internal gamechooser owner;
 
-			public jt(gamechooser self_)
+			public NextLevelEnumerator(gamechooser self_)
 			{
-				ali = self_;
+				owner = self_;
 			}
 
 			/// <summary>
@@ -58,81 +58,81 @@ public partial class gamechooser : MonoBehaviour
 						return false;
 					case 2:
 						// Either player slot may be empty; each missing one is skipped.
-						if (ali.player1)
+						if (owner.player1)
 						{
-							((movingplayer)ali.player1.GetComponent(typeof(movingplayer))).ApplyPerks();
+							((movingplayer)owner.player1.GetComponent(typeof(movingplayer))).ApplyPerks();
 							// The player is moved to the new level's spawn point before it is
 							// activated, so it never appears at its old position.
-							ali.player1.transform.position = ali.spawn1;
-							((GameObject)UnityEngine.Object.Instantiate(ali.CampaignPsSpawn1, ali.spawn1, Quaternion.identity)).SetActive(true);
-							ali.player1.SetActive(true);
+							owner.player1.transform.position = owner.spawn1;
+							((GameObject)UnityEngine.Object.Instantiate(owner.CampaignPsSpawn1, owner.spawn1, Quaternion.identity)).SetActive(true);
+							owner.player1.SetActive(true);
 						}
-						if (ali.player2)
+						if (owner.player2)
 						{
-							((movingplayer)ali.player2.GetComponent(typeof(movingplayer))).ApplyPerks();
-							ali.player2.transform.position = ali.spawn2;
-							((GameObject)UnityEngine.Object.Instantiate(ali.CampaignPsSpawn2, ali.spawn2, Quaternion.identity)).SetActive(true);
-							ali.player2.SetActive(true);
+							((movingplayer)owner.player2.GetComponent(typeof(movingplayer))).ApplyPerks();
+							owner.player2.transform.position = owner.spawn2;
+							((GameObject)UnityEngine.Object.Instantiate(owner.CampaignPsSpawn2, owner.spawn2, Quaternion.identity)).SetActive(true);
+							owner.player2.SetActive(true);
 						}
 						// Waves start only after both players are placed.
-						ali.StartCoroutine_Auto(ali.StartWaves());
+						owner.StartCoroutine_Auto(owner.StartWaves());
 						YieldDefault(1);
 						return false;
 				}
 
 				// Hides the level that was just finished; levelnum must still index it here.
-				ali.choicedlevels[ali.levelnum].SetActive(false);
+				owner.choicedlevels[owner.levelnum].SetActive(false);
 				// After five skip-counted levels, both skip flags in PlayerPrefs are cleared and
 				// the count starts again.
-				if (ali.countclevels == 5)
+				if (owner.countclevels == 5)
 				{
 					PlayerPrefs.SetInt("skip", 0);
 					PlayerPrefs.SetInt("canskip", 0);
-					ali.countclevels = 0;
+					owner.countclevels = 0;
 				}
 				// choicedlevels must hold an entry past the current one, or this index and the one
 				// below run out of range.
-				ali.levelnum = ali.levelnum + 1;
+				owner.levelnum = owner.levelnum + 1;
 				// Skipping never happens when the next entry is the same object as the last one,
 				// so the final level is always reached. This compares objects, not positions, so
 				// the same object stored earlier in the array also blocks a skip.
-				if (ali.choicedlevels[ali.levelnum] != ali.choicedlevels[ali.choicedlevels.Length - 1] && PlayerPrefs.GetInt("skip") == 1)
+				if (owner.choicedlevels[owner.levelnum] != owner.choicedlevels[owner.choicedlevels.Length - 1] && PlayerPrefs.GetInt("skip") == 1)
 				{
-					ali.countclevels = ali.countclevels + 1;
+					owner.countclevels = owner.countclevels + 1;
 					// canskip permits one extra step and is then spent; it is reset only when the
 					// count reaches five.
 					if (PlayerPrefs.GetInt("canskip") == 0)
 					{
 						PlayerPrefs.SetInt("canskip", 1);
-						ali.levelnum = ali.levelnum + 1;
+						owner.levelnum = owner.levelnum + 1;
 					}
 				}
 
 				// Leftover physics objects and thrown epees from the previous level are destroyed
 				// before the next level is shown.
-				alc = 0;
-				ald = ali.dynamicRigidbodies;
-				ale = ald.Length;
-				while (alc < ale)
+				rigidbodyIndex = 0;
+				rigidbodies = owner.dynamicRigidbodies;
+				rigidbodyCount = rigidbodies.Length;
+				while (rigidbodyIndex < rigidbodyCount)
 				{
-					UnityEngine.Object.Destroy(ald[alc]);
-					alc++;
+					UnityEngine.Object.Destroy(rigidbodies[rigidbodyIndex]);
+					rigidbodyIndex++;
 				}
 
-				alf = 0;
-				alg = ali.thrownepee;
-				alh = alg.Length;
-				while (alf < alh)
+				epeeIndex = 0;
+				epees = owner.thrownepee;
+				epeeCount = epees.Length;
+				while (epeeIndex < epeeCount)
 				{
-					UnityEngine.Object.Destroy(alg[alf]);
-					alf++;
+					UnityEngine.Object.Destroy(epees[epeeIndex]);
+					epeeIndex++;
 				}
 
-				ali.choicedlevels[ali.levelnum].SetActive(true);
+				owner.choicedlevels[owner.levelnum].SetActive(true);
 				// The spawn points are looked up only after the new level is active, because
 				// GameObject.Find skips inactive objects.
-				ali.spawn1 = GameObject.Find("spawnpointplayer1").transform.position;
-				ali.spawn2 = GameObject.Find("spawnpointplayer2").transform.position;
+				owner.spawn1 = GameObject.Find("spawnpointplayer1").transform.position;
+				owner.spawn2 = GameObject.Find("spawnpointplayer2").transform.position;
 				// The half-second wait lets the scene settle before players respawn in state 2.
 				return Yield(2, new WaitForSeconds(0.5f));
 			}
@@ -140,7 +140,7 @@ public partial class gamechooser : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class jw : Boo.Lang.GenericGenerator<YieldInstruction>
+	internal sealed class GameOverCoroutine : Boo.Lang.GenericGenerator<YieldInstruction>
 	{
 		internal gamechooser owner;
 
@@ -148,18 +148,18 @@ public partial class gamechooser : MonoBehaviour
 		/// Wraps the game-over sequence: jingle, wait, then a loop that polls for rematch, continue
 		/// or quit.
 		/// </summary>
-		public jw(gamechooser self_)
+		public GameOverCoroutine(gamechooser self_)
 		{
 			owner = self_;
 		}
 
 		public override IEnumerator<YieldInstruction> GetEnumerator()
 		{
-			return new gamechooser.jw.jx(owner);
+			return new gamechooser.GameOverCoroutine.GameOverEnumerator(owner);
 		}
 
 		[Serializable]
-		internal sealed class jx : Boo.Lang.GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
+		internal sealed class GameOverEnumerator : Boo.Lang.GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
 		{
 			/// <summary>
 			/// 1 while waiting for a choice, 2 once a choice has been handled.
@@ -192,7 +192,7 @@ public partial class gamechooser : MonoBehaviour
 			internal int proceedLevelCount;
 			internal gamechooser owner;
 
-			public jx(gamechooser self_)
+			public GameOverEnumerator(gamechooser self_)
 			{
 				owner = self_;
 			}
@@ -366,26 +366,26 @@ public partial class gamechooser : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class kc : Boo.Lang.GenericGenerator<WaitForSeconds>
+	internal sealed class DelayedCheckCoroutine : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
 		internal gamechooser owner;
 
-		public kc(gamechooser self_)
+		public DelayedCheckCoroutine(gamechooser self_)
 		{
 			owner = self_;
 		}
 
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new gamechooser.kc.kd(owner);
+			return new gamechooser.DelayedCheckCoroutine.DelayedCheckEnumerator(owner);
 		}
 
 		[Serializable]
-		internal sealed class kd : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		internal sealed class DelayedCheckEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			internal gamechooser owner;
 
-			public kd(gamechooser self_)
+			public DelayedCheckEnumerator(gamechooser self_)
 			{
 				owner = self_;
 			}

@@ -669,13 +669,13 @@ public partial class gamechooser : MonoBehaviour
 
 
                     // Hide every level of the old set before picking the set for the new sub-mode.
-                    var a = 0;
-                    var c = this.choicedlevels;
-                    var d = c.Length;
-                    for (; a < d; a++)
+                    var levelIndex = 0;
+                    var levels = this.choicedlevels;
+                    var levelCount = levels.Length;
+                    for (; levelIndex < levelCount; levelIndex++)
                     {
-                        var i = c[a];
-                        i.SetActive(false);
+                        var level = levels[levelIndex];
+                        level.SetActive(false);
                     }
                     // The world object is looked up by name; choicedlevels then comes from its
                     // mlevels group matching chosenworld.
@@ -732,23 +732,23 @@ public partial class gamechooser : MonoBehaviour
                 {
                     // Remove leftover physics debris and thrown swords so none carry over into the
                     // new round.
-                    var a = 0;
-                    var c = this.dynamicRigidbodies;
-                    var d = c.Length;
-                    for (; a < d; a++)
+                    var rigidbodyIndex = 0;
+                    var rigidbodies = this.dynamicRigidbodies;
+                    var rigidbodyCount = rigidbodies.Length;
+                    for (; rigidbodyIndex < rigidbodyCount; rigidbodyIndex++)
                     {
-                        var i = c[a];
-                        Object.Destroy(i);
+                        var rigidbodyObject = rigidbodies[rigidbodyIndex];
+                        Object.Destroy(rigidbodyObject);
                     }
                 }
                 {
-                    var a = 0;
-                    var c = this.thrownepee;
-                    var d = c.Length;
-                    for (; a < d; a++)
+                    var epeeIndex = 0;
+                    var epees = this.thrownepee;
+                    var epeeCount = epees.Length;
+                    for (; epeeIndex < epeeCount; epeeIndex++)
                     {
-                        var i = c[a];
-                        Object.Destroy(i);
+                        var epee = epees[epeeIndex];
+                        Object.Destroy(epee);
                     }
                 }
                 // Mark all players alive again; the sudden-death sum check depends on these flags.
@@ -807,25 +807,25 @@ public partial class gamechooser : MonoBehaviour
                     // domination rounds.
                     GameObject.Find("domination point").GetComponent<dominationScript>().stopcount = false;
                     {
-                        var z = 0;
-                        var an = this.slidersdomin;
-                        var @as = an.Length;
-                        for (; z < @as; z++)
+                        var sliderIndex = 0;
+                        var sliders = this.slidersdomin;
+                        var sliderCount = sliders.Length;
+                        for (; sliderIndex < sliderCount; sliderIndex++)
                         {
-                            var i = an[z];
-                            i.SetActive(true);
+                            var slider = sliders[sliderIndex];
+                            slider.SetActive(true);
                         }
                     }
                 }
                 else
                 {
-                    var bb = 0;
-                    var bo = this.slidersdomin;
-                    var by = bo.Length;
-                    for (; bb < by; bb++)
+                    var sliderIndex = 0;
+                    var sliders = this.slidersdomin;
+                    var sliderCount = sliders.Length;
+                    for (; sliderIndex < sliderCount; sliderIndex++)
                     {
-                        var i = bo[bb];
-                        i.SetActive(false);
+                        var slider = sliders[sliderIndex];
+                        slider.SetActive(false);
                     }
                 }
                 

@@ -600,9 +600,9 @@ public partial class gamechooser : MonoBehaviour
 
                     // A fresh copy of the loading object is made with no parent, so it exists
                     // apart from the scene being left.
-                    var lml = (GameObject) Object.Instantiate(loadingGo, loadingGo.transform.position, Quaternion.identity);
-                    lml.transform.parent = null;
-                    lml.SetActive(true);
+                    var loadingScreen = (GameObject) Object.Instantiate(loadingGo, loadingGo.transform.position, Quaternion.identity);
+                    loadingScreen.transform.parent = null;
+                    loadingScreen.SetActive(true);
                     yield return new UnityEngine.WaitForEndOfFrame();
                     UnityEngine.Application.LoadLevel(0);
                     Object.Destroy(GameObject.Find("mastergame"));
@@ -679,45 +679,45 @@ public partial class gamechooser : MonoBehaviour
                     }
                     // The world object is looked up by name; choicedlevels then comes from its
                     // mlevels group matching chosenworld.
-                    GameObject type = null;
+                    GameObject worldLevel = null;
                     if ((sousgametype == "deathmatch"))
-                        type = GameObject.Find("world deathmatch level");
+                        worldLevel = GameObject.Find("world deathmatch level");
 
 
                     if ((sousgametype == "capturetheflag"))
-                        type = GameObject.Find("world captureflag level");
+                        worldLevel = GameObject.Find("world captureflag level");
 
 
                     if ((sousgametype == "domination"))
-                        type = GameObject.Find("world Domination level");
+                        worldLevel = GameObject.Find("world Domination level");
 
 
                     if ((chosenworld == "m1"))
-                        choicedlevels = type.GetComponent<mlevels>().m1;
+                        choicedlevels = worldLevel.GetComponent<mlevels>().m1;
 
 
                     if ((chosenworld == "m2"))
-                        choicedlevels = type.GetComponent<mlevels>().m2;
+                        choicedlevels = worldLevel.GetComponent<mlevels>().m2;
 
 
                     if ((chosenworld == "m3"))
-                        choicedlevels = type.GetComponent<mlevels>().m3;
+                        choicedlevels = worldLevel.GetComponent<mlevels>().m3;
 
 
                     if ((chosenworld == "m4"))
-                        choicedlevels = type.GetComponent<mlevels>().m4;
+                        choicedlevels = worldLevel.GetComponent<mlevels>().m4;
 
 
                     if ((chosenworld == "m5"))
-                        choicedlevels = type.GetComponent<mlevels>().m5;
+                        choicedlevels = worldLevel.GetComponent<mlevels>().m5;
 
 
                     if ((chosenworld == "m6"))
-                        choicedlevels = type.GetComponent<mlevels>().m6;
+                        choicedlevels = worldLevel.GetComponent<mlevels>().m6;
 
 
                     if ((chosenworld == "random"))
-                        choicedlevels = type.GetComponent<mlevels>().rdm;
+                        choicedlevels = worldLevel.GetComponent<mlevels>().rdm;
 
 
                 }

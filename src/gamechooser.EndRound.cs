@@ -468,18 +468,16 @@ public partial class gamechooser : MonoBehaviour
                 if ((UnityEngine.PlayerPrefs.GetInt("player3Human") == 0)
                             && (UnityEngine.PlayerPrefs.GetInt("player3AI") == 0))
                 {
-                    var cc = 500;
-                    var cs = tableaudesscores.transform.localPosition;
-                    cs.x = cc;
-                    tableaudesscores.transform.localPosition = cs;
+                    var boardPosition = tableaudesscores.transform.localPosition;
+                    boardPosition.x = 500;
+                    tableaudesscores.transform.localPosition = boardPosition;
                     scoringplayer3.gameObject.SetActive(false);
                 }
                 else
                 {
-                    var nb = 250;
-                    var ff = tableaudesscores.transform.localPosition;
-                    ff.x = nb;
-                    tableaudesscores.transform.localPosition = ff;
+                    var boardPosition = tableaudesscores.transform.localPosition;
+                    boardPosition.x = 250;
+                    tableaudesscores.transform.localPosition = boardPosition;
                     scoringplayer3.gameObject.SetActive(true);
                 }
 
@@ -488,10 +486,9 @@ public partial class gamechooser : MonoBehaviour
                     scoringplayer4.gameObject.SetActive(false);
                 else
                 {
-                    var pp = 35;
-                    var gr = tableaudesscores.transform.localPosition;
-                    gr.x = pp;
-                    tableaudesscores.transform.localPosition = gr;
+                    var boardPosition = tableaudesscores.transform.localPosition;
+                    boardPosition.x = 35;
+                    tableaudesscores.transform.localPosition = boardPosition;
                     scoringplayer4.gameObject.SetActive(true);
                 }
 

@@ -85,11 +85,11 @@ public partial class gamechooser : MonoBehaviour {
 		player3deathcount = 0;
 		player4deathcount = 0;
 
-		for (int elements = 0; elements < dynamicRigidbodies.Length; elements++) {
-			Destroy(dynamicRigidbodies[elements]);
+		for (int rigidbodyIndex = 0; rigidbodyIndex < dynamicRigidbodies.Length; rigidbodyIndex++) {
+			Destroy(dynamicRigidbodies[rigidbodyIndex]);
 		}
-		for (int elementss = 0; elementss < thrownepee.Length; elementss++) {
-			Destroy(thrownepee[elementss]);
+		for (int swordIndex = 0; swordIndex < thrownepee.Length; swordIndex++) {
+			Destroy(thrownepee[swordIndex]);
 		}
 
 		intd1 = 1;
@@ -103,9 +103,9 @@ public partial class gamechooser : MonoBehaviour {
 		d4 = true;
 		DominationPointNull = 0;
 		changemap ();
-		GameObject aninsta = GameObject.Find ("2DLight");
-		if (aninsta) {
-			aninsta.SetActive (false);
+		GameObject lightObject = GameObject.Find ("2DLight");
+		if (lightObject) {
+			lightObject.SetActive (false);
 		}
 
 		// Players spawn only after the 2.2 s swap animation, and versus play stays stopped and the
@@ -120,9 +120,9 @@ public partial class gamechooser : MonoBehaviour {
 	}
 
 	public virtual void changemap () {
-		int elements = 0;
-		for (; elements < choicedlevels.Length; elements++) {
-			choicedlevels[elements].SetActive(false);
+		int levelIndex = 0;
+		for (; levelIndex < choicedlevels.Length; levelIndex++) {
+			choicedlevels[levelIndex].SetActive(false);
 		}
 		// Advances to the next level and wraps to 0 past the last one; random and mashup modes
 		// then overwrite this index.

@@ -99,12 +99,10 @@ public partial class gamechooser : MonoBehaviour
 			{
 				((movingplayer) player4.GetComponent(typeof(movingplayer))).tagbody = "player2";
 			}
-			var dr = -1;
-			Vector3 bb = ((movingplayer) player4.GetComponent(typeof(movingplayer))).animobject.transform.localScale;
-			// Sets the x scale to -1, flipping the fighter's sprite to face the other way. kr only
-			// receives the same assigned value.
-			float kr = bb.@x = dr;
-			((movingplayer) player4.GetComponent(typeof(movingplayer))).animobject.transform.localScale = bb;
+			Vector3 scale4 = ((movingplayer) player4.GetComponent(typeof(movingplayer))).animobject.transform.localScale;
+			// Sets the x scale to -1, flipping the fighter's sprite to face the other way.
+			scale4.x = -1;
+			((movingplayer) player4.GetComponent(typeof(movingplayer))).animobject.transform.localScale = scale4;
 			yield return new WaitForSeconds(1);
 			// In domination the respawn delay grows with deaths. Example: 5 deaths wait 1 + 0.5 =
 			// 1.5 seconds.
@@ -560,13 +558,13 @@ public partial class gamechooser : MonoBehaviour
 	/// </summary>
 	public virtual void check()
 	{
-		int ax = 0;
+		int liveCount = 0;
 		for(int r = 0; r < y2; r++)
 		{
 			if(dynamicRigidbodies[r] != null)
-			ax++;
+			liveCount++;
 		}
-		y = ax;
+		y = liveCount;
 		StartCoroutine(boucle());
 	}
 	public virtual IEnumerator boucle()

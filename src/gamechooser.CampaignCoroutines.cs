@@ -629,7 +629,7 @@ public partial class gamechooser : MonoBehaviour
 				chooser.countTime = false;
 				chooser.endportaltt = false;
 				chooser.finishLevel = false;
-				if ((bool)chooser.player1)
+				if (chooser.player1)
 				{
 					((GameObject)Instantiate(chooser.CampaignPsSpawn1, chooser.player1.transform.position, Quaternion.identity)).SetActive(true);
 					// Players are moved off to fixed far positions and their movement disabled
@@ -637,7 +637,7 @@ public partial class gamechooser : MonoBehaviour
 					chooser.player1.transform.position = new Vector3(150f, 0f, 0f);
 					((movingplayer)chooser.player1.GetComponent(typeof(movingplayer))).enabled = false;
 				}
-				if ((bool)chooser.player2)
+				if (chooser.player2)
 				{
 					((GameObject)Instantiate(chooser.CampaignPsSpawn2, chooser.player2.transform.position, Quaternion.identity)).SetActive(true);
 					chooser.player2.transform.position = new Vector3(165f, 0f, 0f);

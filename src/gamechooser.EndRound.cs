@@ -34,13 +34,13 @@ public partial class gamechooser : MonoBehaviour
         {
             // Remove the players before the result screen so nobody can keep scoring while it
             // plays.
-            if (((bool) player1))
+            if (player1)
                 Object.Destroy(player1);
-            if (((bool) player2))
+            if (player2)
                 Object.Destroy(player2);
-            if (((bool) player3))
+            if (player3)
                 Object.Destroy(player3);
-            if (((bool) player4))
+            if (player4)
                 Object.Destroy(player4);
             // More than one winner banner can light up if several players have reached the target
             // by the time this runs.
@@ -273,7 +273,7 @@ public partial class gamechooser : MonoBehaviour
                         // and set haswon on the player object if it still exists.
                         counter1.GetComponent<counter>().wonround = true;
                         roundwonplayer1++;
-                        if (((bool) player1))
+                        if (player1)
                             player1.GetComponent<movingplayer>().haswon = true;
                         player1won.SetActive(true);
                         player1won.GetComponent<UnityEngine.Animation>().Play("winanimr");
@@ -282,7 +282,7 @@ public partial class gamechooser : MonoBehaviour
                     {
                         counter2.GetComponent<counter>().wonround = true;
                         roundwonplayer2++;
-                        if (((bool) player2))
+                        if (player2)
                             player2.GetComponent<movingplayer>().haswon = true;
                         player2won.GetComponent<UnityEngine.Animation>().Play("winanimr");
                         player2won.SetActive(true);
@@ -291,7 +291,7 @@ public partial class gamechooser : MonoBehaviour
                     {
                         counter3.GetComponent<counter>().wonround = true;
                         roundwonplayer3++;
-                        if (((bool) player3))
+                        if (player3)
                             player3.GetComponent<movingplayer>().haswon = true;
                         player3won.GetComponent<UnityEngine.Animation>().Play("winanimr");
                         player3won.SetActive(true);
@@ -300,7 +300,7 @@ public partial class gamechooser : MonoBehaviour
                     {
                         counter4.GetComponent<counter>().wonround = true;
                         roundwonplayer4++;
-                        if (((bool) player4))
+                        if (player4)
                             player4.GetComponent<movingplayer>().haswon = true;
                         player4won.GetComponent<UnityEngine.Animation>().Play("winanimr");
                         player4won.SetActive(true);
@@ -329,7 +329,7 @@ public partial class gamechooser : MonoBehaviour
                 {
                     counter1.GetComponent<counter>().wonround = true;
                     roundwonplayer1++;
-                    if (((bool) player1))
+                    if (player1)
                         player1.GetComponent<movingplayer>().haswon = true;
                     player1won.SetActive(true);
                     player1won.GetComponent<UnityEngine.Animation>().Play("winanimr");
@@ -338,7 +338,7 @@ public partial class gamechooser : MonoBehaviour
                 {
                     counter2.GetComponent<counter>().wonround = true;
                     roundwonplayer2++;
-                    if (((bool) player2))
+                    if (player2)
                         player2.GetComponent<movingplayer>().haswon = true;
                     player2won.GetComponent<UnityEngine.Animation>().Play("winanimr");
                     player2won.SetActive(true);
@@ -347,7 +347,7 @@ public partial class gamechooser : MonoBehaviour
                 {
                     counter3.GetComponent<counter>().wonround = true;
                     roundwonplayer3++;
-                    if (((bool) player3))
+                    if (player3)
                         player3.GetComponent<movingplayer>().haswon = true;
                     player3won.GetComponent<UnityEngine.Animation>().Play("winanimr");
                     player3won.SetActive(true);
@@ -356,7 +356,7 @@ public partial class gamechooser : MonoBehaviour
                 {
                     counter4.GetComponent<counter>().wonround = true;
                     roundwonplayer4++;
-                    if (((bool) player4))
+                    if (player4)
                         player4.GetComponent<movingplayer>().haswon = true;
                     player4won.GetComponent<UnityEngine.Animation>().Play("winanimr");
                     player4won.SetActive(true);
@@ -389,7 +389,7 @@ public partial class gamechooser : MonoBehaviour
                 {
                     counter1.GetComponent<counter>().wonround = true;
                     roundwonplayer1++;
-                    if (((bool) player1))
+                    if (player1)
                         player1.GetComponent<movingplayer>().haswon = true;
                     player1won.SetActive(true);
                     player1won.GetComponent<UnityEngine.Animation>().Play("winanimr");
@@ -398,7 +398,7 @@ public partial class gamechooser : MonoBehaviour
                 {
                     counter2.GetComponent<counter>().wonround = true;
                     roundwonplayer2++;
-                    if (((bool) player2))
+                    if (player2)
                         player2.GetComponent<movingplayer>().haswon = true;
                     player2won.GetComponent<UnityEngine.Animation>().Play("winanimr");
                     player2won.SetActive(true);
@@ -407,7 +407,7 @@ public partial class gamechooser : MonoBehaviour
                 {
                     counter3.GetComponent<counter>().wonround = true;
                     roundwonplayer3++;
-                    if (((bool) player3))
+                    if (player3)
                         player3.GetComponent<movingplayer>().haswon = true;
                     player3won.GetComponent<UnityEngine.Animation>().Play("winanimr");
                     player3won.SetActive(true);
@@ -416,7 +416,7 @@ public partial class gamechooser : MonoBehaviour
                 {
                     counter4.GetComponent<counter>().wonround = true;
                     roundwonplayer4++;
-                    if (((bool) player4))
+                    if (player4)
                         player4.GetComponent<movingplayer>().haswon = true;
                     player4won.GetComponent<UnityEngine.Animation>().Play("winanimr");
                     player4won.SetActive(true);
@@ -509,13 +509,13 @@ public partial class gamechooser : MonoBehaviour
                 statcounterplayer3.GetComponent<statscounter>().roundwon = roundwonplayer3;
                 statcounterplayer4.GetComponent<statscounter>().roundwon = roundwonplayer4;
                 // Remove the player objects before the scoreboard so they are no longer in play.
-                if (((bool) player1))
+                if (player1)
                     Object.Destroy(player1);
-                if (((bool) player2))
+                if (player2)
                     Object.Destroy(player2);
-                if (((bool) player3))
+                if (player3)
                     Object.Destroy(player3);
-                if (((bool) player4))
+                if (player4)
                     Object.Destroy(player4);
                 // Strict > on all three others: the crown goes to a single leader only.
                 if (((((roundwonplayer1 > roundwonplayer2)
@@ -778,7 +778,7 @@ public partial class gamechooser : MonoBehaviour
                 // The 2D light is turned off during the change and back on only if the game scene
                 // is still loaded.
                 var li = GameObject.Find("2DLight");
-                if (((bool) li))
+                if (li)
                     li.SetActive(false);
                 rond.SetActive(false);
                 // destroy players
@@ -833,7 +833,7 @@ public partial class gamechooser : MonoBehaviour
                     healthbarplayer2.SetActive(true);
                     healthbarplayer3.SetActive(true);
                     healthbarplayer4.SetActive(true);
-                    if (((bool) li))
+                    if (li)
                         li.SetActive(true);
                     healthbarplayer1.transform.parent.parent.gameObject.SetActive(true);
                     healthbarplayer1.transform.parent.gameObject.SetActive(true);

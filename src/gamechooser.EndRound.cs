@@ -34,13 +34,13 @@ public partial class gamechooser : MonoBehaviour
         {
             // Remove the players before the result screen so nobody can keep scoring while it
             // plays.
-            if (((bool) player1))
+            if (player1)
                 Object.Destroy(player1);
-            if (((bool) player2))
+            if (player2)
                 Object.Destroy(player2);
-            if (((bool) player3))
+            if (player3)
                 Object.Destroy(player3);
-            if (((bool) player4))
+            if (player4)
                 Object.Destroy(player4);
             // More than one winner banner can light up if several players have reached the target
             // by the time this runs.
@@ -273,7 +273,7 @@ public partial class gamechooser : MonoBehaviour
                         // and set haswon on the player object if it still exists.
                         counter1.GetComponent<counter>().wonround = true;
                         roundwonplayer1++;
-                        if (((bool) player1))
+                        if (player1)
                             player1.GetComponent<movingplayer>().haswon = true;
                         player1won.SetActive(true);
                         player1won.GetComponent<UnityEngine.Animation>().Play("winanimr");
@@ -282,7 +282,7 @@ public partial class gamechooser : MonoBehaviour
                     {
                         counter2.GetComponent<counter>().wonround = true;
                         roundwonplayer2++;
-                        if (((bool) player2))
+                        if (player2)
                             player2.GetComponent<movingplayer>().haswon = true;
                         player2won.GetComponent<UnityEngine.Animation>().Play("winanimr");
                         player2won.SetActive(true);
@@ -291,7 +291,7 @@ public partial class gamechooser : MonoBehaviour
                     {
                         counter3.GetComponent<counter>().wonround = true;
                         roundwonplayer3++;
-                        if (((bool) player3))
+                        if (player3)
                             player3.GetComponent<movingplayer>().haswon = true;
                         player3won.GetComponent<UnityEngine.Animation>().Play("winanimr");
                         player3won.SetActive(true);
@@ -300,7 +300,7 @@ public partial class gamechooser : MonoBehaviour
                     {
                         counter4.GetComponent<counter>().wonround = true;
                         roundwonplayer4++;
-                        if (((bool) player4))
+                        if (player4)
                             player4.GetComponent<movingplayer>().haswon = true;
                         player4won.GetComponent<UnityEngine.Animation>().Play("winanimr");
                         player4won.SetActive(true);
@@ -329,7 +329,7 @@ public partial class gamechooser : MonoBehaviour
                 {
                     counter1.GetComponent<counter>().wonround = true;
                     roundwonplayer1++;
-                    if (((bool) player1))
+                    if (player1)
                         player1.GetComponent<movingplayer>().haswon = true;
                     player1won.SetActive(true);
                     player1won.GetComponent<UnityEngine.Animation>().Play("winanimr");
@@ -338,7 +338,7 @@ public partial class gamechooser : MonoBehaviour
                 {
                     counter2.GetComponent<counter>().wonround = true;
                     roundwonplayer2++;
-                    if (((bool) player2))
+                    if (player2)
                         player2.GetComponent<movingplayer>().haswon = true;
                     player2won.GetComponent<UnityEngine.Animation>().Play("winanimr");
                     player2won.SetActive(true);
@@ -347,7 +347,7 @@ public partial class gamechooser : MonoBehaviour
                 {
                     counter3.GetComponent<counter>().wonround = true;
                     roundwonplayer3++;
-                    if (((bool) player3))
+                    if (player3)
                         player3.GetComponent<movingplayer>().haswon = true;
                     player3won.GetComponent<UnityEngine.Animation>().Play("winanimr");
                     player3won.SetActive(true);
@@ -356,7 +356,7 @@ public partial class gamechooser : MonoBehaviour
                 {
                     counter4.GetComponent<counter>().wonround = true;
                     roundwonplayer4++;
-                    if (((bool) player4))
+                    if (player4)
                         player4.GetComponent<movingplayer>().haswon = true;
                     player4won.GetComponent<UnityEngine.Animation>().Play("winanimr");
                     player4won.SetActive(true);
@@ -389,7 +389,7 @@ public partial class gamechooser : MonoBehaviour
                 {
                     counter1.GetComponent<counter>().wonround = true;
                     roundwonplayer1++;
-                    if (((bool) player1))
+                    if (player1)
                         player1.GetComponent<movingplayer>().haswon = true;
                     player1won.SetActive(true);
                     player1won.GetComponent<UnityEngine.Animation>().Play("winanimr");
@@ -398,7 +398,7 @@ public partial class gamechooser : MonoBehaviour
                 {
                     counter2.GetComponent<counter>().wonround = true;
                     roundwonplayer2++;
-                    if (((bool) player2))
+                    if (player2)
                         player2.GetComponent<movingplayer>().haswon = true;
                     player2won.GetComponent<UnityEngine.Animation>().Play("winanimr");
                     player2won.SetActive(true);
@@ -407,7 +407,7 @@ public partial class gamechooser : MonoBehaviour
                 {
                     counter3.GetComponent<counter>().wonround = true;
                     roundwonplayer3++;
-                    if (((bool) player3))
+                    if (player3)
                         player3.GetComponent<movingplayer>().haswon = true;
                     player3won.GetComponent<UnityEngine.Animation>().Play("winanimr");
                     player3won.SetActive(true);
@@ -416,7 +416,7 @@ public partial class gamechooser : MonoBehaviour
                 {
                     counter4.GetComponent<counter>().wonround = true;
                     roundwonplayer4++;
-                    if (((bool) player4))
+                    if (player4)
                         player4.GetComponent<movingplayer>().haswon = true;
                     player4won.GetComponent<UnityEngine.Animation>().Play("winanimr");
                     player4won.SetActive(true);
@@ -468,18 +468,16 @@ public partial class gamechooser : MonoBehaviour
                 if ((UnityEngine.PlayerPrefs.GetInt("player3Human") == 0)
                             && (UnityEngine.PlayerPrefs.GetInt("player3AI") == 0))
                 {
-                    var cc = 500;
-                    var cs = tableaudesscores.transform.localPosition;
-                    cs.x = cc;
-                    tableaudesscores.transform.localPosition = cs;
+                    var boardPosition = tableaudesscores.transform.localPosition;
+                    boardPosition.x = 500;
+                    tableaudesscores.transform.localPosition = boardPosition;
                     scoringplayer3.gameObject.SetActive(false);
                 }
                 else
                 {
-                    var nb = 250;
-                    var ff = tableaudesscores.transform.localPosition;
-                    ff.x = nb;
-                    tableaudesscores.transform.localPosition = ff;
+                    var boardPosition = tableaudesscores.transform.localPosition;
+                    boardPosition.x = 250;
+                    tableaudesscores.transform.localPosition = boardPosition;
                     scoringplayer3.gameObject.SetActive(true);
                 }
 
@@ -488,10 +486,9 @@ public partial class gamechooser : MonoBehaviour
                     scoringplayer4.gameObject.SetActive(false);
                 else
                 {
-                    var pp = 35;
-                    var gr = tableaudesscores.transform.localPosition;
-                    gr.x = pp;
-                    tableaudesscores.transform.localPosition = gr;
+                    var boardPosition = tableaudesscores.transform.localPosition;
+                    boardPosition.x = 35;
+                    tableaudesscores.transform.localPosition = boardPosition;
                     scoringplayer4.gameObject.SetActive(true);
                 }
 
@@ -512,13 +509,13 @@ public partial class gamechooser : MonoBehaviour
                 statcounterplayer3.GetComponent<statscounter>().roundwon = roundwonplayer3;
                 statcounterplayer4.GetComponent<statscounter>().roundwon = roundwonplayer4;
                 // Remove the player objects before the scoreboard so they are no longer in play.
-                if (((bool) player1))
+                if (player1)
                     Object.Destroy(player1);
-                if (((bool) player2))
+                if (player2)
                     Object.Destroy(player2);
-                if (((bool) player3))
+                if (player3)
                     Object.Destroy(player3);
-                if (((bool) player4))
+                if (player4)
                     Object.Destroy(player4);
                 // Strict > on all three others: the crown goes to a single leader only.
                 if (((((roundwonplayer1 > roundwonplayer2)
@@ -600,9 +597,9 @@ public partial class gamechooser : MonoBehaviour
 
                     // A fresh copy of the loading object is made with no parent, so it exists
                     // apart from the scene being left.
-                    var lml = (GameObject) Object.Instantiate(loadingGo, loadingGo.transform.position, Quaternion.identity);
-                    lml.transform.parent = null;
-                    lml.SetActive(true);
+                    var loadingScreen = (GameObject) Object.Instantiate(loadingGo, loadingGo.transform.position, Quaternion.identity);
+                    loadingScreen.transform.parent = null;
+                    loadingScreen.SetActive(true);
                     yield return new UnityEngine.WaitForEndOfFrame();
                     UnityEngine.Application.LoadLevel(0);
                     Object.Destroy(GameObject.Find("mastergame"));
@@ -669,55 +666,55 @@ public partial class gamechooser : MonoBehaviour
 
 
                     // Hide every level of the old set before picking the set for the new sub-mode.
-                    var a = 0;
-                    var c = this.choicedlevels;
-                    var d = c.Length;
-                    for (; a < d; a++)
+                    var levelIndex = 0;
+                    var levels = this.choicedlevels;
+                    var levelCount = levels.Length;
+                    for (; levelIndex < levelCount; levelIndex++)
                     {
-                        var i = c[a];
-                        i.SetActive(false);
+                        var level = levels[levelIndex];
+                        level.SetActive(false);
                     }
                     // The world object is looked up by name; choicedlevels then comes from its
                     // mlevels group matching chosenworld.
-                    GameObject type = null;
+                    GameObject worldLevel = null;
                     if ((sousgametype == "deathmatch"))
-                        type = GameObject.Find("world deathmatch level");
+                        worldLevel = GameObject.Find("world deathmatch level");
 
 
                     if ((sousgametype == "capturetheflag"))
-                        type = GameObject.Find("world captureflag level");
+                        worldLevel = GameObject.Find("world captureflag level");
 
 
                     if ((sousgametype == "domination"))
-                        type = GameObject.Find("world Domination level");
+                        worldLevel = GameObject.Find("world Domination level");
 
 
                     if ((chosenworld == "m1"))
-                        choicedlevels = type.GetComponent<mlevels>().m1;
+                        choicedlevels = worldLevel.GetComponent<mlevels>().m1;
 
 
                     if ((chosenworld == "m2"))
-                        choicedlevels = type.GetComponent<mlevels>().m2;
+                        choicedlevels = worldLevel.GetComponent<mlevels>().m2;
 
 
                     if ((chosenworld == "m3"))
-                        choicedlevels = type.GetComponent<mlevels>().m3;
+                        choicedlevels = worldLevel.GetComponent<mlevels>().m3;
 
 
                     if ((chosenworld == "m4"))
-                        choicedlevels = type.GetComponent<mlevels>().m4;
+                        choicedlevels = worldLevel.GetComponent<mlevels>().m4;
 
 
                     if ((chosenworld == "m5"))
-                        choicedlevels = type.GetComponent<mlevels>().m5;
+                        choicedlevels = worldLevel.GetComponent<mlevels>().m5;
 
 
                     if ((chosenworld == "m6"))
-                        choicedlevels = type.GetComponent<mlevels>().m6;
+                        choicedlevels = worldLevel.GetComponent<mlevels>().m6;
 
 
                     if ((chosenworld == "random"))
-                        choicedlevels = type.GetComponent<mlevels>().rdm;
+                        choicedlevels = worldLevel.GetComponent<mlevels>().rdm;
 
 
                 }
@@ -732,23 +729,23 @@ public partial class gamechooser : MonoBehaviour
                 {
                     // Remove leftover physics debris and thrown swords so none carry over into the
                     // new round.
-                    var a = 0;
-                    var c = this.dynamicRigidbodies;
-                    var d = c.Length;
-                    for (; a < d; a++)
+                    var rigidbodyIndex = 0;
+                    var rigidbodies = this.dynamicRigidbodies;
+                    var rigidbodyCount = rigidbodies.Length;
+                    for (; rigidbodyIndex < rigidbodyCount; rigidbodyIndex++)
                     {
-                        var i = c[a];
-                        Object.Destroy(i);
+                        var rigidbodyObject = rigidbodies[rigidbodyIndex];
+                        Object.Destroy(rigidbodyObject);
                     }
                 }
                 {
-                    var a = 0;
-                    var c = this.thrownepee;
-                    var d = c.Length;
-                    for (; a < d; a++)
+                    var epeeIndex = 0;
+                    var epees = this.thrownepee;
+                    var epeeCount = epees.Length;
+                    for (; epeeIndex < epeeCount; epeeIndex++)
                     {
-                        var i = c[a];
-                        Object.Destroy(i);
+                        var epee = epees[epeeIndex];
+                        Object.Destroy(epee);
                     }
                 }
                 // Mark all players alive again; the sudden-death sum check depends on these flags.
@@ -781,7 +778,7 @@ public partial class gamechooser : MonoBehaviour
                 // The 2D light is turned off during the change and back on only if the game scene
                 // is still loaded.
                 var li = GameObject.Find("2DLight");
-                if (((bool) li))
+                if (li)
                     li.SetActive(false);
                 rond.SetActive(false);
                 // destroy players
@@ -807,25 +804,25 @@ public partial class gamechooser : MonoBehaviour
                     // domination rounds.
                     GameObject.Find("domination point").GetComponent<dominationScript>().stopcount = false;
                     {
-                        var z = 0;
-                        var an = this.slidersdomin;
-                        var @as = an.Length;
-                        for (; z < @as; z++)
+                        var sliderIndex = 0;
+                        var sliders = this.slidersdomin;
+                        var sliderCount = sliders.Length;
+                        for (; sliderIndex < sliderCount; sliderIndex++)
                         {
-                            var i = an[z];
-                            i.SetActive(true);
+                            var slider = sliders[sliderIndex];
+                            slider.SetActive(true);
                         }
                     }
                 }
                 else
                 {
-                    var bb = 0;
-                    var bo = this.slidersdomin;
-                    var by = bo.Length;
-                    for (; bb < by; bb++)
+                    var sliderIndex = 0;
+                    var sliders = this.slidersdomin;
+                    var sliderCount = sliders.Length;
+                    for (; sliderIndex < sliderCount; sliderIndex++)
                     {
-                        var i = bo[bb];
-                        i.SetActive(false);
+                        var slider = sliders[sliderIndex];
+                        slider.SetActive(false);
                     }
                 }
                 
@@ -836,7 +833,7 @@ public partial class gamechooser : MonoBehaviour
                     healthbarplayer2.SetActive(true);
                     healthbarplayer3.SetActive(true);
                     healthbarplayer4.SetActive(true);
-                    if (((bool) li))
+                    if (li)
                         li.SetActive(true);
                     healthbarplayer1.transform.parent.parent.gameObject.SetActive(true);
                     healthbarplayer1.transform.parent.gameObject.SetActive(true);

@@ -12,23 +12,23 @@ public class timegamefinished : MonoBehaviour {
 			gameObject.SetActive(true);
 
 			// The six stored times are summed, divided by 10 and truncated. A sum of 37250 gives
-			// a=3725.
-			int a= (int)((PlayerPrefs.GetFloat("m1time")+PlayerPrefs.GetFloat("m2time")+PlayerPrefs.GetFloat("m3time")+PlayerPrefs.GetFloat("m4time")+PlayerPrefs.GetFloat("m5time")+PlayerPrefs.GetFloat("m6time"))/10);
+			// totalSeconds=3725.
+			int totalSeconds= (int)((PlayerPrefs.GetFloat("m1time")+PlayerPrefs.GetFloat("m2time")+PlayerPrefs.GetFloat("m3time")+PlayerPrefs.GetFloat("m4time")+PlayerPrefs.GetFloat("m5time")+PlayerPrefs.GetFloat("m6time"))/10);
 
-			int x=  PlayerPrefs.GetInt("m1death")+PlayerPrefs.GetInt("m2death")+PlayerPrefs.GetInt("m3death")+PlayerPrefs.GetInt("m4death")+PlayerPrefs.GetInt("m5death")+PlayerPrefs.GetInt("m6death");
+			int deaths=  PlayerPrefs.GetInt("m1death")+PlayerPrefs.GetInt("m2death")+PlayerPrefs.GetInt("m3death")+PlayerPrefs.GetInt("m4death")+PlayerPrefs.GetInt("m5death")+PlayerPrefs.GetInt("m6death");
 
-			Debug.Log(a);
+			Debug.Log(totalSeconds);
 
-			// Hours keep only 0-9. a=3725 gives 1 hour 2 minutes 5 seconds.
-			int hr = (a / 3600) % 10;
-			int min = (a / 60) % 60; 
-			int sec = a % 60;
+			// Hours keep only 0-9. totalSeconds=3725 gives 1 hour 2 minutes 5 seconds.
+			int hr = (totalSeconds / 3600) % 10;
+			int min = (totalSeconds / 60) % 60; 
+			int sec = totalSeconds % 60;
 
-			string b ="";
+			string duration ="";
 
-			if(hr>0) {  b ="" +hr+" hours "+ min+" minutes and "+sec+" seconds";}
-			else {  b ="" + min+" minutes and "+sec+" seconds"; } 
-			txt.text="game finished in "+b+"\nyou died "+x+" times.";
+			if(hr>0) {  duration ="" +hr+" hours "+ min+" minutes and "+sec+" seconds";}
+			else {  duration ="" + min+" minutes and "+sec+" seconds"; } 
+			txt.text="game finished in "+duration+"\nyou died "+deaths+" times.";
 
 
 		}else {

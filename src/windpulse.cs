@@ -7,15 +7,15 @@ public class windpulse : MonoBehaviour {
 
 	public float TempsDActivation;
 
-	private float t;
-	private float t2;
+	private float calmTime;
+	private float blowTime;
 
-	private float p;
+	private float windStrength;
 
 	void Awake () {
 
 		// The inspector wind strength is saved once, before OnEnable zeroes it, so each pulse can restore it.
-		p=GetComponent<WindZone>().windMain;
+		windStrength=GetComponent<WindZone>().windMain;
 	}
 
 	void OnEnable () {
@@ -23,8 +23,8 @@ public class windpulse : MonoBehaviour {
 		gameObject.GetComponent<WindZone> ().windMain = 0;
 
 		// Durations are copied once per enable, so later edits apply only after re-enabling.
-		t = periode;
-		t2 = TempsDActivation;
+		calmTime = periode;
+		blowTime = TempsDActivation;
 
 		StartCoroutine (boucle ());
 	}
@@ -41,10 +41,10 @@ public class windpulse : MonoBehaviour {
 	IEnumerator blow()
 	{
 
-		gameObject.GetComponent<WindZone> ().windMain = p;
+		gameObject.GetComponent<WindZone> ().windMain = windStrength;
 
 
-		yield return new WaitForSeconds (t2);
+		yield return new WaitForSeconds (blowTime);
 
 		gameObject.GetComponent<WindZone> ().windMain = 0;
 
@@ -56,7 +56,7 @@ public class windpulse : MonoBehaviour {
 
 	IEnumerator boucle()
 	{
-		yield return new WaitForSeconds (t);
+		yield return new WaitForSeconds (calmTime);
 
 		StartCoroutine (blow ());
 	}

@@ -11,9 +11,9 @@ public class sizefond : MonoBehaviour {
 	void Update () {
 
         // Scale follows zoom, so an orthographic size of 5 gives a scale of 1.
-        float vv = cam.orthographicSize * 0.2f;
+        float scale = cam.orthographicSize * 0.2f;
 
-        transform.localScale = new Vector3(vv, vv, vv);
+        transform.localScale = new Vector3(scale, scale, scale);
 	
 	}
 }

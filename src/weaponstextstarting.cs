@@ -6,7 +6,7 @@ public class weaponstextstarting : MonoBehaviour {
 
 		public string pref;
 		string txt ;
-		string[] w = new string[] {"START WITH A SWORD.", "START WITH A HAMMER.", "START WITH A SPEAR.", "START WITH A GUN."} ;
+		string[] weaponTexts = new string[] {"START WITH A SWORD.", "START WITH A HAMMER.", "START WITH A SPEAR.", "START WITH A GUN."} ;
 
 		void Awake () {
 
@@ -23,7 +23,7 @@ public class weaponstextstarting : MonoBehaviour {
 
 
 	void Cycle(){
-		GetComponent<Text>().text =txt+w[PlayerPrefs.GetInt(pref)];
+		GetComponent<Text>().text =txt+weaponTexts[PlayerPrefs.GetInt(pref)];
 		StartCoroutine(boucle()); 
 	}
 	

@@ -20,7 +20,7 @@ public class NetworkManager : MonoBehaviour {
 
 	int lifenum;
 	int id;
-	int li;
+	int lostAvatars;
 	bool began;
 
 	bool isspawning;
@@ -82,7 +82,7 @@ public class NetworkManager : MonoBehaviour {
 		}
 		
 		yield return new WaitForSeconds(3);
-		// Below 3 round wins, the match goes on: switch map, clear deaths and li, then respawn
+		// Below 3 round wins, the match goes on: switch map, clear deaths and lostAvatars, then respawn
 		// after 2 s.
 		if (wonround[i] < 3)
 		{
@@ -94,7 +94,7 @@ public class NetworkManager : MonoBehaviour {
 			{
 				playerisdead[k] = false;
 			}
-			li = 0;
+			lostAvatars = 0;
 			yield return new WaitForSeconds(2);
 			firstspawn();
 		}
@@ -242,11 +242,11 @@ public class NetworkManager : MonoBehaviour {
 		
 		if (began)
 		{
-			// li counts the lost avatars: the first two are respawned one at a time, the third
+			// lostAvatars counts the lost avatars: the first two are respawned one at a time, the third
 			// leaves this player dead.
-			if (li < 3)
+			if (lostAvatars < 3)
 			{
-				if (dynamicPlayer == null && isspawning == false && ++li < 3)
+				if (dynamicPlayer == null && isspawning == false && ++lostAvatars < 3)
 				{
 					isspawning = true;
 					StartCoroutine(spawning());

@@ -390,20 +390,20 @@ public class NetworkManager : MonoBehaviour {
 		else
 		{
 			{
-				int player3 = (int)stream.ReceiveNext();
+				int playerIndex = (int)stream.ReceiveNext();
 				int roundsWon = (int)stream.ReceiveNext();
 				// Out-of-range indices from the stream are dropped rather than written.
-				if (player3 >= 0 && player3 < wonround.Length)
+				if (playerIndex >= 0 && playerIndex < wonround.Length)
 				{
-					wonround[player3] = roundsWon;
+					wonround[playerIndex] = roundsWon;
 				}
 			}
 			{
-				int player2 = (int)stream.ReceiveNext();
+				int playerIndex = (int)stream.ReceiveNext();
 				bool isDead = (bool)stream.ReceiveNext();
-				if (player2 >= 0 && player2 < playerisdead.Length)
+				if (playerIndex >= 0 && playerIndex < playerisdead.Length)
 				{
-					playerisdead[player2] = isDead;
+					playerisdead[playerIndex] = isDead;
 				}
 			}
             if (!host)

@@ -280,10 +280,10 @@ public class NetworkManager : MonoBehaviour {
 	IEnumerator spawning()	
 	{
 		// The integer Random.Range excludes 4, so any of spawns[0] to spawns[3] can be picked.
-		Vector3 rdmspawn1 = spawns[Random.Range(0, 4)];
+		Vector3 spawnPoint = spawns[Random.Range(0, 4)];
 
 
-		dynamicPlayer = PhotonNetwork.Instantiate("player",rdmspawn1, Quaternion.identity,1);
+		dynamicPlayer = PhotonNetwork.Instantiate("player",spawnPoint, Quaternion.identity,1);
 		dynamicPlayer.GetComponent<idPlayer>().playerId = 0;
 		yield return new WaitForSeconds(1);
 		dynamicPlayer.SetActive(true);

@@ -8,14 +8,14 @@ using UnityEngine.UI;
 			public class enabledcontrollscheme : MonoBehaviour 
 {
 	settingsMenu master;
-	int num ;
+	int previousSlot ;
 	public Sprite[] imag;
 
 	void OnEnable()
 	{
 		master=GameObject.Find("QualitySettingsMenu").GetComponent<settingsMenu>();
 		// joynum is one-based, so minus 2 selects the slots before this one.
-		num=gameObject.GetComponentInParent<onslect>().joynum-2;
+		previousSlot=gameObject.GetComponentInParent<onslect>().joynum-2;
 		check();
 	}
 	
@@ -23,7 +23,7 @@ using UnityEngine.UI;
 	{
 		var keys = master.numkeys;
 		var count=0;
-		for(int i=0; i<=num; i++)
+		for(int i=0; i<=previousSlot; i++)
 		{
 			if(keys[i]==1)
 			{

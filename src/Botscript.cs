@@ -10,12 +10,12 @@ public class Botscript : MonoBehaviour {
 	public Vector3 targetPos;
 	public GameObject sens;
 	public GameObject profil;
-	GameObject player2;
+	GameObject currentPlayer;
 	bool check;
 	void FixedUpdate()
 	{
 
-        player2 = player;
+        currentPlayer = player;
         // The profile faces its direction of travel. When stopped horizontally it faces the player
         // instead.
         if (GetComponent<Rigidbody2D>().velocity.x > 0.5f)
@@ -24,7 +24,7 @@ public class Botscript : MonoBehaviour {
         }
         else if (GetComponent<Rigidbody2D>().velocity.x == 0)
         {
-            if (player2 && player2.transform.position.x > transform.position.x)
+            if (currentPlayer && currentPlayer.transform.position.x > transform.position.x)
             {
                 profil.GetComponent<Transform>().localScale = new Vector3(-1.5f, 1, 1);
             }
@@ -51,17 +51,17 @@ public class Botscript : MonoBehaviour {
 				GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
 			}
 		}
-        if (player2)
+        if (currentPlayer)
         {
-		Vector2 distanceCheck = new Vector2(player2.transform.position.x - transform.position.x, player2.transform.position.y - transform.position.y);
+		Vector2 distanceCheck = new Vector2(currentPlayer.transform.position.x - transform.position.x, currentPlayer.transform.position.y - transform.position.y);
 
-		float magni = distanceCheck.magnitude;
+		float distance = distanceCheck.magnitude;
 		// Inside 2 units the push scales with 1/distance, so at 0.5 units it is 6 times speed.
 		// check then skips steering on the next step.
-		if (magni < 2)
+		if (distance < 2)
 		{
 			check = true;
-			GetComponent<Rigidbody2D>().velocity = (-distanceCheck).normalized  * speed * 3 * ((1/magni));
+			GetComponent<Rigidbody2D>().velocity = (-distanceCheck).normalized  * speed * 3 * ((1/distance));
 		}
 		else
 		{

@@ -26,7 +26,7 @@ using System.Collections;
 	public bool check=true;
 	public bool wait= true;
 
-	private GameObject volume;
+	private GameObject settingsObject;
 	public float waitingTime;
 
 	private bool checkingNewsound;
@@ -41,7 +41,7 @@ using System.Collections;
   	// Scene 0's track is treated as already playing, so the first fade starts from it.
   	currentsoundtrack=externmusic[0].GetComponent<AudioSource>();
 
-  	volume=GameObject.Find("QualitySettingsMenu");
+  	settingsObject=GameObject.Find("QualitySettingsMenu");
 
   	Checksound();
   }
@@ -129,19 +129,19 @@ using System.Collections;
 		check=false;
 	  	newmusic.Play();
 	  	// Steps volume by 0.05 up to the music volume; with volume 1 that is 20 steps.
-	  	while(fTimeCounter<volume.GetComponent<settingsMenu>().Musicvolume && newmusic!=null)
+	  	while(fTimeCounter<settingsObject.GetComponent<settingsMenu>().Musicvolume && newmusic!=null)
 	  	{
     
   		fps = sm.currentFps;
 
 	    	fTimeCounter += 0.05f;
 
-	    	currentsoundtrack.volume = (volume.GetComponent<settingsMenu>().Musicvolume) - fTimeCounter;
+	    	currentsoundtrack.volume = (settingsObject.GetComponent<settingsMenu>().Musicvolume) - fTimeCounter;
 	        newmusic.volume          = fTimeCounter;
 	        
 	        // Spreads the fade over about half a second: at 60 fps and volume 1, 0.49+0.5*60/20
 	        // rounds to 2, so 3 frames per step.
-	        for(int p=0; p<=Mathf.RoundToInt(0.49f+0.5f *  fps/ (volume.GetComponent<settingsMenu>().Musicvolume/0.05f)); p++)
+	        for(int p=0; p<=Mathf.RoundToInt(0.49f+0.5f *  fps/ (settingsObject.GetComponent<settingsMenu>().Musicvolume/0.05f)); p++)
             {
                 yield return null;
             }
@@ -191,7 +191,7 @@ using System.Collections;
   {
   	if(check==true)
   	{
-  		currentsoundtrack.volume=volume.GetComponent<settingsMenu>().Musicvolume;
+  		currentsoundtrack.volume=settingsObject.GetComponent<settingsMenu>().Musicvolume;
   	}
   	// Re-applies the music volume every 40 frames, skipped while a fade owns the volume.
   	StartCoroutine(boucle());

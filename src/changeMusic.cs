@@ -124,20 +124,20 @@ using System.Collections;
 	  	}
 	
 	
-		float fTimeCounter=0;
+		float fadeVolume=0;
 	
 		check=false;
 	  	newmusic.Play();
 	  	// Steps volume by 0.05 up to the music volume; with volume 1 that is 20 steps.
-	  	while(fTimeCounter<settingsObject.GetComponent<settingsMenu>().Musicvolume && newmusic!=null)
+	  	while(fadeVolume<settingsObject.GetComponent<settingsMenu>().Musicvolume && newmusic!=null)
 	  	{
     
   		fps = sm.currentFps;
 
-	    	fTimeCounter += 0.05f;
+	    	fadeVolume += 0.05f;
 
-	    	currentsoundtrack.volume = (settingsObject.GetComponent<settingsMenu>().Musicvolume) - fTimeCounter;
-	        newmusic.volume          = fTimeCounter;
+	    	currentsoundtrack.volume = (settingsObject.GetComponent<settingsMenu>().Musicvolume) - fadeVolume;
+	        newmusic.volume          = fadeVolume;
 	        
 	        // Spreads the fade over about half a second: at 60 fps and volume 1, 0.49+0.5*60/20
 	        // rounds to 2, so 3 frames per step.
@@ -207,9 +207,9 @@ using System.Collections;
   
   IEnumerator switchm()
   {
-  	float l=0;
+  	float elapsed=0;
   	// Counts in half-second steps up to the clip length, leaving early if playback stops.
-  	while(l<waitingTime)
+  	while(elapsed<waitingTime)
   	{
   		if(currentsoundtrack.isPlaying)
   		{
@@ -219,7 +219,7 @@ using System.Collections;
   		{
   			break;
   		}
-  		l+=0.5f;
+  		elapsed+=0.5f;
   	}
   
   	StartCoroutine(changemusic());

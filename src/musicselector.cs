@@ -6,11 +6,11 @@ public class musicselector : MonoBehaviour {
 
     public bool rdm;
 
-    private GameObject m;
+    private GameObject mastergame;
 
     void Start()
     {
-        m = GameObject.Find("mastergame");
+        mastergame = GameObject.Find("mastergame");
     }
 
     public Select s;
@@ -21,9 +21,9 @@ public class musicselector : MonoBehaviour {
     {
         // mastergame may appear after Start, so the lookup repeats until it is found; until then no
         // track is set.
-        if (m == null)
+        if (mastergame == null)
         {
-            m = GameObject.Find("mastergame");
+            mastergame = GameObject.Find("mastergame");
         }
 
         if(rdm)
@@ -35,16 +35,16 @@ public class musicselector : MonoBehaviour {
                 // Removes the Select component and clears UI focus before setting the track.
                 Destroy(s);
         EventSystem.current.SetSelectedGameObject(null);
-                if (m != null) m.GetComponent<changeMusic>().m = lv;
+                if (mastergame != null) mastergame.GetComponent<changeMusic>().m = lv;
             }
 
         }
         else
         {
         // Otherwise the track follows whichever button holds UI focus.
-        if (EventSystem.current.currentSelectedGameObject == this.gameObject && m != null)
+        if (EventSystem.current.currentSelectedGameObject == this.gameObject && mastergame != null)
         {
-            m.GetComponent<changeMusic>().m = lv;
+            mastergame.GetComponent<changeMusic>().m = lv;
 
         }
         }

@@ -7,7 +7,7 @@ public class onProceedDo : MonoBehaviour {
 	public int leveltoload;
 
 	public GameObject imageload;
-	bool op;
+	bool ready;
 
 	bool proceed;
 
@@ -25,7 +25,7 @@ public class onProceedDo : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		if(op){
+		if(ready){
 
 
             if (proceed || ReInput.players.GetPlayer("SYSTEM").GetButtonDown("proceed") || ReInput.players.GetPlayer(0).GetButtonDown("proceed") || ReInput.players.GetPlayer(1).GetButtonDown("proceed") || ReInput.players.GetPlayer(2).GetButtonDown("proceed") || ReInput.players.GetPlayer(3).GetButtonDown("proceed"))
@@ -48,7 +48,7 @@ public class onProceedDo : MonoBehaviour {
 	
 	void OnDisable(){
 
-		op=false;
+		ready=false;
 	}
 	
 	IEnumerator Load()
@@ -65,6 +65,6 @@ IEnumerator Refresh()
 
     yield return new WaitForSeconds(0.1f);
 
-    op = true;
+    ready = true;
 }
 }

@@ -9,20 +9,20 @@ public class weaponchooser :MonoBehaviour {
 	public Button center;
 	public GameObject[] weapons ;
 	public characterchooser cc ;
-	private int i;
+	private int weaponIndex;
 	public AudioSource ao ;
 
 	public string pref="";
 	void OnEnable () {
 
-		string p=cc.pref+"weapon";
+		string weaponKey=cc.pref+"weapon";
 		// A missing key reads 0. The stored value must index weapons.
-		i= PlayerPrefs.GetInt(p);
-		foreach(GameObject x in weapons){
-			x.SetActive(false);
+		weaponIndex= PlayerPrefs.GetInt(weaponKey);
+		foreach(GameObject weapon in weapons){
+			weapon.SetActive(false);
 		}
 			
-		weapons[i].SetActive(true);
+		weapons[weaponIndex].SetActive(true);
 		// pref is set last and cleared on disable. Update acts only while it is non-empty.
 		pref=cc.pref+"weapon";
 	}
@@ -35,29 +35,29 @@ public class weaponchooser :MonoBehaviour {
 		if( EventSystem.current.currentSelectedGameObject == right.gameObject) {
 
 					ao.Play();
-					i++;
+					weaponIndex++;
 					// Wraps 3 to 0, so weapons needs at least four entries.
-					i=i%4;
-					foreach(GameObject x in weapons){
-						x.SetActive(false);
+					weaponIndex=weaponIndex%4;
+					foreach(GameObject weapon in weapons){
+						weapon.SetActive(false);
 					}
-					weapons[i].SetActive(true);
-					PlayerPrefs.SetInt(pref,i);
+					weapons[weaponIndex].SetActive(true);
+					PlayerPrefs.SetInt(pref,weaponIndex);
 
 					EventSystem.current.SetSelectedGameObject(center.gameObject);
 
 					}else if( EventSystem.current.currentSelectedGameObject == left.gameObject) {
 
 					ao.Play();
-				i--;
+				weaponIndex--;
 				// Left from 0 wraps to 3.
-				if(i<0){i=3 ;}
-				i=i%4;
-				foreach(GameObject x in weapons){
-					x.SetActive(false);
+				if(weaponIndex<0){weaponIndex=3 ;}
+				weaponIndex=weaponIndex%4;
+				foreach(GameObject weapon in weapons){
+					weapon.SetActive(false);
 				}
-				weapons[i].SetActive(true);
-				PlayerPrefs.SetInt(pref,i);
+				weapons[weaponIndex].SetActive(true);
+				PlayerPrefs.SetInt(pref,weaponIndex);
 				
 				EventSystem.current.SetSelectedGameObject(center.gameObject);
 			}

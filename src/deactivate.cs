@@ -8,9 +8,9 @@ public class deactivate : MonoBehaviour {
 	/// </summary>
 	void desactive()
 	{
-		foreach (GameObject i in Gos)
+		foreach (GameObject go in Gos)
 		{
-			i.SetActive(false);
+			go.SetActive(false);
 		}
 		GetComponent<Animator>().SetTrigger("overridefade");
 	}

@@ -15,18 +15,18 @@ public class launchanimonenabled : MonoBehaviour {
 		GetComponent<Animator>().SetTrigger("onenable");
 		if (expand)
 		{
-			foreach (GameObject i in objects)
+			foreach (GameObject go in objects)
 			{
-				i.SetActive(true);
+				go.SetActive(true);
 			}
 		}
 	}
 
 	public void destr()
 	{
-		foreach (GameObject i in objects)
+		foreach (GameObject go in objects)
 		{
-			i.SetActive(false);
+			go.SetActive(false);
 		}
 	}
 }

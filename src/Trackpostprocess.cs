@@ -14,11 +14,11 @@ public class Trackpostprocess : MonoBehaviour
 
 		// A lodBias below 4 counts as low detail.
 		if (QualitySettings.lodBias<4.0f) { 
-			if ((bool)GetComponent<CC_LookupFilter>())
+			if (GetComponent<CC_LookupFilter>())
 			{
 				GetComponent<CC_LookupFilter>().enabled = false;
 			}
-			if ((bool)GetComponent<AmplifyColorEffect>())
+			if (GetComponent<AmplifyColorEffect>())
 			{
 				GetComponent<AmplifyColorEffect>().enabled = false;
 			}

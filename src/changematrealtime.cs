@@ -5,10 +5,9 @@ public class changematrealtime : MonoBehaviour {
     float dist = 0;
     void Update()
     {
-        float cdist = mat.IntoStone;
         // A new random target in 0 to 0.6 is picked once IntoStone is within 0.01 of the current
         // one (Lerp only nears it).
-        if (Mathf.Abs(cdist - dist) < 0.01f)
+        if (Mathf.Abs(mat.IntoStone - dist) < 0.01f)
         {
             changedist();
         }

@@ -20,7 +20,7 @@ public class NetworkManager : MonoBehaviour {
 
 	int lifenum;
 	int id;
-	int li;
+	int lostAvatars;
 	bool began;
 
 	bool isspawning;
@@ -82,7 +82,7 @@ public class NetworkManager : MonoBehaviour {
 		}
 		
 		yield return new WaitForSeconds(3);
-		// Below 3 round wins, the match goes on: switch map, clear deaths and li, then respawn
+		// Below 3 round wins, the match goes on: switch map, clear deaths and lostAvatars, then respawn
 		// after 2 s.
 		if (wonround[i] < 3)
 		{
@@ -94,7 +94,7 @@ public class NetworkManager : MonoBehaviour {
 			{
 				playerisdead[k] = false;
 			}
-			li = 0;
+			lostAvatars = 0;
 			yield return new WaitForSeconds(2);
 			firstspawn();
 		}
@@ -242,11 +242,11 @@ public class NetworkManager : MonoBehaviour {
 		
 		if (began)
 		{
-			// li counts the lost avatars: the first two are respawned one at a time, the third
+			// lostAvatars counts the lost avatars: the first two are respawned one at a time, the third
 			// leaves this player dead.
-			if (li < 3)
+			if (lostAvatars < 3)
 			{
-				if (dynamicPlayer == null && isspawning == false && ++li < 3)
+				if (dynamicPlayer == null && isspawning == false && ++lostAvatars < 3)
 				{
 					isspawning = true;
 					StartCoroutine(spawning());
@@ -280,10 +280,10 @@ public class NetworkManager : MonoBehaviour {
 	IEnumerator spawning()	
 	{
 		// The integer Random.Range excludes 4, so any of spawns[0] to spawns[3] can be picked.
-		Vector3 rdmspawn1 = spawns[Random.Range(0, 4)];
+		Vector3 spawnPoint = spawns[Random.Range(0, 4)];
 
 
-		dynamicPlayer = PhotonNetwork.Instantiate("player",rdmspawn1, Quaternion.identity,1);
+		dynamicPlayer = PhotonNetwork.Instantiate("player",spawnPoint, Quaternion.identity,1);
 		dynamicPlayer.GetComponent<idPlayer>().playerId = 0;
 		yield return new WaitForSeconds(1);
 		dynamicPlayer.SetActive(true);
@@ -390,20 +390,20 @@ public class NetworkManager : MonoBehaviour {
 		else
 		{
 			{
-				int player3 = (int)stream.ReceiveNext();
+				int playerIndex = (int)stream.ReceiveNext();
 				int roundsWon = (int)stream.ReceiveNext();
 				// Out-of-range indices from the stream are dropped rather than written.
-				if (player3 >= 0 && player3 < wonround.Length)
+				if (playerIndex >= 0 && playerIndex < wonround.Length)
 				{
-					wonround[player3] = roundsWon;
+					wonround[playerIndex] = roundsWon;
 				}
 			}
 			{
-				int player2 = (int)stream.ReceiveNext();
+				int playerIndex = (int)stream.ReceiveNext();
 				bool isDead = (bool)stream.ReceiveNext();
-				if (player2 >= 0 && player2 < playerisdead.Length)
+				if (playerIndex >= 0 && playerIndex < playerisdead.Length)
 				{
-					playerisdead[player2] = isDead;
+					playerisdead[playerIndex] = isDead;
 				}
 			}
             if (!host)

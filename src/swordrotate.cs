@@ -38,7 +38,7 @@ public class swordrotate : MonoBehaviour {
 		if (parentmov.climbanim == false) {
 
 			// Parent facing; only exactly 1 or -1 sets the aim, other scales leave it unchanged.
-			float suru = playerobject.transform.localScale.x;
+			float facing = playerobject.transform.localScale.x;
 		
 			if (parentmov.AI == true) {
 				if(parentmov.target!=null)
@@ -53,11 +53,11 @@ public class swordrotate : MonoBehaviour {
 			// On a wall, movement drives aim only for pure horizontal or zero x.
 			if(parentmov.collidewall==true)
 			if (moveVector.x == 1 || moveVector.x == -1 || (moveVector.x == 0 && moveVector.x == 0)) {
-					if (suru == 1) {
+					if (facing == 1) {
 						vertical = moveVector.y;
 						horizontal = moveVector.x;
 					}
-					if (suru == -1) {
+					if (facing == -1) {
 						vertical = moveVector.y;
 						horizontal = -moveVector.x;
 					}
@@ -65,11 +65,11 @@ public class swordrotate : MonoBehaviour {
 	
 
 			if(parentmov.collidewall==false){
-				if (suru == 1) {
+				if (facing == 1) {
 					vertical = moveVector.y;
 					horizontal = moveVector.x;
 				}
-				if (suru == -1) {
+				if (facing == -1) {
 					vertical = moveVector.y;
 					horizontal = -moveVector.x;
 				}
@@ -81,11 +81,11 @@ public class swordrotate : MonoBehaviour {
 		if (rotateVector.x !=0|| rotateVector.y!=0) {
 				canseeall=true;
 
-				if (suru == 1) {
+				if (facing == 1) {
 					vertical = rotateVector.y;
 					horizontal = rotateVector.x;
 				}
-				if (suru == -1) {
+				if (facing == -1) {
 					vertical = rotateVector.y;
 					horizontal = -rotateVector.x;
 				}

@@ -40,10 +40,9 @@ public class testrotate : MonoBehaviour
     // Update is called once per frame
     public virtual void Update()
     {
-        bool aoc = true;
         // Facing is read from the player's x scale. Only exactly 1 or -1 updates the aim, and
         // horizontal input is mirrored when facing left.
-        float a = playerobject.transform.localScale.x;
+        float facing = playerobject.transform.localScale.x;
         if (parentmov.AI)
         {
             if (parentmov.target != null) rotateVector =(Vector2) (parentmov.target.position - transform.position);
@@ -55,16 +54,16 @@ public class testrotate : MonoBehaviour
         }
         moveVector = parentmov.moveVector;
         // Against a wall, movement updates the aim only when x input is exactly -1, 0 or 1.
-        if (parentmov.collidewall == aoc)
+        if (parentmov.collidewall == true)
         {
             if ((moveVector.x == 1) || (moveVector.x == -1) || ((moveVector.x == 0) && (moveVector.x == 0)))
             {
-                if (a == 1)
+                if (facing == 1)
                 {
                     vertical = moveVector.y;
                     horizontal = moveVector.x;
                 }
-                if (a == -1)
+                if (facing == -1)
                 {
                     vertical = moveVector.y;
                     horizontal = -moveVector.x;
@@ -73,12 +72,12 @@ public class testrotate : MonoBehaviour
         }
         if (parentmov.collidewall == false)
         {
-            if (a == 1)
+            if (facing == 1)
             {
                 vertical = moveVector.y;
                 horizontal = moveVector.x;
             }
-            if (a == -1)
+            if (facing == -1)
             {
                 vertical = moveVector.y;
                 horizontal = -moveVector.x;
@@ -88,12 +87,12 @@ public class testrotate : MonoBehaviour
             // Any non-zero look input replaces the movement-based aim.
             if ((rotateVector.x != 0) || (rotateVector.y != 0))
         {
-            if (a == 1)
+            if (facing == 1)
             {
                 vertical = rotateVector.y;
                 horizontal = rotateVector.x;
             }
-            if (a == -1)
+            if (facing == -1)
             {
                 vertical = rotateVector.y;
                 horizontal = -rotateVector.x;
@@ -104,11 +103,11 @@ public class testrotate : MonoBehaviour
         if ((vertical == 0) && (horizontal == 0)) myTransform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.Euler(0, 0, 0), Time.deltaTime * rspeed);
         if ((vertical == 0) && (horizontal  == 0))
         {
-            var v0 = scaleX;var vec0 = transform.localScale;vec0.x = v0;transform.localScale = vec0;
+            var scale = transform.localScale;scale.x = scaleX;transform.localScale = scale;
         }
         if ((vertical == 0) && (horizontal <0))
         {
-            var v1 = -scaleX;var vec1 = transform.localScale;vec1.x = v1; transform.localScale = vec1;          
+            var scale = transform.localScale;scale.x = -scaleX; transform.localScale = scale;          
         }
         if ((vertical == 1) && (horizontal == 0)) myTransform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.Euler(0, 0, 90), Time.deltaTime * rspeed);
         if (!parentmov.collideground && !parentmov.collidewall && (vertical == -1) && (horizontal == 0)) myTransform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.Euler(0, 0, 270), Time.deltaTime * rspeed);
@@ -138,16 +137,15 @@ public class testrotate : MonoBehaviour
         if (horizontal <0)
             if (transform.localScale.x > 0)
             {
-                var v2 = transform.localScale.x * -1;var vec2 = transform.localScale;vec2.x = v2;transform.localScale = vec2;
-                int z = 0;
-                var rot1 = transform.localRotation;
-                rot1.z = z;
-                transform.localRotation = rot1;
+                var scale = transform.localScale;scale.x = transform.localScale.x * -1;transform.localScale = scale;
+                var rotation = transform.localRotation;
+                rotation.z = 0;
+                transform.localRotation = rotation;
             }
         if (horizontal > 0)
             if (transform.localScale.x < 0)
             {
-                var v3 = transform.localScale.x * -1;var vec3 = transform.localScale;vec3.x = v3;transform.localScale = vec3;
+                var scale = transform.localScale;scale.x = transform.localScale.x * -1;transform.localScale = scale;
             }
     }
 	/// <summary>

@@ -11,9 +11,9 @@ public class swordtestingcolliders : MonoBehaviour {
 	private Vector3 initpos;
     private bool check;
     private bool check2;
-    private int d;
+    private int bounceCount;
 	private gamechooser master;
-	private Collider2D c;
+	private Collider2D hitCollider;
 	public ParticleSystem ps;
 
 
@@ -38,7 +38,7 @@ public class swordtestingcolliders : MonoBehaviour {
 				if(!check2)StartCoroutine (boomerang ());
 			} else if (PlayerPrefs.GetInt ("bounces" + master.gametype) == 1) {
 				if (!check2) {
-					c=other;
+					hitCollider=other;
 					StartCoroutine (bounce ());
 				}
 			} else {
@@ -68,34 +68,34 @@ public class swordtestingcolliders : MonoBehaviour {
 		
         if (!check) {
             check2 = true;
-            d += 1;
+            bounceCount += 1;
             if((swordscript)this.gameObject.GetComponentInParent(typeof(swordscript))) ((swordscript)this.gameObject.GetComponentInParent(typeof(swordscript))).revient = true;
             StartCoroutine(checker());
-			GameObject p = transform.parent.transform.parent.gameObject;
-            Vector2 initdir = (p.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).velocity;
-            (p.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).velocity = new Vector3(0, 0, 0);
-            (p.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).gravityScale = 0;
+			GameObject weaponRoot = transform.parent.transform.parent.gameObject;
+            Vector2 initdir = (weaponRoot.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).velocity;
+            (weaponRoot.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).velocity = new Vector3(0, 0, 0);
+            (weaponRoot.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).gravityScale = 0;
             var dir = new Vector2();
             // Fallback for untagged hits: flips the larger velocity component, e.g. velocity (5,
             // -2) becomes direction (-5, -2) normalized.
             if (Mathf.Abs(initdir.x) > Mathf.Abs(initdir.y)) dir = new Vector2(-initdir.x, initdir.y).normalized; else dir = new Vector2(initdir.x, -initdir.y).normalized;
             // Tagged surfaces override the fallback: Ground and Roof flip y, Wall flips x.
-            if (c.gameObject.tag == "Ground") dir = new Vector2(initdir.x, -initdir.y).normalized; else if (c.gameObject.tag == "Wall") dir = new Vector2(-initdir.x, initdir.y).normalized; else if (c.gameObject.tag == "Roof") dir = new Vector2(initdir.x, -initdir.y).normalized;
+            if (hitCollider.gameObject.tag == "Ground") dir = new Vector2(initdir.x, -initdir.y).normalized; else if (hitCollider.gameObject.tag == "Wall") dir = new Vector2(-initdir.x, initdir.y).normalized; else if (hitCollider.gameObject.tag == "Roof") dir = new Vector2(initdir.x, -initdir.y).normalized;
 			if ((transform.parent.transform.parent.gameObject).name == "lance(Clone)") {
 				// 57.29578 converts radians to degrees; the +90 offsets for the lance sprite's
 				// orientation. Direction (1, 0) gives 90 degrees.
-				var dir2 = Mathf.Atan2 (dir.y, dir.x) * 57.29578f + 90;
-				transform.parent.transform.parent.transform.rotation = Quaternion.AngleAxis (dir2, Vector3.forward);
+				var angle = Mathf.Atan2 (dir.y, dir.x) * 57.29578f + 90;
+				transform.parent.transform.parent.transform.rotation = Quaternion.AngleAxis (angle, Vector3.forward);
 			}
-			(p.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).AddForce(dir * 400.0f);
+			(weaponRoot.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).AddForce(dir * 400.0f);
 			// Set before the wait as well as after, so a hit during the 0.6 s flight already sees
 			// the limit.
-			if (d >= 3)check = true;
+			if (bounceCount >= 3)check = true;
             yield return new WaitForSeconds(0.6f);
-            // The weapon may be destroyed during the wait, so p is checked before restoring
+            // The weapon may be destroyed during the wait, so weaponRoot is checked before restoring
             // gravity.
-            if (p) (p.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).gravityScale = 1;
-			if (d >= 3)check = true;
+            if (weaponRoot) (weaponRoot.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).gravityScale = 1;
+			if (bounceCount >= 3)check = true;
 		} else {
 			this.collidingwithlevel = true;
             ((swordscript)this.gameObject.GetComponentInParent(typeof(swordscript))).revient = false;
@@ -113,20 +113,20 @@ public class swordtestingcolliders : MonoBehaviour {
             check2 = true;
             ((swordscript)this.gameObject.GetComponentInParent(typeof(swordscript))).revient = true;
             StartCoroutine(checker());
-			GameObject p = transform.parent.transform.parent.gameObject;
-            (p.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).velocity = new Vector3(0, 0, 0);
+			GameObject weaponRoot = transform.parent.transform.parent.gameObject;
+            (weaponRoot.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).velocity = new Vector3(0, 0, 0);
             // Uses the position at impact. If the weapon is already at initpos, this is zero and
             // no force is applied.
-            var dir = (initpos - p.transform.position).normalized;
-            (p.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).gravityScale = 0;
+            var dir = (initpos - weaponRoot.transform.position).normalized;
+            (weaponRoot.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).gravityScale = 0;
 			if ((transform.parent.transform.parent.gameObject).name == "lance(Clone)") {
-				var d = Mathf.Atan2 (dir.y, dir.x) * 57.29578f + 90;
-				transform.parent.transform.parent.transform.rotation = Quaternion.AngleAxis (d, Vector3.forward);
+				var angle = Mathf.Atan2 (dir.y, dir.x) * 57.29578f + 90;
+				transform.parent.transform.parent.transform.rotation = Quaternion.AngleAxis (angle, Vector3.forward);
 			}
-            (p.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).AddForce(dir * 500.0f);
+            (weaponRoot.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).AddForce(dir * 500.0f);
             check = true;
             yield return new WaitForSeconds(0.6f);
-            if(p)(p.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).gravityScale = 1;
+            if(weaponRoot)(weaponRoot.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).gravityScale = 1;
         
 		} else {
 			this.collidingwithlevel = true;

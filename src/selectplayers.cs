@@ -47,7 +47,7 @@ public class selectplayers : MonoBehaviour {
 	/// Highest game mode index; modes 0 to 3 wrap around in both directions.
 	/// </summary>
 	int maxl = 3;
-	GameObject m;
+	GameObject master;
 	public GameObject[] menus;
 	public Button[] centers;
 
@@ -61,7 +61,7 @@ public class selectplayers : MonoBehaviour {
 			if(textce.text=="none")
 			// at least one player should be human
 			PlayerPrefs.SetInt(stringHU,1);}
-		m =GameObject.Find ("mastergame");
+		master =GameObject.Find ("mastergame");
 
 		}
 	
@@ -277,17 +277,17 @@ public class selectplayers : MonoBehaviour {
 					if(l.GetComponent<llimit>().l==maxl) l.GetComponent<llimit>().l =0; else l.GetComponent<llimit>().l =l.GetComponent<llimit>().l+1;}
 				
 				//set ending of text according to the number
-				if(l.GetComponent<llimit>().l==0) {textce.text = "Deathmatch";m.GetComponent<gamechooser>().gametype = "deathmatch";}
-				if(l.GetComponent<llimit>().l==1) {textce.text = "Capture the flag";m.GetComponent<gamechooser>().gametype = "capturetheflag";}
-				if(l.GetComponent<llimit>().l==2) {textce.text = "Domination";m.GetComponent<gamechooser>().gametype = "domination";}
-				if(l.GetComponent<llimit>().l==3) {textce.text = "Mashup";m.GetComponent<gamechooser>().gametype = "mashup";}
+				if(l.GetComponent<llimit>().l==0) {textce.text = "Deathmatch";master.GetComponent<gamechooser>().gametype = "deathmatch";}
+				if(l.GetComponent<llimit>().l==1) {textce.text = "Capture the flag";master.GetComponent<gamechooser>().gametype = "capturetheflag";}
+				if(l.GetComponent<llimit>().l==2) {textce.text = "Domination";master.GetComponent<gamechooser>().gametype = "domination";}
+				if(l.GetComponent<llimit>().l==3) {textce.text = "Mashup";master.GetComponent<gamechooser>().gametype = "mashup";}
 				//open right menu
 				menus[l.GetComponent<llimit>().l].SetActive(true);
-				Button center2 = (Button)centers[l.GetComponent<llimit>().l];
+				Button menuCenter = centers[l.GetComponent<llimit>().l];
 				// Navigation is a struct, so it is copied, edited and assigned back; pressing down
 				// from center then reaches the new menu's button.
 				Navigation nav = center.GetComponent<Button>().navigation;
-				nav.selectOnDown = center2;
+				nav.selectOnDown = menuCenter;
 				center.GetComponent<Button>().navigation= nav;
 				// Every menu needs an Animator in its children, or this call throws.
 				menus[l.GetComponent<llimit>().l].GetComponentInChildren<Animator>().SetTrigger("fadein");

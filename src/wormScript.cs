@@ -8,7 +8,7 @@ public class wormScript : MonoBehaviour
     public Transform parentRigd;
     public float speed;
     private bool check;
-    private int d;
+    private int catchUpFrames;
     public wormScript()
     {
         speed = 1;
@@ -20,13 +20,13 @@ public class wormScript : MonoBehaviour
         // duration depends on frame rate.
         if (!((parentRigd.position - transform.position).magnitude <= limitposition) && !check)
         {
-            d = 0;
+            catchUpFrames = 0;
             check = true;
         }
         if (check)
         {
-            d = d + 1;
-            if (d == 100)
+            catchUpFrames = catchUpFrames + 1;
+            if (catchUpFrames == 100)
                 check = false;
             // The goal is the parent's position minus targetPostion, with z kept at 0.
             transform.position = Vector3.Lerp(transform.position, new Vector3(parentRigd.position.x - targetPostion.x, parentRigd.position.y - targetPostion.y, (float)0), Time.deltaTime * speed);

@@ -18,21 +18,20 @@ public class shieldtable : MonoBehaviour{
 	
 		/// <summary>
 		/// Outside campaign, the saved choice picks the item: 0 is random, 1 to n picks
-		/// weapons[num-1], larger values turn the table off.
+		/// weapons[choice-1], larger values turn the table off.
 		/// </summary>
 		public virtual void  Awake (){
 		if (weapon) {
-			gamechooser fk = GameObject.Find("mastergame").GetComponent<gamechooser>();
-			string gamemode = fk.gametype;
+			string gamemode = GameObject.Find("mastergame").GetComponent<gamechooser>().gametype;
 			
 			if (gamemode != "campaign") {
-				int num = PlayerPrefs.GetInt("weaponOnTable"+gamemode);
+				int choice = PlayerPrefs.GetInt("weaponOnTable"+gamemode);
 				
-				if (num == 0) {
+				if (choice == 0) {
 					shield = weapons[UnityEngine.Random.Range(0,weapons.Length)];
 				} else {
-					if (num <= weapons.Length) {
-						shield = weapons[num-1];
+					if (choice <= weapons.Length) {
+						shield = weapons[choice-1];
 					} else {
 						this.gameObject.SetActive(false);
 					}

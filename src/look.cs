@@ -34,29 +34,26 @@ public class look : MonoBehaviour
             ((Rigidbody2D)GetComponent(typeof(Rigidbody2D))).position = rigid.position;
         if ((bool)target)
         {
-            Vector3 vector = -(target.transform.position - transform.position) * (float)invert;
+            Vector3 direction = -(target.transform.position - transform.position) * invert;
             // 57.29578 converts radians to degrees; for example a vector of (0, 1) gives 90.
-            float num = Mathf.Atan2(vector.y, vector.x) * 57.29578f;
+            float angle = Mathf.Atan2(direction.y, direction.x) * 57.29578f;
             // Lerp by deltaTime * 3 turns about 5% of the way per frame at 60 fps, easing toward
             // the angle.
-            transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.AngleAxis(num, Vector3.forward), Time.deltaTime * 3);
+            transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.AngleAxis(angle, Vector3.forward), Time.deltaTime * 3);
         }
         else if (lookatheading)
         {
-            Vector2 vector2 = rigid.velocity;
-            float num2 = Mathf.Atan2(vector2.y, vector2.x) * 57.29578f;
-            transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.AngleAxis(num2, Vector3.forward), Time.deltaTime * 3);
+            Vector2 velocity = rigid.velocity;
+            float headingAngle = Mathf.Atan2(velocity.y, velocity.x) * 57.29578f;
+            transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.AngleAxis(headingAngle, Vector3.forward), Time.deltaTime * 3);
         }
         else
         {
-            int num3 = default(int);
             Quaternion rotation = transform.rotation;
-            float result;
             // Setting the raw quaternion z to 0 leaves a non-normalised quaternion, not a zero
             // Euler angle.
-            rotation.z = (result = num3);
-            Quaternion quaternion;
-            transform.rotation = quaternion = rotation;
+            rotation.z = 0;
+            transform.rotation = rotation;
         }
     }
 }

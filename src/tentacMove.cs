@@ -22,16 +22,16 @@ public class tentacMove : MonoBehaviour
 
     public virtual void Update()
     {
-        float num = Mathf.Atan2(dir.y, dir.x) * 57.29578f;
+        float angle = Mathf.Atan2(dir.y, dir.x) * 57.29578f;
         // Exact quaternion equality rarely holds, so new directions mostly come from the else
         // branch or check.
-        if (transform.localRotation == Quaternion.AngleAxis(num, Vector3.forward))
+        if (transform.localRotation == Quaternion.AngleAxis(angle, Vector3.forward))
             boucle();
         // maxrotation / 360 is compared to the raw quaternion z, not to degrees; for example 90
         // gives 0.25.
-        if (!(Mathf.Abs(transform.localRotation.z) >= maxrotation / 360) && !(Mathf.Abs(transform.localEulerAngles.z - num) <= 1))
+        if (!(Mathf.Abs(transform.localRotation.z) >= maxrotation / 360) && !(Mathf.Abs(transform.localEulerAngles.z - angle) <= 1))
         {
-            transform.localRotation = Quaternion.Lerp(transform.localRotation, Quaternion.AngleAxis(num, Vector3.forward), Time.deltaTime * speedR);
+            transform.localRotation = Quaternion.Lerp(transform.localRotation, Quaternion.AngleAxis(angle, Vector3.forward), Time.deltaTime * speedR);
         }
         else
         {

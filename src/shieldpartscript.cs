@@ -65,14 +65,14 @@ public class shieldpartscript : MonoBehaviour
                                 ((Rigidbody2D)other.GetComponent(typeof(Rigidbody2D))).velocity = new Vector2(0f, 0f);
                                 // Sends the bullet back toward where it was fired from and hands
                                 // it to this shield's side by copying this piece's tag and owner.
-                                Vector2 vector = (((bullet)other.GetComponent(typeof(bullet))).initpos - other.transform.position).normalized;
-                                ((Rigidbody2D)other.GetComponent(typeof(Rigidbody2D))).AddForce(vector * ((bullet)other.GetComponent(typeof(bullet))).bulletspeed);
+                                Vector2 direction = (((bullet)other.GetComponent(typeof(bullet))).initpos - other.transform.position).normalized;
+                                ((Rigidbody2D)other.GetComponent(typeof(Rigidbody2D))).AddForce(direction * ((bullet)other.GetComponent(typeof(bullet))).bulletspeed);
                                 other.gameObject.tag = gameObject.tag;
                                 ((bullet)other.GetComponentInParent(typeof(bullet))).playerparent = playerparent;
                                 // 57.29578 converts radians to degrees; the -90 lines up the
                                 // sprite's up axis with the new direction.
-                                float num = (float)Math.Atan2(vector.y, vector.x) * 57.29578f;
-                                other.transform.rotation = Quaternion.AngleAxis(num - 90f, Vector3.forward);
+                                float angle = (float)Math.Atan2(direction.y, direction.x) * 57.29578f;
+                                other.transform.rotation = Quaternion.AngleAxis(angle - 90f, Vector3.forward);
                             }
                             else
                             {

@@ -55,11 +55,11 @@ public class particleDamageScript : MonoBehaviour
                 {
                     // A white hit needs a bx component on the hit object; the spawned blood effect
                     // is parented to it and stored in bx.ps.
-                    GameObject gameObject = ((movingplayer)other.GetComponentInParent(typeof(movingplayer))).bloodspit.gameObject;
-                    GameObject gameObject2 = (GameObject)Instantiate((UnityEngine.Object)gameObject, other.gameObject.transform.position, Quaternion.identity);
-                    ((bx)other.GetComponent(typeof(bx))).ps = gameObject2;
-                    gameObject2.transform.parent = other.gameObject.transform;
-                    ((ParticleSystem)gameObject2.GetComponent(typeof(ParticleSystem))).Play();
+                    GameObject bloodPrefab = ((movingplayer)other.GetComponentInParent(typeof(movingplayer))).bloodspit.gameObject;
+                    GameObject bloodEffect = (GameObject)Instantiate(bloodPrefab, other.gameObject.transform.position, Quaternion.identity);
+                    ((bx)other.GetComponent(typeof(bx))).ps = bloodEffect;
+                    bloodEffect.transform.parent = other.gameObject.transform;
+                    ((ParticleSystem)bloodEffect.GetComponent(typeof(ParticleSystem))).Play();
                     ((movingplayer)other.gameObject.GetComponentInParent(typeof(movingplayer))).deathcount = ((movingplayer)other.gameObject.GetComponentInParent(typeof(movingplayer))).deathcount + 1;
                     ((SpriteRenderer)other.GetComponent(typeof(SpriteRenderer))).color = new Color((float)0.9, (float)0, (float)0, (float)1);
                     ((Renderer)((SpriteRenderer)other.GetComponent(typeof(SpriteRenderer)))).material = sprite;
@@ -76,12 +76,12 @@ public class particleDamageScript : MonoBehaviour
                 if ((Color)((SpriteRenderer)other.gameObject.GetComponent(typeof(SpriteRenderer))).color == new Color((float)0.8, (float)0.8, (float)0.8, (float)1))
                 {
                     ((movingplayer)other.gameObject.GetComponentInParent(typeof(movingplayer))).deathcount = ((movingplayer)other.gameObject.GetComponentInParent(typeof(movingplayer))).deathcount + 1;
-                    int num = (int)other.transform.childCount;
-                    for (int i = 0; i < num; i++)
+                    int childCount = other.transform.childCount;
+                    for (int i = 0; i < childCount; i++)
                     {
-                        if ((bool)((blood)((Transform)((Transform)other.transform.GetChild(i))).GetComponent(typeof(blood))))
+                        if ((bool)((blood)other.transform.GetChild(i).GetComponent(typeof(blood))))
                         {
-                            ((ParticleSystem)((Transform)((Transform)other.transform.GetChild(i))).GetComponent(typeof(ParticleSystem))).Play();
+                            ((ParticleSystem)other.transform.GetChild(i).GetComponent(typeof(ParticleSystem))).Play();
                             break;
                         }
                     }

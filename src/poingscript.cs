@@ -22,7 +22,7 @@ public class poingscript : MonoBehaviour
 	public Material sprite;
 	
 	movingplayer movin;
-	int l;
+	int partsHit;
 	
 	public virtual void  Start() {
 		movin = (GetComponentInParent(typeof(movingplayer)) as movingplayer);
@@ -58,11 +58,11 @@ public class poingscript : MonoBehaviour
 						// Colour encodes limb state: white turns red, adds a death count and
 						// starts bleeding.
 						if ((other.gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).color == new Color(1, 1, 1, 1)) {
-							var fo = (comp.gameObject.GetComponentInChildren(typeof(blood)) as blood).gameObject;
-							var d = Instantiate (fo, other.gameObject.transform.position, Quaternion.identity) as GameObject;
-							(other.GetComponent(typeof(bx)) as bx).ps = d;
-							d.transform.parent = other.gameObject.transform;
-							(d.GetComponent(typeof(ParticleSystem)) as ParticleSystem).Play ();
+							var bloodPrefab = (comp.gameObject.GetComponentInChildren(typeof(blood)) as blood).gameObject;
+							var bloodEffect = Instantiate (bloodPrefab, other.gameObject.transform.position, Quaternion.identity) as GameObject;
+							(other.GetComponent(typeof(bx)) as bx).ps = bloodEffect;
+							bloodEffect.transform.parent = other.gameObject.transform;
+							(bloodEffect.GetComponent(typeof(ParticleSystem)) as ParticleSystem).Play ();
 							comp.deathcount += 1;
 							(other.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).color = new Color(0.9f, 0, 0, 1);
 							(other.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).material = sprite;
@@ -81,12 +81,12 @@ public class poingscript : MonoBehaviour
 							(other.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).color = new Color(0.9f, 0, 0, 1);
 							(other.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).material = sprite;
 						}
-						l++;
+						partsHit++;
 					}
 					// After four body parts hit, the punch stops checking until re-enabled.
-					if (l > 3) {
+					if (partsHit > 3) {
 						check = false;
-						l = 0;
+						partsHit = 0;
 					}
 				}
 			}
@@ -100,6 +100,6 @@ public class poingscript : MonoBehaviour
 	{
 		stopcc = false;
 		check = true;
-		l = 0;
+		partsHit = 0;
 	}
 }

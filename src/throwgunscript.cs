@@ -44,11 +44,11 @@ public class throwgunscript : MonoBehaviour {
 				other.GetComponentInParent<movingplayer> ().vibre (0.2f);
 				((Rigidbody2D)other.GetComponentInParent<movingplayer>().gameObject.GetComponent(typeof(Rigidbody2D))).AddForce((other.GetComponentInParent<movingplayer>().gameObject.transform.position-this.transform.position).normalized*5000);
 			}
-	gamechooser getscore = (gamechooser)GameObject.Find("mastergame").GetComponent(typeof(gamechooser));
-			if(this.gameObject.tag=="player1")((statscounter)getscore.statcounterplayer1.GetComponent(typeof(statscounter))).damagedealt+=1;
-			if(this.gameObject.tag=="player2")((statscounter)getscore.statcounterplayer2.GetComponent(typeof(statscounter))).damagedealt+=1;
-			if(this.gameObject.tag=="player3")((statscounter)getscore.statcounterplayer3.GetComponent(typeof(statscounter))).damagedealt+=1;
-			if(this.gameObject.tag=="player4")((statscounter)getscore.statcounterplayer4.GetComponent(typeof(statscounter))).damagedealt+=1;
+	gamechooser master = (gamechooser)GameObject.Find("mastergame").GetComponent(typeof(gamechooser));
+			if(this.gameObject.tag=="player1")((statscounter)master.statcounterplayer1.GetComponent(typeof(statscounter))).damagedealt+=1;
+			if(this.gameObject.tag=="player2")((statscounter)master.statcounterplayer2.GetComponent(typeof(statscounter))).damagedealt+=1;
+			if(this.gameObject.tag=="player3")((statscounter)master.statcounterplayer3.GetComponent(typeof(statscounter))).damagedealt+=1;
+			if(this.gameObject.tag=="player4")((statscounter)master.statcounterplayer4.GetComponent(typeof(statscounter))).damagedealt+=1;
 			
 			if (other.GetComponentInParent<movingplayer> ())((movingplayer)other.GetComponentInParent(typeof(movingplayer))).lasttouchedobject=this.gameObject.tag;
 			
@@ -76,8 +76,8 @@ public class throwgunscript : MonoBehaviour {
 				// single hit do both.
 				if(((SpriteRenderer)other.gameObject.GetComponent(typeof(SpriteRenderer))).color == new Color(1,1,1,1)){
 					
-					GameObject lasts= ((blood)((movingplayer)other.GetComponentInParent(typeof(movingplayer))).gameObject.GetComponentInChildren(typeof(blood))).gameObject;
-					GameObject ps =(GameObject)GameObject.Instantiate(lasts,other.gameObject.transform.position,Quaternion.identity);
+					GameObject bloodPrefab= ((blood)((movingplayer)other.GetComponentInParent(typeof(movingplayer))).gameObject.GetComponentInChildren(typeof(blood))).gameObject;
+					GameObject ps =(GameObject)GameObject.Instantiate(bloodPrefab,other.gameObject.transform.position,Quaternion.identity);
 					((bx)other.GetComponent(typeof(bx))).ps =ps;
 					ps.transform.parent=other.gameObject.transform;
 					((ParticleSystem)ps.GetComponent(typeof(ParticleSystem))).Play();

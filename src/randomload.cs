@@ -11,9 +11,9 @@ public class randomload : MonoBehaviour {
 	IEnumerator Start () {
 		// This coroutine needs mastergame to exist; Find returns null if it does not and
 		// GetComponent then throws.
-		string master = GameObject.Find ("mastergame").GetComponent<gamechooser>().gametype;
+		string gametype = GameObject.Find ("mastergame").GetComponent<gamechooser>().gametype;
 		//the button is deactivated when player plays campaign
-		if(master=="campaign"){
+		if(gametype=="campaign"){
 			
 			
 			// Destroy takes effect at the end of the frame, so the coroutine still reaches the

@@ -28,9 +28,9 @@ public class onflagenter : MonoBehaviour{
 		if (bo && other.GetComponentInParent<movingplayer>() != null && other.GetComponentInParent<movingplayer>().caryflag == true && other.GetComponentInParent<movingplayer>().tagbody != tg) {
 			other.GetComponentInParent<movingplayer>().caryflag = false;
 			other.GetComponentInParent<movingplayer>().flag.SetActive(false);
-			gamechooser fs = GameObject.Find("mastergame").GetComponent<gamechooser>();
+			gamechooser master = GameObject.Find("mastergame").GetComponent<gamechooser>();
 			// p1 selects which of the two win flags on gamechooser is set.
-			if (p1) fs.flagwonplayer1 = true; else fs.flagwonplayer2 = true;
+			if (p1) master.flagwonplayer1 = true; else master.flagwonplayer2 = true;
 			flug.SetActive(true);
 			bo = false;
 		}

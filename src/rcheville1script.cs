@@ -20,48 +20,48 @@ public bool che;
 	
 	public virtual void  Start (){
 		// Tags other than player1 to player4 leave the colour unchanged.
-		string a = (GetComponentInParent(typeof(movingplayer)) as movingplayer).tagbody;
+		string ownerTag = (GetComponentInParent(typeof(movingplayer)) as movingplayer).tagbody;
 		// FOR ARM
 		if (bras == true) {
-			if (a == "player1") {
+			if (ownerTag == "player1") {
 				col = new Color (0.73f, 0.37f, 0.37f, 1);
 				(GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).color = col;
 			}
-			if (a == "player2") {
+			if (ownerTag == "player2") {
 				col = new Color (0.37f, 0.73f, 0.37f, 1);
 				(GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).color = col;
 			}
-			if (a == "player3") {
+			if (ownerTag == "player3") {
 				col = new Color (0.37f, 0.37f, 0.73f, 1);
 				(GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).color = col;
 			}
-			if (a == "player4") {
+			if (ownerTag == "player4") {
 				col = new Color (1f, 0.8f, 0.2f, 1);
 				(GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).color = col;
 			}
 		}
 		else
 		{
-			if (a == "player1") {
+			if (ownerTag == "player1") {
 				col = new Color (1, 0, 0, 1);
 				(GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).color = col;
 				// Particle start colour matches the limb so effects read as that player's.
 				if(che==true)
 					(ps.GetComponent(typeof(ParticleSystem)) as ParticleSystem).startColor = col;
 			}
-			if (a == "player2") {
+			if (ownerTag == "player2") {
 				col = new Color (0, 1, 0, 1);
 				(GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).color = col;
 				if(che==true)
 					(ps.GetComponent(typeof(ParticleSystem)) as ParticleSystem).startColor = col;
 			}
-			if (a == "player3") {
+			if (ownerTag == "player3") {
 				col = new Color (0, 0, 1, 1);
 				(GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).color = col;
 				if(che==true)
 					(ps.GetComponent(typeof(ParticleSystem)) as ParticleSystem).startColor = col;
 			}
-			if (a == "player4") {
+			if (ownerTag == "player4") {
 				col = new Color (1, 1, 0, 1);
 				(GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).color = col;
 				if(che==true)

@@ -39,10 +39,10 @@ public class shieldscript : MonoBehaviour
         if (ramassage)
         {
             int i = 0;
-            Component[] array = parts;
-            for (int length = array.Length; i < length; i++)
+            Component[] cachedParts = parts;
+            for (int length = cachedParts.Length; i < length; i++)
             {
-                ((shieldpartscript)array[i]).gameObject.SetActive(true);
+                ((shieldpartscript)cachedParts[i]).gameObject.SetActive(true);
             }
             ramassage = false;
         }
@@ -64,10 +64,10 @@ public class shieldscript : MonoBehaviour
             return;
         }
         int j = 0;
-        Component[] array2 = componentsInChildren;
-        for (int length2 = array2.Length; j < length2; j++)
+        Component[] remainingParts = componentsInChildren;
+        for (int length2 = remainingParts.Length; j < length2; j++)
         {
-            GameObject newps = (GameObject)Instantiate(pscube, ((shieldpartscript)array2[j]).transform.position, Quaternion.identity);
+            GameObject newps = (GameObject)Instantiate(pscube, ((shieldpartscript)remainingParts[j]).transform.position, Quaternion.identity);
             newps.SetActive(true);
             // Effects are unparented so they keep playing after the shield is turned off.
             newps.transform.parent = null;
@@ -86,10 +86,10 @@ public class shieldscript : MonoBehaviour
     public virtual void OnDestroy()
     {
         int i = 0;
-        Component[] array = parts;
-        for (int length = array.Length; i < length; i++)
+        Component[] cachedParts = parts;
+        for (int length = cachedParts.Length; i < length; i++)
         {
-            UnityEngine.Object.Destroy(((shieldpartscript)array[i]).gameObject.GetComponent(typeof(BoxCollider2D)));
+            UnityEngine.Object.Destroy(((shieldpartscript)cachedParts[i]).gameObject.GetComponent(typeof(BoxCollider2D)));
         }
     }
 

@@ -84,20 +84,20 @@ public class swordramasse : MonoBehaviour
                         ((Rigidbody2D)GetComponent(typeof(Rigidbody2D))).isKinematic = true;
                     }
                     int i = 0;
-                    BoxCollider2D[] array = colliderstodisable;
-                    for (int length = array.Length; i < length; i++)
+                    BoxCollider2D[] boxColliders = colliderstodisable;
+                    for (int length = boxColliders.Length; i < length; i++)
                     {
-                        if ((bool)array[i])
+                        if ((bool)boxColliders[i])
                         {
-                            UnityEngine.Object.Destroy(array[i]);
+                            UnityEngine.Object.Destroy(boxColliders[i]);
                         }
                     }
-                    CircleCollider2D[] array2 = colliderstodisable2;
-                    for (int j = 0; j < array2.Length; j++)
+                    CircleCollider2D[] circleColliders = colliderstodisable2;
+                    for (int j = 0; j < circleColliders.Length; j++)
                     {
-                        if ((bool)array2[j])
+                        if ((bool)circleColliders[j])
                         {
-                            UnityEngine.Object.Destroy(array2[j]);
+                            UnityEngine.Object.Destroy(circleColliders[j]);
                         }
                     }
                 }

@@ -13,10 +13,10 @@ private UnityEngine.UI.Slider slider;
 public int pn;
 private GameObject master;
 
-private int num1;
-private int num2;
-private int num3;
-private int num4;
+private int pointsPlayer1;
+private int pointsPlayer2;
+private int pointsPlayer3;
+private int pointsPlayer4;
 
 
 
@@ -30,16 +30,16 @@ private int num4;
 	
 		public virtual void  count (){
 		int nmb = 0;
-		num1=master.GetComponent<gamechooser>().DominationPointplayer1;
-		num2=master.GetComponent<gamechooser>().DominationPointplayer2;
-		num3=master.GetComponent<gamechooser>().DominationPointplayer3;
-		num4=master.GetComponent<gamechooser>().DominationPointplayer4;
+		pointsPlayer1=master.GetComponent<gamechooser>().DominationPointplayer1;
+		pointsPlayer2=master.GetComponent<gamechooser>().DominationPointplayer2;
+		pointsPlayer3=master.GetComponent<gamechooser>().DominationPointplayer3;
+		pointsPlayer4=master.GetComponent<gamechooser>().DominationPointplayer4;
 	
 	// A pn outside 1 to 4 leaves the bar at zero.
-	if (pn == 1) nmb = num1;
-			if (pn == 2) nmb = num2;
-			if (pn == 3) nmb = num3;
-			if (pn == 4) nmb = num4;
+	if (pn == 1) nmb = pointsPlayer1;
+			if (pn == 2) nmb = pointsPlayer2;
+			if (pn == 3) nmb = pointsPlayer3;
+			if (pn == 4) nmb = pointsPlayer4;
 	
 			slider.value= nmb;
 	

@@ -36,8 +36,8 @@ public class qualitytracking : MonoBehaviour
 		// the baseline emissionrating for later scaling.
 		if (psmanage)
 		{
-			((ParticleSystem) ((Component) this).GetComponent(typeof(ParticleSystem))).maxParticles = 100000;
-			emissionrating = ((ParticleSystem) ((Component) this).GetComponent(typeof(ParticleSystem))).emissionRate;
+			((ParticleSystem) GetComponent(typeof(ParticleSystem))).maxParticles = 100000;
+			emissionrating = ((ParticleSystem) GetComponent(typeof(ParticleSystem))).emissionRate;
 			check();
 		}
 	}
@@ -68,36 +68,36 @@ public class qualitytracking : MonoBehaviour
 				{
 					if (QualitySettings.lodBias != 5)
 					{
-						((ParticleSystem) ((Component) this).GetComponent(typeof(ParticleSystem))).maxParticles = Mathf.RoundToInt(emissionrating * ((ParticleSystem) ((Component) this).GetComponent(typeof(ParticleSystem))).startLifetime);
+						((ParticleSystem) GetComponent(typeof(ParticleSystem))).maxParticles = Mathf.RoundToInt(emissionrating * ((ParticleSystem) GetComponent(typeof(ParticleSystem))).startLifetime);
 					}
 					else
 					{
-						((ParticleSystem) ((Component) this).GetComponent(typeof(ParticleSystem))).maxParticles = 100000;
+						((ParticleSystem) GetComponent(typeof(ParticleSystem))).maxParticles = 100000;
 					}
 				}
 				else if ((double)QualitySettings.lodBias == (double)0f)
 				{
-					((ParticleSystem) ((Component) this).GetComponent(typeof(ParticleSystem))).maxParticles = 1;
+					((ParticleSystem) GetComponent(typeof(ParticleSystem))).maxParticles = 1;
 				}
 				else if ((double)QualitySettings.lodBias == 1.0)
 				{
-					((ParticleSystem) ((Component) this).GetComponent(typeof(ParticleSystem))).maxParticles = 5;
+					((ParticleSystem) GetComponent(typeof(ParticleSystem))).maxParticles = 5;
 				}
 				else if ((double)QualitySettings.lodBias == 2.0)
 				{
-					((ParticleSystem) ((Component) this).GetComponent(typeof(ParticleSystem))).maxParticles = 20;
+					((ParticleSystem) GetComponent(typeof(ParticleSystem))).maxParticles = 20;
 				}
 				else if ((double)QualitySettings.lodBias == 3.0)
 				{
-					((ParticleSystem) ((Component) this).GetComponent(typeof(ParticleSystem))).maxParticles = 50;
+					((ParticleSystem) GetComponent(typeof(ParticleSystem))).maxParticles = 50;
 				}
 				else if ((double)QualitySettings.lodBias == 4.0)
 				{
-					((ParticleSystem) ((Component) this).GetComponent(typeof(ParticleSystem))).maxParticles = 200;
+					((ParticleSystem) GetComponent(typeof(ParticleSystem))).maxParticles = 200;
 				}
 				else if ((double)QualitySettings.lodBias == 5.0)
 				{
-					((ParticleSystem) ((Component) this).GetComponent(typeof(ParticleSystem))).maxParticles = 100000;
+					((ParticleSystem) GetComponent(typeof(ParticleSystem))).maxParticles = 100000;
 				}
 				// Example: a baseline of 50 gives rates of 6, 11, 21, 31 and 41 for levels 0 to 4,
 				// and 50 at level 5.
@@ -106,33 +106,33 @@ public class qualitytracking : MonoBehaviour
 					// At the lowest level, superficial emitters are switched off entirely.
 					if (superficial)
 					{
-						((ParticleSystem) ((Component) this).GetComponent(typeof(ParticleSystem))).emissionRate = 0f;
-						((ParticleSystem) ((Component) this).GetComponent(typeof(ParticleSystem))).maxParticles = 0;
+						((ParticleSystem) GetComponent(typeof(ParticleSystem))).emissionRate = 0f;
+						((ParticleSystem) GetComponent(typeof(ParticleSystem))).maxParticles = 0;
 					}
 					else
 					{
-						((ParticleSystem) ((Component) this).GetComponent(typeof(ParticleSystem))).emissionRate = (float)Mathf.RoundToInt(emissionrating * 0.1f + 1f);
+						((ParticleSystem) GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.RoundToInt(emissionrating * 0.1f + 1f);
 					}
 				}
 				if ((double)QualitySettings.lodBias == 1.0)
 				{
-					((ParticleSystem) ((Component) this).GetComponent(typeof(ParticleSystem))).emissionRate = (float)Mathf.RoundToInt(emissionrating * 0.2f + 1f);
+					((ParticleSystem) GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.RoundToInt(emissionrating * 0.2f + 1f);
 				}
 				if ((double)QualitySettings.lodBias == 2.0)
 				{
-					((ParticleSystem) ((Component) this).GetComponent(typeof(ParticleSystem))).emissionRate = (float)Mathf.RoundToInt(emissionrating * 0.4f + 1f);
+					((ParticleSystem) GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.RoundToInt(emissionrating * 0.4f + 1f);
 				}
 				if ((double)QualitySettings.lodBias == 3.0)
 				{
-					((ParticleSystem) ((Component) this).GetComponent(typeof(ParticleSystem))).emissionRate = (float)Mathf.RoundToInt(emissionrating * 0.6f + 1f);
+					((ParticleSystem) GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.RoundToInt(emissionrating * 0.6f + 1f);
 				}
 				if ((double)QualitySettings.lodBias == 4.0)
 				{
-					((ParticleSystem) ((Component) this).GetComponent(typeof(ParticleSystem))).emissionRate = (float)Mathf.RoundToInt(emissionrating * 0.8f + 1f);
+					((ParticleSystem) GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.RoundToInt(emissionrating * 0.8f + 1f);
 				}
 				if ((double)QualitySettings.lodBias == 5.0)
 				{
-					((ParticleSystem) ((Component) this).GetComponent(typeof(ParticleSystem))).emissionRate = (float)Mathf.RoundToInt(emissionrating);
+					((ParticleSystem) GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.RoundToInt(emissionrating);
 				}
 			}
 			// Stores the level truncated to int, so a non-integer lodBias never matches and is

@@ -31,11 +31,11 @@ public class minescript : MonoBehaviour
         pss[0].Stop();
         yield return new WaitForSeconds(dureeExplosion);
         // Destroying this component disables it, and OnDisable then removes the whole object.
-        UnityEngine.Object.Destroy((UnityEngine.Object)this);
+        UnityEngine.Object.Destroy(this);
     }
 
     public virtual void OnDisable()
     {
-        UnityEngine.Object.Destroy((UnityEngine.Object)gameObject);
+        UnityEngine.Object.Destroy(gameObject);
     }
 }

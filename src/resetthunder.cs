@@ -39,6 +39,6 @@ public class resetthunder : MonoBehaviour
 		}
 		((ParticleSystem)pp.GetComponent(typeof(ParticleSystem))).Stop();
 		((Animator)mov.animobject.GetComponent(typeof(Animator))).speed = 1f;
-		((Behaviour)this).enabled = false;
+		enabled = false;
 	}
 }

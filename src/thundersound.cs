@@ -27,7 +27,7 @@ public class thundersound : MonoBehaviour
 	{
 		yield return new WaitForSeconds(tf);
 		ank.Play();
-		((AudioBehaviour)elecsound).enabled = true;
+		elecsound.enabled = true;
 		StartCoroutine_Auto(resets());
 		StartCoroutine_Auto(splay());
 	}
@@ -36,7 +36,7 @@ public class thundersound : MonoBehaviour
 	{
 		yield return new WaitForSeconds(tl);
 		ank.Play();
-		((AudioBehaviour)elecsound).enabled = true;
+		elecsound.enabled = true;
 		StartCoroutine_Auto(resets());
 		// Starts the next interval, so the loop keeps running until the object is disabled.
 		boucle();
@@ -50,6 +50,6 @@ public class thundersound : MonoBehaviour
 	public virtual IEnumerator resets()
 	{
 		yield return new WaitForSeconds(telec);
-		((AudioBehaviour)elecsound).enabled = false;
+		elecsound.enabled = false;
 	}
 }

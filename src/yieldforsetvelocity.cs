@@ -11,7 +11,7 @@ public class yieldforsetvelocity : MonoBehaviour
     public virtual IEnumerator Start()
     {
         // Velocity set at spawn lasts one second and then is zeroed.
-        yield return new WaitForSeconds((float)1);
-        ((Rigidbody2D)GetComponent(typeof(Rigidbody2D))).velocity = (Vector2)new Vector3((float)0, (float)0, (float)0);
+        yield return new WaitForSeconds(1);
+        ((Rigidbody2D)GetComponent(typeof(Rigidbody2D))).velocity = new Vector3(0, 0, 0);
     }
 }

@@ -32,7 +32,7 @@ public class zoneAttack : MonoBehaviour
     {
         // The collider's parent must carry movingplayer with a tag different from this zone's; a
         // collider without a parent throws.
-        if (started && (bool)other.transform.parent.gameObject.GetComponent(typeof(movingplayer)) && ((movingplayer)other.transform.parent.gameObject.GetComponent(typeof(movingplayer))).gameObject.tag != (string)tag)
+        if (started && (bool)other.transform.parent.gameObject.GetComponent(typeof(movingplayer)) && ((movingplayer)other.transform.parent.gameObject.GetComponent(typeof(movingplayer))).gameObject.tag != tag)
         {
             if ((bool)lookGo && (bool)lookGo.GetComponent(typeof(look)))
             {
@@ -41,7 +41,7 @@ public class zoneAttack : MonoBehaviour
             }
             // The "slowingenemies" preference set to 1 also slows the enemy for 0.5 and plays its
             // slow effect.
-            if ((double)PlayerPrefs.GetInt("slowingenemies") == (double)1)
+            if (PlayerPrefs.GetInt("slowingenemies") == 1)
             {
                 ((enemyScript)GetComponentInParent(typeof(enemyScript))).freeze = 0.5f;
                 ((enemyScript)GetComponentInParent(typeof(enemyScript))).slowps.Play();

@@ -54,7 +54,7 @@ public class testrotate : MonoBehaviour
         }
         moveVector = parentmov.moveVector;
         // Against a wall, movement updates the aim only when x input is exactly -1, 0 or 1.
-        if (parentmov.collidewall == true)
+        if (parentmov.collidewall)
         {
             if ((moveVector.x == 1) || (moveVector.x == -1) || ((moveVector.x == 0) && (moveVector.x == 0)))
             {

@@ -394,16 +394,15 @@ public class swordscript : UnityEngine.MonoBehaviour
                     {
                         this.swordFxcol.Play();
                         this.pp = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.psepex, pos, UnityEngine.Quaternion.identity));
-                        movingplayer attacker = mp;
                         // A parrying sword disarms the attacker. It hides their held epee and
                         // spawns a loose copy with the blade colliders off, the full collider
                         // solid on layer 0, and gravity on. The copy is knocked away from this
                         // sword by ssped times distance.
                         if ((this.gameObject.name == "sword"))
                         {
-                            ((UnityEngine.Animator)attacker.animobject.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("throwing");
-                            attacker.epee.SetActive(false);
-                            UnityEngine.GameObject looseCopy = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(attacker.epee, attacker.epee.transform.position, UnityEngine.Quaternion.identity));
+                            ((UnityEngine.Animator)mp.animobject.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("throwing");
+                            mp.epee.SetActive(false);
+                            UnityEngine.GameObject looseCopy = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(mp.epee, mp.epee.transform.position, UnityEngine.Quaternion.identity));
                             ((UnityEngine.BoxCollider2D)((swordscript)looseCopy.GetComponent(typeof(swordscript))).repee.GetComponent(typeof(UnityEngine.BoxCollider2D))).enabled = false;
                             ((UnityEngine.CircleCollider2D)((swordscript)looseCopy.GetComponent(typeof(swordscript))).repee.GetComponent(typeof(UnityEngine.CircleCollider2D))).enabled = false;
                             looseCopy.transform.parent = null;

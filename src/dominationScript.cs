@@ -179,11 +179,11 @@ public class dominationScript : MonoBehaviour{
 		/// </summary>
 		public virtual void  check (){
 		if (stopcount == false) {
-			gamechooser fs = m.GetComponent<gamechooser>();
+			gamechooser chooser = m.GetComponent<gamechooser>();
 			
 			if (playerowned == "none") {
 				pslvGain.enableEmission = true;
-				fs.DominationPointNull = fs.DominationPointNull + 1;
+				chooser.DominationPointNull = chooser.DominationPointNull + 1;
 			} else {
 				pslvGain.enableEmission = false;
 				pslvGain.Clear();
@@ -191,41 +191,41 @@ public class dominationScript : MonoBehaviour{
 		
 		if (playerowned == "player1") {
 		
-			if (fs.DominationPointNull > 0) {
-				fs.DominationPointplayer1 = fs.DominationPointplayer1 + fs.DominationPointNull;
-				fs.DominationPointNull = 0;
+			if (chooser.DominationPointNull > 0) {
+				chooser.DominationPointplayer1 = chooser.DominationPointplayer1 + chooser.DominationPointNull;
+				chooser.DominationPointNull = 0;
 			}
-			fs.DominationPointplayer1 = fs.DominationPointplayer1 + 1;
+			chooser.DominationPointplayer1 = chooser.DominationPointplayer1 + 1;
 			
 		}
 		
 		if (playerowned == "player2") {
 			
-			if (fs.DominationPointNull > 0) {
-				fs.DominationPointplayer2 = fs.DominationPointplayer2 + fs.DominationPointNull;
-				fs.DominationPointNull = 0;
+			if (chooser.DominationPointNull > 0) {
+				chooser.DominationPointplayer2 = chooser.DominationPointplayer2 + chooser.DominationPointNull;
+				chooser.DominationPointNull = 0;
 			}
-			fs.DominationPointplayer2 = fs.DominationPointplayer2 + 1;
+			chooser.DominationPointplayer2 = chooser.DominationPointplayer2 + 1;
 			
 		}
 		
 		if (playerowned == "player3") {
 			
-			if (fs.DominationPointNull > 0) {
-				fs.DominationPointplayer3 = fs.DominationPointplayer3 + fs.DominationPointNull;
-				fs.DominationPointNull = 0;
+			if (chooser.DominationPointNull > 0) {
+				chooser.DominationPointplayer3 = chooser.DominationPointplayer3 + chooser.DominationPointNull;
+				chooser.DominationPointNull = 0;
 			}
-			fs.DominationPointplayer3 = fs.DominationPointplayer3 + 1;
+			chooser.DominationPointplayer3 = chooser.DominationPointplayer3 + 1;
 			
 		}
 		
 		if (playerowned == "player4") {
 			
-			if (fs.DominationPointNull > 0) {
-				fs.DominationPointplayer4 = fs.DominationPointplayer4 + fs.DominationPointNull;
-				fs.DominationPointNull = 0;
+			if (chooser.DominationPointNull > 0) {
+				chooser.DominationPointplayer4 = chooser.DominationPointplayer4 + chooser.DominationPointNull;
+				chooser.DominationPointNull = 0;
 			}
-			fs.DominationPointplayer4 = fs.DominationPointplayer4 + 1;
+			chooser.DominationPointplayer4 = chooser.DominationPointplayer4 + 1;
 			
 		}
 		

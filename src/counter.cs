@@ -49,11 +49,11 @@ public class counter : MonoBehaviour
 	[HideInInspector]
 	public int i;
 
-	private int k;
+	private int kills;
 
-	private int w;
+	private int roundsWon;
 
-	private int d;
+	private int deaths;
 
 	public GameObject winflag;
 
@@ -76,7 +76,7 @@ public class counter : MonoBehaviour
 		fposw = posround.transform.localPosition.x;
 		master = (gamechooser) GameObject.Find("mastergame").GetComponent(typeof(gamechooser));
 		// The round-icon array is sized from the round count saved for the game type (again at
-		// each reload, for a new match), so w must stay below that count.
+		// each reload, for a new match), so roundsWon must stay below that count.
 		rayw = new GameObject[PlayerPrefs.GetInt("numberofrounds" + master.gametype)];
 		initialposition = position.transform.localPosition;
 		check();
@@ -95,8 +95,8 @@ public class counter : MonoBehaviour
 			Vector3 localPosition = posround.transform.localPosition;
 			localPosition.x = fposw;
 			posround.transform.localPosition = localPosition;
-			w = 0;
-			wonText.text = RuntimeServices.op_Addition(string.Empty, w);
+			roundsWon = 0;
+			wonText.text = RuntimeServices.op_Addition(string.Empty, roundsWon);
 			foreach (GameObject icon in rayw)
 			{
 				UnityEngine.Object.Destroy(icon);
@@ -114,8 +114,8 @@ public class counter : MonoBehaviour
 				UnityEngine.Object.Destroy(icon);
 			}
 			i = -1;
-			k = 0;
-			d = 0;
+			kills = 0;
+			deaths = 0;
 			killText.text = "0";
 			deathText.text = "0";
 			resetround = false;
@@ -145,8 +145,8 @@ public class counter : MonoBehaviour
 			position.transform.localPosition = localPosition;
 			// A death raised alongside a kill is cleared here, so only the kill icon is drawn.
 			death = false;
-			k++;
-			killText.text = RuntimeServices.op_Addition(string.Empty, k);
+			kills++;
+			killText.text = RuntimeServices.op_Addition(string.Empty, kills);
 			kill = false;
 		}
 		if (wonround)
@@ -168,10 +168,10 @@ public class counter : MonoBehaviour
 			winIcon.transform.SetParent(transform);
 			winIcon.transform.localScale = new Vector3(1, 1, 1);
 			winIcon.SetActive(true);
-			// The icon is stored before w is incremented, so rayw[0] holds the first round win.
-			rayw[w] = winIcon;
-			w++;
-			wonText.text = RuntimeServices.op_Addition(string.Empty, w);
+			// The icon is stored before roundsWon is incremented, so rayw[0] holds the first round win.
+			rayw[roundsWon] = winIcon;
+			roundsWon++;
+			wonText.text = RuntimeServices.op_Addition(string.Empty, roundsWon);
 			Vector3 localPosition = posround.transform.localPosition;
 			localPosition.x = posround.transform.localPosition.x + 30;
 			posround.transform.localPosition = localPosition;
@@ -198,8 +198,8 @@ public class counter : MonoBehaviour
 			Vector3 localPosition = position.transform.localPosition;
 			localPosition.x = position.transform.localPosition.x + 30;
 			position.transform.localPosition = localPosition;
-			d++;
-			deathText.text = RuntimeServices.op_Addition(string.Empty, d);
+			deaths++;
+			deathText.text = RuntimeServices.op_Addition(string.Empty, deaths);
 			death = false;
 		}
 		StartCoroutine_Auto(boucle());

@@ -261,16 +261,16 @@ public partial class gamechooser : MonoBehaviour
 	}
 	public virtual IEnumerator StartWaves()
 	{
-		GameObject li = GameObject.Find("2DLight");
-		if(li)
-			li.SetActive(false);
+		GameObject lightObject = GameObject.Find("2DLight");
+		if(lightObject)
+			lightObject.SetActive(false);
 		rebuilding.SetActive(true);
 		countcells.SetActive(true);
 		// The light is switched off for exactly one frame while the rebuild objects come up, then
 		// switched back on.
 		yield return new WaitForEndOfFrame();
-		if(li)
-			li.SetActive(true);
+		if(lightObject)
+			lightObject.SetActive(true);
 		yield return new WaitForSeconds(2);
 		// Timing, waves and game-over detection begin together, two seconds after the level
 		// appears.
@@ -383,9 +383,9 @@ public partial class gamechooser : MonoBehaviour
 			{
 				Destroy(GameObject.Find("Rewired Input Manager"));
 				Destroy(GameObject.Find("QualitySettingsMenu"));
-				GameObject l = (GameObject) Instantiate(loadingGo, loadingGo.transform.position, Quaternion.identity);
-				l.transform.parent = null;
-				l.SetActive(true);
+				GameObject loadingScreen = (GameObject) Instantiate(loadingGo, loadingGo.transform.position, Quaternion.identity);
+				loadingScreen.transform.parent = null;
+				loadingScreen.SetActive(true);
 				yield return new WaitForEndOfFrame();
 				Application.LoadLevel(0);
 				winnersfx.Stop();
@@ -508,9 +508,9 @@ public partial class gamechooser : MonoBehaviour
 			{
 				Destroy(GameObject.Find("Rewired Input Manager"));
 				Destroy(GameObject.Find("QualitySettingsMenu"));
-				GameObject l = (GameObject) Instantiate(loadingGo, loadingGo.transform.position, Quaternion.identity);
-				l.transform.parent = null;
-				l.SetActive(true);
+				GameObject loadingScreen = (GameObject) Instantiate(loadingGo, loadingGo.transform.position, Quaternion.identity);
+				loadingScreen.transform.parent = null;
+				loadingScreen.SetActive(true);
 				gameOverMusic.Stop();
 				musicmixer.outputAudioMixerGroup.audioMixer.SetFloat("volume", 0);
 				yield return new WaitForEndOfFrame();

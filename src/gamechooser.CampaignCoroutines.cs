@@ -577,12 +577,8 @@ public partial class gamechooser : MonoBehaviour
 				chooser = self_;
 			}
 
-			/// <summary>
-			/// The flag stays true and is compared with endportaltt while the portal is polled.
-			/// </summary>
 			public override bool MoveNext()
 			{
-				bool flag = true;
 				switch (_state)
 				{
 				case 1:
@@ -621,7 +617,7 @@ public partial class gamechooser : MonoBehaviour
 					break;
 				}
 				// The portal is polled every 0.4 s in state 2 until endportaltt turns true.
-				if (chooser.endportaltt != flag)
+				if (!chooser.endportaltt)
 				{
 					return Yield(2, new WaitForSeconds(0.4f));
 				}

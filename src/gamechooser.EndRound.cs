@@ -644,16 +644,16 @@ public partial class gamechooser : MonoBehaviour
                 healthbarplayer4.transform.parent.gameObject.SetActive(false);
                 roundcount++;
                 // Mashup picks a random sub-mode each round. Random.Range with ints leaves out the
-                // top value, so sg is 0, 1 or 2.
+                // top value, so subModeRoll is 0, 1 or 2.
                 if ((gametype == "mashup"))
                 {
-                    var sg = Random.Range(0, 3);
-                    if ((sg == 0))
+                    var subModeRoll = Random.Range(0, 3);
+                    if ((subModeRoll == 0))
                         sousgametype = "deathmatch";
 
                     // With a third player present, flag mode is swapped for deathmatch, since it
                     // only scores two teams.
-                    if ((sg == 1))
+                    if ((subModeRoll == 1))
                         if (((UnityEngine.PlayerPrefs.GetInt("player3Human") == 1)
                                     || (UnityEngine.PlayerPrefs.GetInt("player3AI") == 1)))
                             sousgametype = "deathmatch";
@@ -661,7 +661,7 @@ public partial class gamechooser : MonoBehaviour
                             sousgametype = "capturetheflag";
 
 
-                    if ((sg == 2))
+                    if ((subModeRoll == 2))
                         sousgametype = "domination";
 
 
@@ -777,9 +777,9 @@ public partial class gamechooser : MonoBehaviour
 
                 // The 2D light is turned off during the change and back on only if the game scene
                 // is still loaded.
-                var li = GameObject.Find("2DLight");
-                if (li)
-                    li.SetActive(false);
+                var lightObject = GameObject.Find("2DLight");
+                if (lightObject)
+                    lightObject.SetActive(false);
                 rond.SetActive(false);
                 // destroy players
                 if ((player1 != null))
@@ -833,8 +833,8 @@ public partial class gamechooser : MonoBehaviour
                     healthbarplayer2.SetActive(true);
                     healthbarplayer3.SetActive(true);
                     healthbarplayer4.SetActive(true);
-                    if (li)
-                        li.SetActive(true);
+                    if (lightObject)
+                        lightObject.SetActive(true);
                     healthbarplayer1.transform.parent.parent.gameObject.SetActive(true);
                     healthbarplayer1.transform.parent.gameObject.SetActive(true);
                     healthbarplayer2.transform.parent.gameObject.SetActive(true);

@@ -143,8 +143,8 @@ public partial class gamechooser : UnityEngine.MonoBehaviour
 						// A kill target of 1000 keeps kills from ending a mashup round. Rounds end
 						// on lives or points instead.
 						self.killcount = 1000;
-						// Range with int arguments excludes the upper bound, so subModeRoll is 0, 1 or 2.
-						// A third player forces deathmatch in place of capture the flag.
+						// Range with int arguments excludes the upper bound, so subModeRoll is 0, 1 or
+						// 2. A third player forces deathmatch in place of capture the flag.
 						subModeRoll = UnityEngine.Random.Range(0, 3);
 						if (subModeRoll == 0)
 						{
@@ -442,8 +442,8 @@ public partial class gamechooser : UnityEngine.MonoBehaviour
 						introSliders[introSliderIndex].SetActive(true);
 					}
 				}
-				// worldLevel stays null for any mode with no world object, for example campaign. Campaign
-				// has already returned by this point.
+				// worldLevel stays null for any mode with no world object, for example campaign.
+				// Campaign has already returned by this point.
 				worldLevel = null;
 				if (self.gametype != "mashup")
 				{
@@ -847,8 +847,9 @@ public partial class gamechooser : UnityEngine.MonoBehaviour
 			}
 
 			/// <summary>
-			/// AwardsCoroutine is the generator form of the awards step, which the game runs as showawards (started
-			/// by endround); nothing creates AwardsCoroutine, so this runs that step once and ends.
+			/// AwardsCoroutine is the generator form of the awards step, which the game runs as
+			/// showawards (started by endround); nothing creates AwardsCoroutine, so this runs that
+			/// step once and ends.
 			/// </summary>
 			public override bool MoveNext()
 			{

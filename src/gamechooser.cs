@@ -812,9 +812,9 @@ public partial class gamechooser : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Every scene load runs the match set-up (LevelSetupCoroutine) once: on scene 1 it reads the versus settings
-	/// and sets up the match or the campaign. The scene is already loaded here, so no further load
-	/// is started.
+	/// Every scene load runs the match set-up (LevelSetupCoroutine) once: on scene 1 it reads the
+	/// versus settings and sets up the match or the campaign. The scene is already loaded here, so no
+	/// further load is started.
 	/// </summary>
 	public virtual IEnumerator OnLevelWasLoaded() {
 		return new LevelSetupCoroutine(this).GetEnumerator();

@@ -8,7 +8,7 @@ public class bullet : MonoBehaviour {
 	public AudioSource swordFxcol;
 	public bool limited;
 	public int limit = 10;
-	private int lim;
+	private int hitCount;
 	public bool coolaudio = false;
 	public bool bulletephemere;
 	public GameObject shards;
@@ -30,9 +30,9 @@ public class bullet : MonoBehaviour {
 		// Hits on objects sharing this projectile's tag are ignored, so a shooter's own body and
 		// its teammates with the same tag take no damage.
 		if (other.gameObject.tag != gameObject.tag) {
-			// Only layer 23 colliders count, and a limited projectile stops dealing hits once lim
-			// reaches limit; lim only grows when limited is set.
-			if (other.gameObject.layer == 23 && lim < limit) {
+			// Only layer 23 colliders count, and a limited projectile stops dealing hits once hitCount
+			// reaches limit; hitCount only grows when limited is set.
+			if (other.gameObject.layer == 23 && hitCount < limit) {
 
 				if (other.GetComponentInParent<movingplayer>()) {
 					other.GetComponentInParent<movingplayer>().vibre(0.2f);
@@ -96,7 +96,7 @@ public class bullet : MonoBehaviour {
 							other.gameObject.GetComponentInParent<movingplayer> ().deathcount = other.gameObject.GetComponentInParent<movingplayer> ().deathcount + 1;
 							other.GetComponent<SpriteRenderer> ().color = new Color (0.9f, 0f, 0f, 1f);
 							if (limited)
-								lim = lim + 1;
+								hitCount = hitCount + 1;
 							other.GetComponent<bx> ().enabled = true;
 
 						}
@@ -144,7 +144,7 @@ public class bullet : MonoBehaviour {
 
 		// Enemy projectiles that used up their hit limit are removed even if this trigger was not
 		// a valid target.
-		if (lim >= limit && gameObject.tag == "Enemy") {
+		if (hitCount >= limit && gameObject.tag == "Enemy") {
 			Destroy (gameObject);
 		}
 	}
@@ -152,7 +152,7 @@ public class bullet : MonoBehaviour {
 	public virtual void OnDisable(){
 		// Resets the hit count and the sound lock (disabling stops resetaudio) so a pooled
 		// projectile starts fresh when re-enabled.
-		lim = 0;
+		hitCount = 0;
 		coolaudio = false;
 	}
 

@@ -10,7 +10,7 @@ public class swordtestingcolliders : MonoBehaviour {
     public AudioSource sound;
 	private Vector3 initpos;
     private bool check;
-    private bool check2;
+    private bool hitGuard;
     private int bounceCount;
 	private gamechooser master;
 	private Collider2D hitCollider;
@@ -33,11 +33,11 @@ public class swordtestingcolliders : MonoBehaviour {
 			// Match settings are read per game type, so the key is the setting name plus gametype.
 			// Boomerang takes precedence over bounce when both are 1.
 			if (PlayerPrefs.GetInt ("boomerangsword" + master.gametype) == 1) {
-				// check2 is true for 0.1 s after a reaction starts, so several trigger contacts in
+				// hitGuard is true for 0.1 s after a reaction starts, so several trigger contacts in
 				// one hit start only one coroutine.
-				if(!check2)StartCoroutine (boomerang ());
+				if(!hitGuard)StartCoroutine (boomerang ());
 			} else if (PlayerPrefs.GetInt ("bounces" + master.gametype) == 1) {
-				if (!check2) {
+				if (!hitGuard) {
 					hitCollider=other;
 					StartCoroutine (bounce ());
 				}
@@ -67,7 +67,7 @@ public class swordtestingcolliders : MonoBehaviour {
     public virtual IEnumerator bounce() {
 		
         if (!check) {
-            check2 = true;
+            hitGuard = true;
             bounceCount += 1;
             if((swordscript)this.gameObject.GetComponentInParent(typeof(swordscript))) ((swordscript)this.gameObject.GetComponentInParent(typeof(swordscript))).revient = true;
             StartCoroutine(checker());
@@ -110,7 +110,7 @@ public class swordtestingcolliders : MonoBehaviour {
     public virtual IEnumerator boomerang() {
 		
         if (!check) {
-            check2 = true;
+            hitGuard = true;
             ((swordscript)this.gameObject.GetComponentInParent(typeof(swordscript))).revient = true;
             StartCoroutine(checker());
 			GameObject weaponRoot = transform.parent.transform.parent.gameObject;
@@ -141,7 +141,7 @@ public class swordtestingcolliders : MonoBehaviour {
 	/// </summary>
 	public virtual IEnumerator checker() {
 		yield return new WaitForSeconds (0.1f);
-		check2 = false;
+		hitGuard = false;
 	}
 	/// <summary>
 	/// revient is set true 0.5 s after the weapon is enabled.

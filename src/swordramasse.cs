@@ -74,10 +74,10 @@ public class swordramasse : MonoBehaviour
             // destroyed.
             while ((bool)GetComponent(typeof(Rigidbody2D)))
             {
-                Vector3 pos2 = transform.position;
-                yield return new WaitForSeconds(0.1f);
                 Vector3 pos1 = transform.position;
-                if (!(Mathf.Abs(pos2.x - pos1.x) >= 0.02f) && !(Mathf.Abs(pos2.y - pos1.y) >= 0.02f))
+                yield return new WaitForSeconds(0.1f);
+                Vector3 pos2 = transform.position;
+                if (!(Mathf.Abs(pos1.x - pos2.x) >= 0.02f) && !(Mathf.Abs(pos1.y - pos2.y) >= 0.02f))
                 {
                     if ((bool)GetComponent(typeof(Rigidbody2D)))
                     {

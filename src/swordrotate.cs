@@ -103,25 +103,22 @@ public class swordrotate : MonoBehaviour {
 
 				if (vertical == 0 && horizontal == 0) {
 					
-					var scalex = scaleX;
 					var vect = transform.localScale;
-					vect.x = scalex;
+					vect.x = scaleX;
 					transform.localScale = vect;
 					
 					
 				}
 				if (vertical == 0 && horizontal >= 0) {
 					
-					var scalex = scaleX;
 					var vect = transform.localScale;
-					vect.x = scalex;
+					vect.x = scaleX;
 					transform.localScale = vect;
 				}
 				if (vertical == 0 && horizontal < 0) {
 					
-					var scalex = -scaleX;
 					var vect = transform.localScale;
-					vect.x = scalex;
+					vect.x = -scaleX;
 					transform.localScale = vect;
 				}
 				
@@ -158,19 +155,16 @@ public class swordrotate : MonoBehaviour {
 
 					// Flipping to face left also zeroes the raw quaternion z.
 					if (horizontal < 0 && transform.localScale.x > 0) {
-						var scalex = transform.localScale.x * -1;
 						var vect = transform.localScale;
-						vect.x = scalex;
+						vect.x = transform.localScale.x * -1;
 						transform.localScale = vect;
-						var rotz = 0;
 						var quats = transform.localRotation;
-						quats.z = rotz;
+						quats.z = 0;
 						transform.localRotation = quats;
 				}
 				if (horizontal > 0 && transform.localScale.x < 0) {
-					var scalex = transform.localScale.x * -1;
 					var vect = transform.localScale;
-					vect.x = scalex;
+					vect.x = transform.localScale.x * -1;
 					transform.localScale = vect;
 				}
 		}
@@ -178,13 +172,11 @@ public class swordrotate : MonoBehaviour {
 	public void OnDisable(){
 
 		// Disabling always leaves x scale at 0.6, not the stored scaleX.
-		var scalex = 0.6f;
 		var vect = transform.localScale;
-		vect.x = scalex;
+		vect.x = 0.6f;
 		transform.localScale = vect;
-		var z = 0;
 		var quats = transform.localRotation;
-		quats.z = z;
+		quats.z = 0;
 		transform.localRotation = quats;
 
 	}

@@ -16,10 +16,10 @@ public class disabledash : UnityEngine.MonoBehaviour
 
 	public virtual void OnTriggerEnter2D(UnityEngine.Collider2D other)
 	{
-		if ((bool)(UnityEngine.Object)((movingplayer)((UnityEngine.Component)other).GetComponentInParent(typeof(movingplayer))) && ((movingplayer)((UnityEngine.Component)other).GetComponentInParent(typeof(movingplayer))).AI)
+		if ((movingplayer)other.GetComponentInParent(typeof(movingplayer)) && ((movingplayer)other.GetComponentInParent(typeof(movingplayer))).AI)
 		{
-			((movingplayer)((UnityEngine.Component)other).GetComponentInParent(typeof(movingplayer))).dashcooldown = true;
-			((movingplayer)((UnityEngine.Component)other).GetComponentInParent(typeof(movingplayer))).allowspeed = true;
+			((movingplayer)other.GetComponentInParent(typeof(movingplayer))).dashcooldown = true;
+			((movingplayer)other.GetComponentInParent(typeof(movingplayer))).allowspeed = true;
 		}
 	}
 
@@ -28,10 +28,10 @@ public class disabledash : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerExit2D(UnityEngine.Collider2D other)
 	{
-		if ((bool)(UnityEngine.Object)((movingplayer)((UnityEngine.Component)other).GetComponentInParent(typeof(movingplayer))) && ((movingplayer)((UnityEngine.Component)other).GetComponentInParent(typeof(movingplayer))).AI)
+		if ((movingplayer)other.GetComponentInParent(typeof(movingplayer)) && ((movingplayer)other.GetComponentInParent(typeof(movingplayer))).AI)
 		{
-			((movingplayer)((UnityEngine.Component)other).GetComponentInParent(typeof(movingplayer))).allowspeed = false;
-			((movingplayer)((UnityEngine.Component)other).GetComponentInParent(typeof(movingplayer))).dashcooldown = false;
+			((movingplayer)other.GetComponentInParent(typeof(movingplayer))).allowspeed = false;
+			((movingplayer)other.GetComponentInParent(typeof(movingplayer))).dashcooldown = false;
 		}
 	}
 

@@ -17,15 +17,15 @@ public class digps : UnityEngine.MonoBehaviour
 		// Remembers the most recent overlapping collider. Emission runs while one is remembered.
 		col = other;
 		// if it is the enemy moving zone, memorize value for enemy class
-		if (((UnityEngine.Component)other).gameObject.tag == "bord")
-			((enemyScript)((UnityEngine.Component)this).GetComponentInParent(typeof(enemyScript))).moveVector = new Vector2(((UnityEngine.Component)other).transform.position.x - ((UnityEngine.Component)this).transform.position.x, ((UnityEngine.Component)other).transform.position.y - ((UnityEngine.Component)this).transform.position.y).normalized;
+		if (other.gameObject.tag == "bord")
+			((enemyScript)GetComponentInParent(typeof(enemyScript))).moveVector = new Vector2(other.transform.position.x - transform.position.x, other.transform.position.y - transform.position.y).normalized;
 	}
 
 	public virtual void OnTriggerExit2D(UnityEngine.Collider2D other)
 	{
 		// Clears only when the remembered collider leaves. Another overlap re-sets col on its next
 		// stay.
-		if ((UnityEngine.Object)col == (UnityEngine.Object)other)
+		if (col == other)
 			col = null;
 	}
 

@@ -14,11 +14,11 @@ public class bordEnemyReaction : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter2D(UnityEngine.Collider2D other)
 	{
-		if (((UnityEngine.Component)other).gameObject.tag == "bord" && (bool)(UnityEngine.Object)((enemyScript)((UnityEngine.Component)this).GetComponentInParent(typeof(enemyScript))))
+		if (other.gameObject.tag == "bord" && (enemyScript)GetComponentInParent(typeof(enemyScript)))
 		{
-			enemyScript enemyScript = (enemyScript)((UnityEngine.Component)this).GetComponentInParent(typeof(enemyScript));
+			enemyScript enemyScript = (enemyScript)GetComponentInParent(typeof(enemyScript));
 			enemyScript.moveVector = -enemyScript.moveVector;
-			((Rigidbody2D)((UnityEngine.Component)enemyScript).gameObject.GetComponent(typeof(Rigidbody2D))).velocity = -((Rigidbody2D)((UnityEngine.Component)enemyScript).gameObject.GetComponent(typeof(Rigidbody2D))).velocity;
+			((Rigidbody2D)enemyScript.gameObject.GetComponent(typeof(Rigidbody2D))).velocity = -((Rigidbody2D)enemyScript.gameObject.GetComponent(typeof(Rigidbody2D))).velocity;
 		}
 	}
 

@@ -22,15 +22,15 @@ public class dragonScale : UnityEngine.MonoBehaviour
 
 	public virtual void Start()
 	{
-		parentscript = (enemyScript)((UnityEngine.Component)this).GetComponentInParent(typeof(enemyScript));
+		parentscript = (enemyScript)GetComponentInParent(typeof(enemyScript));
 	}
 
 	public virtual void OnTriggerEnter2D(UnityEngine.Collider2D other)
 	{
 		// check starts null, which counts as false, and is set true after the first hit. Layer 24
 		// and a different tag keep out this side's own weapons.
-		if (!RuntimeServices.ToBool(check) && ((UnityEngine.Component)other).gameObject.layer == 24 && ((UnityEngine.Component)other).gameObject.tag != ((UnityEngine.Component)this).gameObject.tag)
-			if ((bool)(UnityEngine.Object)((swordscript)((UnityEngine.Component)other).GetComponentInParent(typeof(swordscript))) || (bool)(UnityEngine.Object)((bullet)((UnityEngine.Component)other).GetComponent(typeof(bullet))))
+		if (!RuntimeServices.ToBool(check) && other.gameObject.layer == 24 && other.gameObject.tag != gameObject.tag)
+			if ((swordscript)other.GetComponentInParent(typeof(swordscript)) || (bullet)other.GetComponent(typeof(bullet)))
 			{
 				// The hit effect is parented to the scale and placed at local z -3.
 				GameObject hitEffect = (GameObject)UnityEngine.Object.Instantiate(ps, transform.position, Quaternion.identity);

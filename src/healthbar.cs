@@ -46,7 +46,7 @@ public class healthbar : MonoBehaviour
 		{
 			if (player != null)
 			{
-				((Component) this).gameObject.SetActive(true);
+				gameObject.SetActive(true);
 				c = ((movingplayer) player.GetComponent(typeof(movingplayer))).deathcount;
 				deathmax = ((movingplayer) player.GetComponent(typeof(movingplayer))).deathcountmax;
 				((Slider) filrect.GetComponent(typeof(Slider))).maxValue = (float)(deathmax - 3) * 1.22f;
@@ -68,20 +68,20 @@ public class healthbar : MonoBehaviour
 						// deathmax - 3.
 						if (c <= deathmax - 2)
 						{
-							((Component) filrect.transform.parent).gameObject.SetActive(true);
+							filrect.transform.parent.gameObject.SetActive(true);
 							((Slider) filrect.GetComponent(typeof(Slider))).value = (float)c;
 						}
 						if (c == deathmax - 2)
 						{
 							((Slider) filrect.GetComponent(typeof(Slider))).value = (float)(deathmax - 3);
-							((Component) filrect.transform.parent).gameObject.SetActive(true);
+							filrect.transform.parent.gameObject.SetActive(true);
 						}
 						// In the last two steps before deathmax the warning rectangle appears as
 						// well.
 						if (c == deathmax - 1 || c == deathmax)
 						{
 							frectangle.SetActive(true);
-							((Component) filrect.transform.parent).gameObject.SetActive(true);
+							filrect.transform.parent.gameObject.SetActive(true);
 							((Slider) filrect.GetComponent(typeof(Slider))).value = (float)(deathmax - 3);
 						}
 						else
@@ -96,29 +96,29 @@ public class healthbar : MonoBehaviour
 				}
 				if (c < 1)
 				{
-					((Component) filrect.transform.parent).gameObject.SetActive(false);
+					filrect.transform.parent.gameObject.SetActive(false);
 					frectangle.SetActive(false);
 				}
 				if (c <= 0)
 				{
 					bltriangle.SetActive(false);
-					((Component) filrect.transform.parent).gameObject.SetActive(false);
+					filrect.transform.parent.gameObject.SetActive(false);
 				}
 			}
 			// A destroyed player hides the bar and resets c.
 			if (player == null)
 			{
-				((Component) this).gameObject.SetActive(false);
-				((Component) filrect.transform.parent).gameObject.SetActive(false);
+				gameObject.SetActive(false);
+				filrect.transform.parent.gameObject.SetActive(false);
 				c = 0;
 			}
 		}
 		else
 		{
-			((Component) this).gameObject.SetActive(false);
+			gameObject.SetActive(false);
 		}
 		// Polling stops once the object is inactive; OnEnable starts it again.
-		if (((Component) this).gameObject.active)
+		if (gameObject.active)
 		{
 			StartCoroutine_Auto(boucle());
 		}

@@ -31,13 +31,13 @@ public class enemyDamageZone : MonoBehaviour {
 	public virtual IEnumerator OnTriggerEnter2D ( Collider2D other  ){
 
 
-		if(((movingplayer)other.GetComponentInParent(typeof(movingplayer))) as movingplayer)
+		if((movingplayer)other.GetComponentInParent(typeof(movingplayer)))
 		{
 			if(check)
 			{
 				// A parrying shield on layer 29 always plays its sound, but only spiders and
 				// flying spiders are pushed away from the player with a fixed force of 10000.
-				if((other.gameObject.layer==29) && ((shieldscript)other.gameObject.GetComponentInParent(typeof( shieldscript))) as shieldscript && ((shieldscript)other.gameObject.GetComponentInParent(typeof(shieldscript))).parad)
+				if((other.gameObject.layer==29) && (shieldscript)other.gameObject.GetComponentInParent(typeof( shieldscript)) && ((shieldscript)other.gameObject.GetComponentInParent(typeof(shieldscript))).parad)
 				{
 					Shieldsfx.Play();
 					if((((enemyScript)GetComponentInParent(typeof(enemyScript))).spider)||
@@ -50,7 +50,7 @@ public class enemyDamageZone : MonoBehaviour {
 						((Rigidbody2D)((enemyScript)GetComponentInParent(typeof(enemyScript))).gameObject.GetComponent(typeof(Rigidbody2D))).AddForce(drib*10000);
 					}
 				}
-				if(other.gameObject.layer==24 && ((swordscript)other.gameObject.GetComponentInParent(typeof( swordscript))) as swordscript && ((swordscript)other.gameObject.GetComponentInParent(typeof(swordscript))).parad)
+				if(other.gameObject.layer==24 && (swordscript)other.gameObject.GetComponentInParent(typeof( swordscript)) && ((swordscript)other.gameObject.GetComponentInParent(typeof(swordscript))).parad)
 					if((((enemyScript)GetComponentInParent(typeof(enemyScript))).spider)||
 					   (((enemyScript)GetComponentInParent(typeof(enemyScript))).flyingspider))
 					{
@@ -64,7 +64,7 @@ public class enemyDamageZone : MonoBehaviour {
 				
 				if(other.gameObject.layer==23)
 				{
-					if(((movingplayer)other.GetComponentInParent(typeof(movingplayer))) as movingplayer)
+					if((movingplayer)other.GetComponentInParent(typeof(movingplayer)))
 					{
 						((movingplayer)other.GetComponentInParent(typeof(movingplayer))).vibre(0.2f);
 						((Rigidbody2D)((movingplayer)other.GetComponentInParent(typeof(movingplayer))).gameObject.GetComponent(typeof(Rigidbody2D))).AddForce((Vector2)((((movingplayer)other.GetComponentInParent(typeof(movingplayer))).gameObject.transform.position-transform.position).normalized*800));
@@ -78,7 +78,7 @@ public class enemyDamageZone : MonoBehaviour {
 						if(PlayerPrefs.GetInt("repost")==1)
 						{
 							redParts=0;
-							(((GameObject)GameObject.Instantiate(((enemyScript)GetComponentInParent(typeof(enemyScript))).damagerepost,((enemyScript)GetComponentInParent(typeof(enemyScript))).damagerepost.transform.position,Quaternion.identity))as GameObject).
+							((GameObject)GameObject.Instantiate(((enemyScript)GetComponentInParent(typeof(enemyScript))).damagerepost,((enemyScript)GetComponentInParent(typeof(enemyScript))).damagerepost.transform.position,Quaternion.identity)).
 								SetActive(true);
 							((enemyScript)GetComponentInParent(typeof(enemyScript))).health=((enemyScript)GetComponentInParent(typeof(enemyScript))).health-1;
 						}
@@ -91,7 +91,7 @@ public class enemyDamageZone : MonoBehaviour {
 						coolaudio=true;
 						StartCoroutine(resetaudio());
 					}
-					if(((SpriteRenderer)other.GetComponent(typeof( SpriteRenderer))) as SpriteRenderer)
+					if((SpriteRenderer)other.GetComponent(typeof( SpriteRenderer)))
 					{
 						// With a nonzero damagewait, a touch on a part that was not already red
 						// closes the zone; the next entry then waits damagewait seconds before
@@ -130,8 +130,8 @@ public class enemyDamageZone : MonoBehaviour {
 							((movingplayer)other.gameObject.GetComponentInParent(typeof(movingplayer))).deathcount=((movingplayer)other.gameObject.GetComponentInParent(typeof(movingplayer))).deathcount+1;
 
 							((SpriteRenderer)other.GetComponent(typeof(SpriteRenderer))).color= new Color(0.9f,0,0,1);
-							((Renderer)((SpriteRenderer)other.GetComponent(typeof(SpriteRenderer)))).material= sprite;
-							((Behaviour)((bx)other.GetComponent(typeof(bx)))).enabled= true;
+							((SpriteRenderer)other.GetComponent(typeof(SpriteRenderer))).material= sprite;
+							((bx)other.GetComponent(typeof(bx))).enabled= true;
 
 						}
 				
@@ -140,12 +140,12 @@ public class enemyDamageZone : MonoBehaviour {
 						if(((SpriteRenderer)other.gameObject.GetComponent(typeof(SpriteRenderer))).color== new Color(0.26f,0.5f,1,1))
 						{
 							((SpriteRenderer)other.GetComponent(typeof(SpriteRenderer))).color= new Color(1,1,1,1);
-							((Renderer)((SpriteRenderer)other.GetComponent(typeof(SpriteRenderer)))).material= sprite;
+							((SpriteRenderer)other.GetComponent(typeof(SpriteRenderer))).material= sprite;
 							
 							if(PlayerPrefs.GetInt("damagingenemies")==1)
 							{
 								redParts=0;
-								(((GameObject)GameObject.Instantiate(((enemyScript)GetComponentInParent(typeof(enemyScript))).damagerepost,((enemyScript)GetComponentInParent(typeof(enemyScript))).damagerepost.transform.position,Quaternion.identity))as GameObject).
+								((GameObject)GameObject.Instantiate(((enemyScript)GetComponentInParent(typeof(enemyScript))).damagerepost,((enemyScript)GetComponentInParent(typeof(enemyScript))).damagerepost.transform.position,Quaternion.identity)).
 									SetActive(true);
 								((enemyScript)GetComponentInParent(typeof(enemyScript))).health=((enemyScript)GetComponentInParent(typeof(enemyScript))).health-1;
 							}
@@ -159,7 +159,7 @@ public class enemyDamageZone : MonoBehaviour {
 							((movingplayer)other.gameObject.GetComponentInParent(typeof(movingplayer))).deathcount=((movingplayer)other.gameObject.GetComponentInParent(typeof(movingplayer))).deathcount+1;
 							((ParticleSystem)other.gameObject.GetComponentInChildren(typeof(ParticleSystem))).Play();
 							((SpriteRenderer)other.GetComponent(typeof(SpriteRenderer))).color= new Color(0.9f,0,0,1);
-							((Renderer)((SpriteRenderer)other.GetComponent(typeof(SpriteRenderer)))).material= sprite;
+							((SpriteRenderer)other.GetComponent(typeof(SpriteRenderer))).material= sprite;
 						}
 					}
 				

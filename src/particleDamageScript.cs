@@ -24,12 +24,12 @@ public class particleDamageScript : MonoBehaviour
     {
         // Only hits on layer 23 count; the player found up the hierarchy is shaken and pushed 200
         // units away from this emitter.
-        if ((int)other.gameObject.layer == 23)
+        if (other.gameObject.layer == 23)
         {
-            if ((bool)other.GetComponentInParent(typeof(movingplayer)))
+            if (other.GetComponentInParent(typeof(movingplayer)))
             {
                 ((movingplayer)other.GetComponentInParent(typeof(movingplayer))).vibre(0.2f);
-                ((Rigidbody2D)((movingplayer)other.GetComponentInParent(typeof(movingplayer))).gameObject.GetComponent(typeof(Rigidbody2D))).AddForce((((movingplayer)other.GetComponentInParent(typeof(movingplayer))).gameObject.transform.position - transform.position).normalized * (float)200);
+                ((Rigidbody2D)((movingplayer)other.GetComponentInParent(typeof(movingplayer))).gameObject.GetComponent(typeof(Rigidbody2D))).AddForce((((movingplayer)other.GetComponentInParent(typeof(movingplayer))).gameObject.transform.position - transform.position).normalized * 200);
             }
             // coolaudio blocks the flesh sound for one second after it plays, so rapid hits give
             // one sound.
@@ -39,10 +39,10 @@ public class particleDamageScript : MonoBehaviour
                 coolaudio = true;
                 StartCoroutine(resetaudio());
             }
-            if ((bool)other.GetComponent(typeof(SpriteRenderer)))
+            if (other.GetComponent(typeof(SpriteRenderer)))
             {
                 // The blue (0.26, 0.5, 1) sprite gets shards; any other colour gets explosion2.
-                if ((Color)((SpriteRenderer)other.gameObject.GetComponent(typeof(SpriteRenderer))).color != new Color((float)0.26, (float)0.5, (float)1, (float)1))
+                if (((SpriteRenderer)other.gameObject.GetComponent(typeof(SpriteRenderer))).color != new Color(0.26f, 0.5f, 1, 1))
                     pp = (GameObject)Instantiate((UnityEngine.Object)explosion2, other.transform.position, Quaternion.identity);
                 else
                     pp = (GameObject)Instantiate((UnityEngine.Object)shards, other.transform.position, Quaternion.identity);
@@ -51,7 +51,7 @@ public class particleDamageScript : MonoBehaviour
                 ((ParticleSystem)pp.GetComponent(typeof(ParticleSystem))).Play();
                 // The colour checks run in sequence on the current colour; white turns red here,
                 // so the blue check below cannot then match.
-                if ((Color)((SpriteRenderer)other.gameObject.GetComponent(typeof(SpriteRenderer))).color == new Color((float)1, (float)1, (float)1, (float)1))
+                if (((SpriteRenderer)other.gameObject.GetComponent(typeof(SpriteRenderer))).color == new Color(1, 1, 1, 1))
                 {
                     // A white hit needs a bx component on the hit object; the spawned blood effect
                     // is parented to it and stored in bx.ps.
@@ -61,32 +61,32 @@ public class particleDamageScript : MonoBehaviour
                     bloodEffect.transform.parent = other.gameObject.transform;
                     ((ParticleSystem)bloodEffect.GetComponent(typeof(ParticleSystem))).Play();
                     ((movingplayer)other.gameObject.GetComponentInParent(typeof(movingplayer))).deathcount = ((movingplayer)other.gameObject.GetComponentInParent(typeof(movingplayer))).deathcount + 1;
-                    ((SpriteRenderer)other.GetComponent(typeof(SpriteRenderer))).color = new Color((float)0.9, (float)0, (float)0, (float)1);
-                    ((Renderer)((SpriteRenderer)other.GetComponent(typeof(SpriteRenderer)))).material = sprite;
+                    ((SpriteRenderer)other.GetComponent(typeof(SpriteRenderer))).color = new Color(0.9f, 0, 0, 1);
+                    ((SpriteRenderer)other.GetComponent(typeof(SpriteRenderer))).material = sprite;
                     ((bx)other.GetComponent(typeof(bx))).enabled = true;
                 }
                 // Blue becomes white, so a second hit will then stain it red.
-                if ((Color)((SpriteRenderer)other.gameObject.GetComponent(typeof(SpriteRenderer))).color == new Color((float)0.26, (float)0.5, (float)1, (float)1))
+                if (((SpriteRenderer)other.gameObject.GetComponent(typeof(SpriteRenderer))).color == new Color(0.26f, 0.5f, 1, 1))
                 {
-                    ((SpriteRenderer)other.GetComponent(typeof(SpriteRenderer))).color = new Color((float)1, (float)1, (float)1, (float)1);
-                    ((Renderer)((SpriteRenderer)other.GetComponent(typeof(SpriteRenderer)))).material = sprite;
+                    ((SpriteRenderer)other.GetComponent(typeof(SpriteRenderer))).color = new Color(1, 1, 1, 1);
+                    ((SpriteRenderer)other.GetComponent(typeof(SpriteRenderer))).material = sprite;
                 }
                 // Grey (0.8) counts a death and plays only the first child that has a blood
                 // component.
-                if ((Color)((SpriteRenderer)other.gameObject.GetComponent(typeof(SpriteRenderer))).color == new Color((float)0.8, (float)0.8, (float)0.8, (float)1))
+                if (((SpriteRenderer)other.gameObject.GetComponent(typeof(SpriteRenderer))).color == new Color(0.8f, 0.8f, 0.8f, 1))
                 {
                     ((movingplayer)other.gameObject.GetComponentInParent(typeof(movingplayer))).deathcount = ((movingplayer)other.gameObject.GetComponentInParent(typeof(movingplayer))).deathcount + 1;
                     int childCount = other.transform.childCount;
                     for (int i = 0; i < childCount; i++)
                     {
-                        if ((bool)((blood)other.transform.GetChild(i).GetComponent(typeof(blood))))
+                        if ((blood)other.transform.GetChild(i).GetComponent(typeof(blood)))
                         {
                             ((ParticleSystem)other.transform.GetChild(i).GetComponent(typeof(ParticleSystem))).Play();
                             break;
                         }
                     }
-                    ((SpriteRenderer)other.GetComponent(typeof(SpriteRenderer))).color = new Color((float)0.9, (float)0, (float)0, (float)1);
-                    ((Renderer)((SpriteRenderer)other.GetComponent(typeof(SpriteRenderer)))).material = sprite;
+                    ((SpriteRenderer)other.GetComponent(typeof(SpriteRenderer))).color = new Color(0.9f, 0, 0, 1);
+                    ((SpriteRenderer)other.GetComponent(typeof(SpriteRenderer))).material = sprite;
                 }
             }
         }
@@ -97,7 +97,7 @@ public class particleDamageScript : MonoBehaviour
     /// </summary>
     public virtual IEnumerator resetaudio()
     {
-        yield return new WaitForSeconds((float)1);
+        yield return new WaitForSeconds(1);
         coolaudio = false;
     }
 }

@@ -75,33 +75,33 @@ public class qualitytracking : MonoBehaviour
 						((ParticleSystem) GetComponent(typeof(ParticleSystem))).maxParticles = 100000;
 					}
 				}
-				else if ((double)QualitySettings.lodBias == (double)0f)
+				else if (QualitySettings.lodBias == 0)
 				{
 					((ParticleSystem) GetComponent(typeof(ParticleSystem))).maxParticles = 1;
 				}
-				else if ((double)QualitySettings.lodBias == 1.0)
+				else if (QualitySettings.lodBias == 1)
 				{
 					((ParticleSystem) GetComponent(typeof(ParticleSystem))).maxParticles = 5;
 				}
-				else if ((double)QualitySettings.lodBias == 2.0)
+				else if (QualitySettings.lodBias == 2)
 				{
 					((ParticleSystem) GetComponent(typeof(ParticleSystem))).maxParticles = 20;
 				}
-				else if ((double)QualitySettings.lodBias == 3.0)
+				else if (QualitySettings.lodBias == 3)
 				{
 					((ParticleSystem) GetComponent(typeof(ParticleSystem))).maxParticles = 50;
 				}
-				else if ((double)QualitySettings.lodBias == 4.0)
+				else if (QualitySettings.lodBias == 4)
 				{
 					((ParticleSystem) GetComponent(typeof(ParticleSystem))).maxParticles = 200;
 				}
-				else if ((double)QualitySettings.lodBias == 5.0)
+				else if (QualitySettings.lodBias == 5)
 				{
 					((ParticleSystem) GetComponent(typeof(ParticleSystem))).maxParticles = 100000;
 				}
 				// Example: a baseline of 50 gives rates of 6, 11, 21, 31 and 41 for levels 0 to 4,
 				// and 50 at level 5.
-				if ((double)QualitySettings.lodBias == 0.0)
+				if (QualitySettings.lodBias == 0)
 				{
 					// At the lowest level, superficial emitters are switched off entirely.
 					if (superficial)
@@ -114,23 +114,23 @@ public class qualitytracking : MonoBehaviour
 						((ParticleSystem) GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.RoundToInt(emissionrating * 0.1f + 1f);
 					}
 				}
-				if ((double)QualitySettings.lodBias == 1.0)
+				if (QualitySettings.lodBias == 1)
 				{
 					((ParticleSystem) GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.RoundToInt(emissionrating * 0.2f + 1f);
 				}
-				if ((double)QualitySettings.lodBias == 2.0)
+				if (QualitySettings.lodBias == 2)
 				{
 					((ParticleSystem) GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.RoundToInt(emissionrating * 0.4f + 1f);
 				}
-				if ((double)QualitySettings.lodBias == 3.0)
+				if (QualitySettings.lodBias == 3)
 				{
 					((ParticleSystem) GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.RoundToInt(emissionrating * 0.6f + 1f);
 				}
-				if ((double)QualitySettings.lodBias == 4.0)
+				if (QualitySettings.lodBias == 4)
 				{
 					((ParticleSystem) GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.RoundToInt(emissionrating * 0.8f + 1f);
 				}
-				if ((double)QualitySettings.lodBias == 5.0)
+				if (QualitySettings.lodBias == 5)
 				{
 					((ParticleSystem) GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.RoundToInt(emissionrating);
 				}

@@ -24,11 +24,11 @@ public class shieldramasse : MonoBehaviour
         GameObject newpsob = default(GameObject);
         if (((gamechooser)GameObject.Find("mastergame").GetComponent(typeof(gamechooser))).gametype == "fight")
         {
-            if ((bool)other && other.gameObject.layer == 15)
+            if (other && other.gameObject.layer == 15)
             {
                 // The effect prefab is loaded by the name of the player's materialscript and
                 // placed at the player's second Collider2D, pushed 5 units along z.
-                newpsob = (GameObject)Instantiate(Resources.Load(RuntimeServices.op_Addition(string.Empty, other.GetComponentInChildren(typeof(materialscript)))), new Vector3(((Component)other.GetComponentsInChildren(typeof(Collider2D))[1]).transform.position[0], ((Component)other.GetComponentsInChildren(typeof(Collider2D))[1]).transform.position[1], ((Component)other.GetComponentsInChildren(typeof(Collider2D))[1]).transform.position[2] - 5f), Quaternion.identity);
+                newpsob = (GameObject)Instantiate(Resources.Load(RuntimeServices.op_Addition(string.Empty, other.GetComponentInChildren(typeof(materialscript)))), new Vector3(other.GetComponentsInChildren(typeof(Collider2D))[1].transform.position[0], other.GetComponentsInChildren(typeof(Collider2D))[1].transform.position[1], other.GetComponentsInChildren(typeof(Collider2D))[1].transform.position[2] - 5f), Quaternion.identity);
                 newpsob.gameObject.transform.localEulerAngles = new Vector3(0f, 0f, -90f);
                 newpsob.SetActive(true);
                 newpsob.transform.localScale = transform.localScale - new Vector3(0.5f, 0.5f, 0f);
@@ -37,7 +37,7 @@ public class shieldramasse : MonoBehaviour
                 // Destroy is deferred to the end of the frame, so the player is still updated on
                 // the next lines.
                 UnityEngine.Object.Destroy(gameObject);
-                if ((bool)other)
+                if (other)
                 {
                     ((movingplayer)other.GetComponent(typeof(movingplayer))).shieldy.ramassage = true;
                 }

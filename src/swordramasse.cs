@@ -72,14 +72,14 @@ public class swordramasse : MonoBehaviour
             canstop = false;
             // The Rigidbody2D is never removed here, so this loop only ends when the object is
             // destroyed.
-            while ((bool)GetComponent(typeof(Rigidbody2D)))
+            while (GetComponent(typeof(Rigidbody2D)))
             {
                 Vector3 pos1 = transform.position;
                 yield return new WaitForSeconds(0.1f);
                 Vector3 pos2 = transform.position;
                 if (!(Mathf.Abs(pos1.x - pos2.x) >= 0.02f) && !(Mathf.Abs(pos1.y - pos2.y) >= 0.02f))
                 {
-                    if ((bool)GetComponent(typeof(Rigidbody2D)))
+                    if (GetComponent(typeof(Rigidbody2D)))
                     {
                         ((Rigidbody2D)GetComponent(typeof(Rigidbody2D))).isKinematic = true;
                     }
@@ -87,7 +87,7 @@ public class swordramasse : MonoBehaviour
                     BoxCollider2D[] boxColliders = colliderstodisable;
                     for (int length = boxColliders.Length; i < length; i++)
                     {
-                        if ((bool)boxColliders[i])
+                        if (boxColliders[i])
                         {
                             UnityEngine.Object.Destroy(boxColliders[i]);
                         }
@@ -95,7 +95,7 @@ public class swordramasse : MonoBehaviour
                     CircleCollider2D[] circleColliders = colliderstodisable2;
                     for (int j = 0; j < circleColliders.Length; j++)
                     {
-                        if ((bool)circleColliders[j])
+                        if (circleColliders[j])
                         {
                             UnityEngine.Object.Destroy(circleColliders[j]);
                         }
